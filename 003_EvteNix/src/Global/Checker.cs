@@ -1,0 +1,9 @@
+namespace EvteNix.Global
+{
+    internal class Checker
+    {
+        public Checker()
+        {
+        }
+    }
+}
