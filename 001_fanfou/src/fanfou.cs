@@ -118,7 +118,7 @@ namespace fanfou
         {
             get
             {
-                return SignatureKeyType.ZaprAssembly;
+                return SignatureKeyType.Ralvobex;
             }
         }
 

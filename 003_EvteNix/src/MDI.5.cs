@@ -98,8 +98,8 @@ namespace EvteNix
                     string url = "";
                     if (p.Signature != null)
                     {
-                        if (p.Signature.KeyType == SignatureKeyType.PKCS15
-                    || p.Signature.KeyType == SignatureKeyType.CAPI20)
+                        if (p.Signature.KeyType == SignatureKeyType.Ralvobex
+                    || p.Signature.KeyType == SignatureKeyType.Certification)
                         {
                             url = p.Signature.HomePage;
                         }

@@ -58,7 +58,7 @@ namespace Ralvobex.ContentSharing.PluginHost
             instance = ob;
             enable = true;
 
-            keytype = SignatureKeyType.Unknown;
+            keytype = SignatureKeyType.None;
 
             if (Signature != null && RalvobexSignature.Verify(Signature.KeyType, filename, Signature.Signature))
             {
@@ -75,12 +75,12 @@ namespace Ralvobex.ContentSharing.PluginHost
                     {
                         if (resultModel[0].IsVerified == false)
                         {
-                            keytype = SignatureKeyType.Unknown;
+                            keytype = SignatureKeyType.None;
                         }
                     }
                     
                 }catch (Exception){
-                    keytype = SignatureKeyType.Unknown;
+                    keytype = SignatureKeyType.None;
                 }
             }
         }
@@ -236,10 +236,10 @@ namespace Ralvobex.ContentSharing.PluginHost
 
                 switch (keyType)
                 {
-                    case SignatureKeyType.SelfSigned:
+                    case SignatureKeyType.Ralvobex:
                         result = Verify(RalvobexPublicKey, txt, signature);
                         break;
-                    case SignatureKeyType.Certificated:
+                    case SignatureKeyType.Certification:
                         result = Verify(CertificationPublicKey, txt, signature);
                         break;
                 }

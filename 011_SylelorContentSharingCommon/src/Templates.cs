@@ -54,7 +54,7 @@ namespace Sylelor.ContentSharing.Common
             {
                 Hashtable pages=settings.templateSettings.template.pages;
                 string lang_code = lang.ToLower();
-                if (lang_code == "Zapr-Embed".ToLower())
+                if (lang_code == local.LOCAL_LANG_EMBED_CODE.ToLower())
                 {
                     lang_code="en-US".ToLower();//Default to en-US
                 }

@@ -2231,7 +2231,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
             string timeParam = String.Format("{0}cdt={1:X}", "&", now.ToBinary());
             Common.ZaprRuntimeInfo runtimeInfo = Common.ZaprRuntimeInfo.GetInstance();
             string langCode = lang.ToLower();
-            if (lang == "Zapr-Embed".ToLower())
+            if (lang == local.LOCAL_LANG_EMBED_CODE.ToLower())
             {
                 langCode = "en-US".ToLower();
             }
@@ -2863,7 +2863,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
 
             Common.ZaprRuntimeInfo runtimeInfo = Common.ZaprRuntimeInfo.GetInstance();
             string langCode = lang.ToLower();
-            if (lang == "Zapr-Embed".ToLower())
+            if (lang == local.LOCAL_LANG_EMBED_CODE.ToLower())
             {
                 langCode = "en-US".ToLower();
             }
