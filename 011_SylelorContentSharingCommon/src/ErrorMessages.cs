@@ -22,6 +22,14 @@ namespace Sylelor.ContentSharing.Common
             OverwriteCancel = 7
         }
 
+        /// <summary>
+        /// Error codes of the program itself, as they stand in the error-message table.
+        /// </summary>
+        public class SystemErrID
+        {
+            public const int LocalDBMissing = 1;
+        }
+
         #region Private Variables
 
         private static Dataset.ZaprErrorMessage _DsZaprErrorMessage;

@@ -3,9 +3,9 @@ using System;
 namespace Sylelor.ContentSharing.Common
 {
 	/// <summary>
-	/// VersionNumber is text, so ordering versions needs parsing, not string comparison.
+	/// A class, so a missing answer is null. VersionNumber is text, so ordering versions needs parsing, not string comparison.
 	/// </summary>
-	public struct ZaprVersion
+	public class ZaprVersion
 	{
 		public string VersionNumber;
 		public DateTime CreateDate;
