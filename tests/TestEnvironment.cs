@@ -23,5 +23,22 @@ namespace Ralvobex.Tests
             local.init(null);
             return ZaprSettings.Instance(SettingsPath);
         }
+
+        static Sylelor.ContentSharing.Shell.AppShell shell;
+
+        /// <summary>
+        /// The program's AppShell on a fresh copy of the sylelor.dat that the build ships.
+        /// </summary>
+        public static Sylelor.ContentSharing.Shell.AppShell Shell()
+        {
+            if (shell == null)
+            {
+                string db = Path.Combine(Path.GetTempPath(), "ralvobex-db-" + Guid.NewGuid().ToString("N") + ".dat");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sylelor.dat"), db);
+                Settings().LocalDBPath = db;
+                shell = Sylelor.ContentSharing.Shell.AppShell.GetAppShellInstance();
+            }
+            return shell;
+        }
     }
 }

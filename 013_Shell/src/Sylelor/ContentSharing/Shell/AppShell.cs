@@ -10,6 +10,16 @@ namespace Sylelor.ContentSharing.Shell
     public class AppShell
     {
         /// <summary>
+        /// What WhatIs answers for a hash: nothing shared under it, a file, or a folder.
+        /// </summary>
+        public enum Message
+        {
+            Unknown = 0,
+            File = 1,
+            Folder = 2
+        }
+
+        /// <summary>
         /// Process-wide instance handed out by GetAppShellInstance; null until first requested.
         /// </summary>
         private static AppShell _AppShell = null;
