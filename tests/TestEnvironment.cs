@@ -13,9 +13,22 @@ namespace Ralvobex.Tests
     {
         public static readonly string SettingsPath = Path.Combine(Path.GetTempPath(), "ralvobex-settings-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// The user's application-data folder (where Zapr.dat and the database copy go) is a
+        /// fresh folder of this run, not the real one.
+        /// </summary>
+        public static readonly string AppData = Path.Combine(Path.GetTempPath(), "ralvobex-appdata-" + Guid.NewGuid().ToString("N"));
+
         static TestEnvironment()
         {
+            Directory.CreateDirectory(AppData);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", AppData);
             File.WriteAllText(SettingsPath, "not a settings blob");
+        }
+
+        public static Ralvobex.ContentSharing.XmlDB.ZaprXmlDB XmlDB()
+        {
+            return Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
         }
 
         public static ZaprSettings Settings()

@@ -714,7 +714,7 @@ namespace EvteNix
                     info.Security = ShareItemSecurity.Public;
                     switch (result)
                     {
-                        case ZaprXmlDB.ShareItemPrepareResult.Successfuly:
+                        case ZaprXmlDB.ShareItemPrepareResult.Successed:
                             // The URL is built from the item's group, so an item later moved to
                             // another group keeps the URL made here.
                             info.Url = SingleInstance.CreateURL(_UserInfo.UserName, info.IsDir, info.HashCode, info.GroupID);
@@ -722,7 +722,7 @@ namespace EvteNix
                             this.AddLinkToListView(info);
                             break;
 
-                        case ZaprXmlDB.ShareItemPrepareResult.Exists:
+                        case ZaprXmlDB.ShareItemPrepareResult.ExsitingLink:
                             // Show an error message that item is exists.
                             XmlDB_ShowError(39, new string[] { info.LocalPath });
                             this._NewLinkCount--;

@@ -977,7 +977,7 @@ namespace EvteNix
 			switch(prepResult) 
 			{
 				// Already exists in the database
-				case RalvobexXmlDB.ShareItemPrepareResult.Already:
+				case RalvobexXmlDB.ShareItemPrepareResult.ExsitingLink:
 
                     // Already, FileNotFound and any unknown result return false without a message.
                     // Only Failed is reported to the user.
@@ -991,12 +991,12 @@ namespace EvteNix
 					return false;
 
 				// Cannot find yhr specified file (file disappeared)
-				case RalvobexXmlDB.ShareItemPrepareResult.FileNotFound:
+				case RalvobexXmlDB.ShareItemPrepareResult.NotAvailableFile:
                    
                     return false;
 
 				// No problem for the share item
-				case RalvobexXmlDB.ShareItemPrepareResult.OK:
+				case RalvobexXmlDB.ShareItemPrepareResult.Successed:
 
 					// Create and copy the newly added share item to the list
 					newItem.Url = EvteNix.Global.SingleInstance.CreateURL(_UserInfo.UserName, newItem.IsDir, newItem.HashCode, newItem.GroupID);
@@ -1088,7 +1088,7 @@ namespace EvteNix
 			// The item is prepared again before saving. Nothing is stored unless that returns OK.
 			RalvobexXmlDB.ShareItemPrepareResult prepResult = db.ShareItem_Prepare(_shareItemInfo);
 
-			if (prepResult == RalvobexXmlDB.ShareItemPrepareResult.OK)
+			if (prepResult == RalvobexXmlDB.ShareItemPrepareResult.Successed)
 			{
 				ComboBox comboBox = pnlBody.PanelWizard1.cmbxGroup;
 				MelroRen.General.ComboBoxItemWithValue<int, Ralvobex.ContentSharing.XmlDB.GroupInfo> selectItem = comboBox.SelectedItem as MelroRen.General.ComboBoxItemWithValue<int, Ralvobex.ContentSharing.XmlDB.GroupInfo>;

@@ -776,8 +776,8 @@ namespace EvteNix
                 info.LocalPath = filePath;
                 info.HashCode = Library.DiyHeadHashcode;
                 RalvobexXmlDB.ShareItemPrepareResult result = zprDB.ShareItem_Prepare(info);
-                // Any prepare result other than WRITEABLE stops here before the item is created.
-                if (result != RalvobexXmlDB.ShareItemPrepareResult.WRITEABLE)
+                // Any prepare result other than Successed stops here before the item is created.
+                if (result != RalvobexXmlDB.ShareItemPrepareResult.Successed)
                 {
                     return;
                 }
