@@ -4,9 +4,9 @@ using System.Collections;
 namespace Sylelor.ContentSharing.Common
 {
 	/// <summary>
-	/// A struct, so assigning it copies the fields, but RCSIPAddressList stays a shared reference.
+	/// A class, so a failed sign-in can leave it null; the web service's answer to AuthenticateUserTest.
 	/// </summary>
-	public struct LoginResult
+	public class LoginResult
 	{
 		public int sylelorUserID;
 		public string sylelorUserName;
@@ -22,9 +22,9 @@ namespace Sylelor.ContentSharing.Common
 		public DateTime expireDate;
 		public string sylelorUserArea;
 		/// <summary>
-		/// An ArrayList holds untyped items, so readers must cast each entry.
+		/// An object array holds untyped items, so readers must cast each entry.
 		/// </summary>
-		public ArrayList RCSIPAddressList;
+		public object[] RCSIPAddressList;
 
 	}
 }

@@ -82,7 +82,7 @@ namespace Sylelor.ContentSharing.Common
             Rectangle dest = new Rectangle(); 
             try
             { 
-                sourceBand = new Bitmap(filePath);
+                sourceBand = new Bitmap(filePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 bool bWhiteBack = false;
                 if (sourceBand.Width <= ThumbNail._thumbNail_X && sourceBand.Height <= ThumbNail._thumbNail_Y)
                 {
@@ -177,7 +177,7 @@ namespace Sylelor.ContentSharing.Common
                     return ClientImages.thumbnail_generic;
 
 
-                sourceBand = new Bitmap(filePath);
+                sourceBand = new Bitmap(filePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
 
                 int dw = sourceBand.Width; 

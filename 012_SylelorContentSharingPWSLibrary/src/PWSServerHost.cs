@@ -663,7 +663,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                 while (enumerator.MoveNext())
                 {
                     Connection connectionToClose = (Connection)enumerator.Current;
-                    RemoveConnection(connectionToClose.RalvobexSocket.GetHashCode());
+                    RemoveConnection(connectionToClose.ZaprSocket.GetHashCode());
                     try
                     {
                         connectionToClose.CloseSocket();
@@ -713,7 +713,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                         connection = ((Connection)d.Value);
                         if (!connection.IsDead())
                         {
-                            reSocket = connection.RalvobexSocket;
+                            reSocket = connection.ZaprSocket;
                             break;
                         }
                     }

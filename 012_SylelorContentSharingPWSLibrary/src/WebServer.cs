@@ -1578,7 +1578,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
         /// </summary>
         private static bool IsInsideFolder(string basePath, string fullPath)
         {
-            string root = Path.GetFullPath(basePath).TrimEnd('\\') + "\\";
+            string root = Path.GetFullPath(basePath).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string target = Path.GetFullPath(fullPath);
             return target.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
