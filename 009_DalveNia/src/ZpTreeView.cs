@@ -21,7 +21,10 @@ namespace DalveNia
 	[Serializable]public enum DragCursorType {
 		None,
 		DragIcon,
-		Custom
+		Custom,
+		// The names the panels and the main window use: the default cursor, and the icon and label.
+		Normal = None,
+		CursorXP = DragIcon
     };
 
     /// <summary>

@@ -253,7 +253,7 @@ namespace MelroRen.General
         }
 
 
-        private ZaprImageList _ImageList;
+        private RalvobexImageList _ImageList;
 
         public string Description
         {
@@ -294,21 +294,21 @@ namespace MelroRen.General
         }
 
         ////图片
-        public ZaprImageList GetPanelTitleImageList()
+        public RalvobexImageList GetPanelTitleImageList()
         {
             // The list is cached in a static field and shared by every PanelTitle, so it is built
             // only once per process.
-            if (ZaprImageList._PanelTitleImageList == null)
+            if (RalvobexImageList._PanelTitleImageList == null)
             {
-                ZaprImageList._PanelTitleImageList = new ZaprImageList();
-                ZaprImageList._PanelTitleImageList.AddImage(Images_A.i_share);
-                ZaprImageList._PanelTitleImageList.AddImage(Images_A.i_notify);
-                ZaprImageList._PanelTitleImageList.AddImage(Images_A.i_startup);
-                ZaprImageList._PanelTitleImageList.AddImage(Images_A.i_add);
-                ZaprImageList._PanelTitleImageList.AddImage(Images_A.i_alert);    
+                RalvobexImageList._PanelTitleImageList = new RalvobexImageList();
+                RalvobexImageList._PanelTitleImageList.AddImage(Images_A.i_share);
+                RalvobexImageList._PanelTitleImageList.AddImage(Images_A.i_notify);
+                RalvobexImageList._PanelTitleImageList.AddImage(Images_A.i_startup);
+                RalvobexImageList._PanelTitleImageList.AddImage(Images_A.i_add);
+                RalvobexImageList._PanelTitleImageList.AddImage(Images_A.i_alert);    
             }
             
-            return ZaprImageList._PanelTitleImageList;
+            return RalvobexImageList._PanelTitleImageList;
         }
    
     }

@@ -9,7 +9,7 @@ using Ralvobex.ContentSharing.Localization;
 using MelroRen.General;
 using MelroRen.Images;
 using MelroRen.RalvobexBrowser.Class;
-using MelroRen.RalvobexBrowser.UserControls;
+using MelroRen.ZaprBrowser.UserControls;
 
 using Sylelor.ContentSharing.Common;
 
@@ -64,14 +64,14 @@ namespace MelroRen.RalvobexBrowser
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chDateModified;
         private MelroRen.General.FlickFreeTable pnlBottom;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnClose;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnAdd;
+        private MelroRen.ZaprButtons.ZpNormalButton btnClose;
+        private MelroRen.ZaprButtons.ZpNormalButton btnAdd;
         private System.Windows.Forms.Label lblFileName;
         private System.Windows.Forms.ComboBox cmbxFileType;
         private System.Windows.Forms.Label lblFilesType;
         private System.Windows.Forms.ComboBox cmbxFileName;
         private MelroRen.General.FlickerFreePanel pnlBodyBottom;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnThumbDefault;
+        private MelroRen.ZaprButtons.ZpNormalButton btnThumbDefault;
 
         #endregion
 
@@ -853,13 +853,13 @@ namespace MelroRen.RalvobexBrowser
             this.imglistLargeIcons = new System.Windows.Forms.ImageList(this.components);
             this.pnlBodyBottom = new MelroRen.General.FlickerFreePanel(this.components);
             this.pnlBottom = new MelroRen.General.FlickFreeTable(this.components);
-            this.btnClose = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnAdd = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnClose = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnAdd = new MelroRen.ZaprButtons.ZpNormalButton();
             this.lblFileName = new System.Windows.Forms.Label();
             this.cmbxFileType = new System.Windows.Forms.ComboBox();
             this.lblFilesType = new System.Windows.Forms.Label();
             this.cmbxFileName = new System.Windows.Forms.ComboBox();
-            this.btnThumbDefault = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnThumbDefault = new MelroRen.ZaprButtons.ZpNormalButton();
             this.lvFilesDirectories = new MelroRen.General.RalvobexListViews.SharingListView(this.components);
             this.chName = new System.Windows.Forms.ColumnHeader();
             this.chSize = new System.Windows.Forms.ColumnHeader();
@@ -936,13 +936,13 @@ namespace MelroRen.RalvobexBrowser
             // 
             this.btnClose.Active = true;
             this.btnClose.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.btnClose.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnClose.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnClose.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnClose.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnClose.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnClose.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.ForeColor = System.Drawing.Color.Black;
-            this.btnClose.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnClose.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnClose.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnClose.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnClose.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -957,7 +957,7 @@ namespace MelroRen.RalvobexBrowser
             this.btnClose.NormalColorA = System.Drawing.Color.White;
             this.btnClose.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnClose.Size = new System.Drawing.Size(65, 18);
-            this.btnClose.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnClose.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnClose.TabIndex = 3;
             this.btnClose.Text = "Close";
             this.btnClose.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -967,12 +967,12 @@ namespace MelroRen.RalvobexBrowser
             // 
             this.btnAdd.Active = false;
             this.btnAdd.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.btnAdd.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnAdd.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnAdd.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnAdd.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnAdd.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnAdd.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnAdd.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnAdd.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnAdd.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnAdd.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnAdd.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -987,7 +987,7 @@ namespace MelroRen.RalvobexBrowser
             this.btnAdd.NormalColorA = System.Drawing.Color.White;
             this.btnAdd.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnAdd.Size = new System.Drawing.Size(65, 18);
-            this.btnAdd.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnAdd.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnAdd.TabIndex = 2;
             this.btnAdd.Text = "Select";
             this.btnAdd.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1047,12 +1047,12 @@ namespace MelroRen.RalvobexBrowser
             // 
             this.btnThumbDefault.Active = true;
             this.btnThumbDefault.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.btnThumbDefault.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnThumbDefault.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnThumbDefault.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnThumbDefault.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnThumbDefault.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnThumbDefault.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnThumbDefault.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnThumbDefault.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnThumbDefault.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnThumbDefault.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnThumbDefault.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -1068,7 +1068,7 @@ namespace MelroRen.RalvobexBrowser
             this.btnThumbDefault.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.pnlBottom.SetRowSpan(this.btnThumbDefault, 2);
             this.btnThumbDefault.Size = new System.Drawing.Size(65, 42);
-            this.btnThumbDefault.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnThumbDefault.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnThumbDefault.TabIndex = 2;
             this.btnThumbDefault.Text = "Default\r\nThumbnail";
             this.btnThumbDefault.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1288,7 +1288,7 @@ namespace MelroRen.RalvobexBrowser
             this.pnlTitle.TabIndex = 3;
             this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.Arrow;
             this.pnlTitle.TitleName = "What would you like to share?";
-            this.pnlTitle.RalvobexURL = null;
+            this.pnlTitle.ZaprURL = null;
             // 
             // RalvobexFixedDirDialogForm
             // 

@@ -182,7 +182,10 @@ namespace Sylelor.ContentSharing.Common.Objects
             /// <summary>
             /// Saved to the database, then changed since.
             /// </summary>
-            Modified
+            Modified,
+            // The names the link panels use: a link not yet saved is not active.
+            Inactive = NotSaved,
+            Active = Saved
         }
         #endregion
     }

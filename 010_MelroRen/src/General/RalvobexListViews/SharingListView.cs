@@ -5,7 +5,7 @@ using System.ComponentModel;
 using Ralvobex.ContentSharing.Localization;
 using Sylelor.ContentSharing.Common;
 
-using MelroRen.RalvobexPanels.LinkManageForm;
+using MelroRen.ZaprPanels.LinkManageForm;
 
 namespace MelroRen.General.RalvobexListViews
 {

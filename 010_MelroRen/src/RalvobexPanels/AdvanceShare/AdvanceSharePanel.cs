@@ -84,7 +84,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 		#endregion
 
 		#region 附加属性．
-		public MelroRen.RalvobexPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel PanelLinks
+		public MelroRen.ZaprPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel PanelLinks
 		{
 			get{return pnlLinkPanel;}
 		}
@@ -107,15 +107,15 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 		{
 			get{return this.pnlAddContact;}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonOK
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonOK
 		{
 			get{return btnOK;}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonCancel
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonCancel
 		{
 			get{return btnCancel;}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonApply
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonApply
 		{
 			get{return btnApply;}
 		}
@@ -131,12 +131,12 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			set{tabstartindex=value;}
 		}
 		private MelroRen.RalvobexPanels.AdvanceShare.ContactView.ContactEmailPanel pnlAddContact;
-		private MelroRen.RalvobexPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel pnlLinkPanel;
+		private MelroRen.ZaprPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel pnlLinkPanel;
 		private MelroRen.General.PanelTitle pnlTitle;
 		private MelroRen.General.FlickerFreePanel pnlBottom;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnOK;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnApply;
+		private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
+		private MelroRen.ZaprButtons.ZpNormalButton btnOK;
+		private MelroRen.ZaprButtons.ZpNormalButton btnApply;
 		private System.Windows.Forms.LinkLabel lklblUseWizard;
 
 		public LinkLabel linkPanelSwitch
@@ -182,13 +182,13 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.pnlLinkPanel = new MelroRen.RalvobexPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel();
+			this.pnlLinkPanel = new MelroRen.ZaprPanels.AdvanceShare.LinkPanel.AdvancedAddLinkPanel();
 			this.pnlAddContact = new MelroRen.RalvobexPanels.AdvanceShare.ContactView.ContactEmailPanel();
 			this.pnlBottom = new MelroRen.General.FlickerFreePanel(this.components);
 			this.lklblUseWizard = new System.Windows.Forms.LinkLabel();
-			this.btnOK = new MelroRen.RalvobexButtons.ZpNormalButton();
-			this.btnApply = new MelroRen.RalvobexButtons.ZpNormalButton();
-			this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
+			this.btnOK = new MelroRen.ZaprButtons.ZpNormalButton();
+			this.btnApply = new MelroRen.ZaprButtons.ZpNormalButton();
+			this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
 			this.pnlTitle = new MelroRen.General.PanelTitle();
 			this.pnlBottom.SuspendLayout();
 			this.SuspendLayout();
@@ -203,7 +203,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			this.pnlLinkPanel.Size = new System.Drawing.Size(608, 175);
 			this.pnlLinkPanel.TabIndex = 1;
 			this.pnlLinkPanel.TabStartIndex = 5000;
-			this.pnlLinkPanel.ContentChanged += new MelroRen.RalvobexPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel.ContentChangedEventHandler(this.pnlLinkPanel_ContentChanged);
+			this.pnlLinkPanel.ContentChanged += new MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel.ContentChangedEventHandler(this.pnlLinkPanel_ContentChanged);
 			// 
 			// pnlAddContact
 			// 
@@ -245,13 +245,13 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			// 
 			this.btnOK.Active = true;
 			this.btnOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.btnOK.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+			this.btnOK.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
 			this.btnOK.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
 			this.btnOK.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
 			this.btnOK.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
 			this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.btnOK.ForeColor = System.Drawing.Color.Black;
-			this.btnOK.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+			this.btnOK.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
 			this.btnOK.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
 			this.btnOK.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
 			this.btnOK.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -266,7 +266,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			this.btnOK.NormalColorA = System.Drawing.Color.White;
 			this.btnOK.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
 			this.btnOK.Size = new System.Drawing.Size(65, 21);
-			this.btnOK.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+			this.btnOK.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
 			this.btnOK.TabIndex = 111;
 			this.btnOK.Text = "Ok";
 			this.btnOK.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -275,13 +275,13 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			// 
 			this.btnApply.Active = true;
 			this.btnApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.btnApply.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+			this.btnApply.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
 			this.btnApply.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
 			this.btnApply.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
 			this.btnApply.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
 			this.btnApply.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.btnApply.ForeColor = System.Drawing.Color.Black;
-			this.btnApply.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+			this.btnApply.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
 			this.btnApply.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
 			this.btnApply.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
 			this.btnApply.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -296,7 +296,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			this.btnApply.NormalColorA = System.Drawing.Color.White;
 			this.btnApply.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
 			this.btnApply.Size = new System.Drawing.Size(65, 21);
-			this.btnApply.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+			this.btnApply.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
 			this.btnApply.TabIndex = 110;
 			this.btnApply.Text = "Apply";
 			this.btnApply.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -305,13 +305,13 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			// 
 			this.btnCancel.Active = true;
 			this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+			this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
 			this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
 			this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
 			this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
 			this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.btnCancel.ForeColor = System.Drawing.Color.Black;
-			this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+			this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
 			this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
 			this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
 			this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -326,7 +326,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			this.btnCancel.NormalColorA = System.Drawing.Color.White;
 			this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
 			this.btnCancel.Size = new System.Drawing.Size(65, 21);
-			this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+			this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
 			this.btnCancel.TabIndex = 112;
 			this.btnCancel.Text = "Cancel";
 			this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -347,7 +347,7 @@ namespace MelroRen.RalvobexPanels.AdvanceShare
 			this.pnlTitle.TabStop = false;
 			this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.Arrow;
 			this.pnlTitle.TitleName = "Share";
-			this.pnlTitle.RalvobexURL = null;
+			this.pnlTitle.ZaprURL = null;
 			// 
 			// AdvanceSharePanel
 			// 

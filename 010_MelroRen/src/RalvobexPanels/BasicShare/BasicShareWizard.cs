@@ -29,12 +29,12 @@ namespace MelroRen.RalvobexPanels.BasicShare
 		private MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel2 pnlWizard2;
 		private MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel3 pnlWizard3;
         private MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel4 pnlWizard4;
-        private MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel5 pnlWizard5;
+        private MelroRen.ZaprPanels.ShareWizard.ShareWizardPanel5 pnlWizard5;
         private MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel6 pnlWizard6;
 
-        private MelroRen.RalvobexButtons.ZpNormalButton btnBack;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnNext;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
+        private MelroRen.ZaprButtons.ZpNormalButton btnBack;
+        private MelroRen.ZaprButtons.ZpNormalButton btnNext;
+        private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
         public BasicShareWizard()
         {
             InitializeComponent();
@@ -384,21 +384,21 @@ namespace MelroRen.RalvobexPanels.BasicShare
 				return pnlTitle;
 			}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonNext
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonNext
 		{
 			get
 			{
 				return btnNext;
 			}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonBack
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonBack
 		{
 			get
 			{
 				return btnBack;
 			}
 		}
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonCancel
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonCancel
 		{
 			get
 			{
@@ -440,7 +440,7 @@ namespace MelroRen.RalvobexPanels.BasicShare
 				return pnlWizard4;
 			}
 		}
-        public MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel5 PanelWizard5
+        public MelroRen.ZaprPanels.ShareWizard.ShareWizardPanel5 PanelWizard5
         {
             get
             {
@@ -488,15 +488,15 @@ namespace MelroRen.RalvobexPanels.BasicShare
 		{
             this.components = new System.ComponentModel.Container();
             this.pnlWizard6 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel6();
-            this.pnlWizard5 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel5();
+            this.pnlWizard5 = new MelroRen.ZaprPanels.ShareWizard.ShareWizardPanel5();
             this.pnlWizard4 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel4();
             this.pnlWizard3 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel3();
             this.pnlWizard2 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel2();
             this.pnlWizard1 = new MelroRen.RalvobexPanels.ShareWizard.ShareWizardPanel1();
             this.pnlBottom = new MelroRen.General.FlickerFreePanel(this.components);
-            this.btnBack = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnNext = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnBack = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnNext = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
             this.lklblUseAdvanced = new System.Windows.Forms.LinkLabel();
             this.pnlTitle = new MelroRen.General.PanelTitle();
             this.pnlBottom.SuspendLayout();
@@ -573,13 +573,13 @@ namespace MelroRen.RalvobexPanels.BasicShare
             // 
             this.btnBack.Active = true;
             this.btnBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnBack.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnBack.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnBack.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnBack.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnBack.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnBack.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnBack.ForeColor = System.Drawing.Color.Black;
-            this.btnBack.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnBack.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnBack.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnBack.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnBack.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -594,7 +594,7 @@ namespace MelroRen.RalvobexPanels.BasicShare
             this.btnBack.NormalColorA = System.Drawing.Color.White;
             this.btnBack.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnBack.Size = new System.Drawing.Size(65, 21);
-            this.btnBack.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnBack.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnBack.TabIndex = 0;
             this.btnBack.Text = "< Back";
             this.btnBack.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -603,13 +603,13 @@ namespace MelroRen.RalvobexPanels.BasicShare
             // 
             this.btnNext.Active = false;
             this.btnNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnNext.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnNext.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnNext.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnNext.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnNext.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnNext.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnNext.ForeColor = System.Drawing.Color.Black;
-            this.btnNext.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnNext.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnNext.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnNext.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnNext.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -624,7 +624,7 @@ namespace MelroRen.RalvobexPanels.BasicShare
             this.btnNext.NormalColorA = System.Drawing.Color.White;
             this.btnNext.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnNext.Size = new System.Drawing.Size(65, 21);
-            this.btnNext.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnNext.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnNext.TabIndex = 2;
             this.btnNext.Text = "Next >";
             this.btnNext.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -634,13 +634,13 @@ namespace MelroRen.RalvobexPanels.BasicShare
             // 
             this.btnCancel.Active = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -655,7 +655,7 @@ namespace MelroRen.RalvobexPanels.BasicShare
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnCancel.Size = new System.Drawing.Size(65, 21);
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnCancel.TabIndex = 1;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -688,7 +688,7 @@ namespace MelroRen.RalvobexPanels.BasicShare
             this.pnlTitle.TabIndex = 2;
             this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.Arrow;
             this.pnlTitle.TitleName = "Share";
-            this.pnlTitle.RalvobexURL = null;
+            this.pnlTitle.ZaprURL = null;
             // 
             // BasicShareWizard
             // 

@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MelroRen.General;
-using MelroRen.RalvobexPanels.LoginForm.SharePanel;
+using MelroRen.ZaprPanels.LoginForm.SharePanel;
 
 namespace MelroRen.RalvobexPanels.LoginForm
 {
-	public class LoginPanel : System.Windows.Forms.UserControl
+	public partial class LoginPanel : System.Windows.Forms.UserControl
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TextBox tbxPassword;
@@ -111,7 +111,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
 		private MelroRen.General.FlickerFreePanel pnlMsgScrollBtnFrm;
 		private MelroRen.General.FlickerFreePanel flickerFreePanel26;
 		private MelroRen.General.FlickerFreePanel pnlShareFrmEx;
-		public MelroRen.RalvobexPanels.LoginForm.SharePanel.SharePanel pnlShareInfo;
+		public MelroRen.ZaprPanels.LoginForm.SharePanel.SharePanel pnlShareInfo;
 		private MelroRen.RalvobexButtons.ZpTabButton btnTabHot;
 		private MelroRen.General.FlickerFreePanel pnlHotFrm;
 		private MelroRen.General.FlickerFreePanel flickerFreePanel27;
@@ -150,7 +150,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             this.pnlHotFrm = new global::MelroRen.General.FlickerFreePanel(this.components);
             this.webBrowser = new global::System.Windows.Forms.WebBrowser();
             this.pnlShareFrmEx = new global::MelroRen.General.FlickerFreePanel(this.components);
-            this.pnlShareInfo = new global::MelroRen.RalvobexPanels.LoginForm.SharePanel.SharePanel();
+            this.pnlShareInfo = new global::MelroRen.ZaprPanels.LoginForm.SharePanel.SharePanel();
             this.pnlStatFrm = new global::MelroRen.General.FlickerFreePanel(this.components);
             this.pnlStatToday = new global::MelroRen.General.FlickerFreePanel(this.components);
             this.lblTodayPageView = new global::System.Windows.Forms.Label();
@@ -586,7 +586,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pnlStatTodayHead.BackColor = global::System.Drawing.Color.Transparent;
             this.pnlStatTodayHead.Dock = global::System.Windows.Forms.DockStyle.Top;
-            this.pnlStatTodayHead.Icon = global::MelroRen.RalvobexPanels.LoginForm.Images_A.StatIconToday;
+            this.pnlStatTodayHead.Icon = global::MelroRen.Images_A.StatIconToday;
             this.pnlStatTodayHead.Location = new global::System.Drawing.Point(10, 146);
             this.pnlStatTodayHead.Name = "pnlStatTodayHead";
             this.pnlStatTodayHead.Size = new global::System.Drawing.Size(210, 24);
@@ -646,7 +646,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pnlStatTotalHead.BackColor = global::System.Drawing.Color.Transparent;
             this.pnlStatTotalHead.Dock = global::System.Windows.Forms.DockStyle.Top;
-            this.pnlStatTotalHead.Icon = global::MelroRen.RalvobexPanels.LoginForm.Images_A.StatIconTotal;
+            this.pnlStatTotalHead.Icon = global::MelroRen.Images_A.StatIconTotal;
             this.pnlStatTotalHead.Location = new global::System.Drawing.Point(10, 56);
             this.pnlStatTotalHead.Name = "pnlStatTotalHead";
             this.pnlStatTotalHead.Size = new global::System.Drawing.Size(210, 24);
@@ -688,7 +688,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             // flickerFreePanel11
             // 
-            this.flickerFreePanel11.BackgroundImage = global::MelroRen.RalvobexPanels.LoginForm.Images_A.StatLabelBg;
+            this.flickerFreePanel11.BackgroundImage = global::MelroRen.Images_A.StatLabelBg;
             this.flickerFreePanel11.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Zoom;
             this.flickerFreePanel11.Controls.Add(this.lblStatPanelName);
             this.flickerFreePanel11.Dock = global::System.Windows.Forms.DockStyle.Left;
@@ -1026,7 +1026,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pictureBox12.BackColor = global::System.Drawing.Color.Transparent;
             this.pictureBox12.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.pictureBox12.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.ico_share_file;
+            this.pictureBox12.Image = global::MelroRen.Images_A.ico_share_file;
             this.pictureBox12.Location = new global::System.Drawing.Point(88, 0);
             this.pictureBox12.Margin = new global::System.Windows.Forms.Padding(0);
             this.pictureBox12.Name = "pictureBox12";
@@ -1053,7 +1053,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pictureBox11.BackColor = global::System.Drawing.Color.Transparent;
             this.pictureBox11.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.pictureBox11.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.ico_share_folder;
+            this.pictureBox11.Image = global::MelroRen.Images_A.ico_share_folder;
             this.pictureBox11.Location = new global::System.Drawing.Point(50, 0);
             this.pictureBox11.Margin = new global::System.Windows.Forms.Padding(0);
             this.pictureBox11.Name = "pictureBox11";
@@ -1247,7 +1247,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // pnlMsgFrm
             // 
             this.pnlMsgFrm.BackColor = global::System.Drawing.Color.Transparent;
-            this.pnlMsgFrm.BackgroundImage = global::MelroRen.RalvobexPanels.LoginForm.Images_A.message_bg;
+            this.pnlMsgFrm.BackgroundImage = global::MelroRen.Images_A.message_bg;
             this.pnlMsgFrm.BorderColor = global::System.Drawing.SystemColors.WindowText;
             this.pnlMsgFrm.Controls.Add(this.pnlMsgDetailFrm);
             this.pnlMsgFrm.Controls.Add(this.pnlMsgTotalFrm);
@@ -1371,7 +1371,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pctxMsgTotal.BackColor = global::System.Drawing.Color.Transparent;
             this.pctxMsgTotal.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.pctxMsgTotal.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.ico_msg_total;
+            this.pctxMsgTotal.Image = global::MelroRen.Images_A.ico_msg_total;
             this.pctxMsgTotal.Location = new global::System.Drawing.Point(0, 0);
             this.pctxMsgTotal.Name = "pctxMsgTotal";
             this.pctxMsgTotal.Size = new global::System.Drawing.Size(18, 40);
@@ -1381,7 +1381,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             // pnlUserTop
             // 
-            this.pnlUserTop.BackgroundImage = global::MelroRen.RalvobexPanels.LoginForm.Images_A.portrait_bg;
+            this.pnlUserTop.BackgroundImage = global::MelroRen.Images_A.portrait_bg;
             this.pnlUserTop.BorderColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(118)))), ((int)(((byte)(123)))));
             this.pnlUserTop.Controls.Add(this.flickerFreePanel1);
             this.pnlUserTop.Controls.Add(this.lblOwnerName);
@@ -1429,7 +1429,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pictureBox4.BackColor = global::System.Drawing.Color.Transparent;
             this.pictureBox4.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.pictureBox4.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.space_arrow;
+            this.pictureBox4.Image = global::MelroRen.Images_A.space_arrow;
             this.pictureBox4.Location = new global::System.Drawing.Point(14, 0);
             this.pictureBox4.Margin = new global::System.Windows.Forms.Padding(0);
             this.pictureBox4.Name = "pictureBox4";
@@ -1458,7 +1458,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pctPortrait.BackColor = global::System.Drawing.Color.Transparent;
             this.pctPortrait.Cursor = global::System.Windows.Forms.Cursors.Hand;
-            this.pctPortrait.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.portrait_default;
+            this.pctPortrait.Image = global::MelroRen.Images_A.portrait_default;
             this.pctPortrait.Location = new global::System.Drawing.Point(17, 12);
             this.pctPortrait.Margin = new global::System.Windows.Forms.Padding(0);
             this.pctPortrait.Name = "pctPortrait";
@@ -1472,7 +1472,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // 
             this.pctPortraitFrm.BackColor = global::System.Drawing.Color.Transparent;
             this.pctPortraitFrm.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.pctPortraitFrm.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.portrait_frm;
+            this.pctPortraitFrm.Image = global::MelroRen.Images_A.portrait_frm;
             this.pctPortraitFrm.Location = new global::System.Drawing.Point(10, 5);
             this.pctPortraitFrm.Name = "pctPortraitFrm";
             this.pctPortraitFrm.Size = new global::System.Drawing.Size(78, 77);
@@ -1610,7 +1610,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
             // pctLogo
             // 
             this.pctLogo.Dock = global::System.Windows.Forms.DockStyle.Top;
-            this.pctLogo.Image = global::MelroRen.RalvobexPanels.LoginForm.Images_A.LoginPanel_Logo;
+            this.pctLogo.Image = global::MelroRen.Images_A.LoginPanel_Logo;
             this.pctLogo.Location = new global::System.Drawing.Point(0, 0);
             this.pctLogo.Name = "pctLogo";
             this.pctLogo.Size = new global::System.Drawing.Size(300, 115);

@@ -40,7 +40,7 @@ namespace MelroRen.RalvobexPanels.PanelHeader
             this.pnlTop2New = new MelroRen.General.FlickerFreePanel(this.components);
             this.lblStatusInfo = new MelroRen.General.FlickerFreeLabel();
             this.pnlTop2_Bottom = new MelroRen.General.FlickerFreePanel(this.components);
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
             this.tbxContactName = new System.Windows.Forms.TextBox();
             this.pnlTop2_Space2 = new MelroRen.General.FlickerFreePanel(this.components);
             this.pnlTop2_BtnAddFrame = new MelroRen.General.FlickerFreePanel(this.components);
@@ -433,7 +433,7 @@ namespace MelroRen.RalvobexPanels.PanelHeader
         private MelroRen.General.FlickerFreePanel pnlTop2_BtnAddFrame;
         private MelroRen.General.FlickerFreeLabel lblStatusInfo;
         private MelroRen.General.FlickerFreePanel pnlTop2_Space2;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
         private MelroRen.General.FlickerFreePanel flickerFreePanel1;
         private MelroRen.General.FlickerFreePanel flickerFreePanel2;
 

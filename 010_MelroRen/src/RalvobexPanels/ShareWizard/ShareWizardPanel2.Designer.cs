@@ -18,12 +18,12 @@ namespace MelroRen.RalvobexPanels.ShareWizard
 
         private void InitializeComponent()
         {
-            this.pnlBody = new MelroRen.General.RalvobexPanel();
-            this.pnlDescFrame = new MelroRen.General.RalvobexPanel();
+            this.pnlBody = new MelroRen.General.ZaprPanel();
+            this.pnlDescFrame = new MelroRen.General.ZaprPanel();
             this.tbxShareDescription = new System.Windows.Forms.TextBox();
-            this.pnlTagFrame = new MelroRen.General.RalvobexPanel();
+            this.pnlTagFrame = new MelroRen.General.ZaprPanel();
             this.tbxShareTag = new System.Windows.Forms.TextBox();
-            this.pnlTitleFrame = new MelroRen.General.RalvobexPanel();
+            this.pnlTitleFrame = new MelroRen.General.ZaprPanel();
             this.tbxShareTitle = new System.Windows.Forms.TextBox();
             this.lblShareDescription = new System.Windows.Forms.Label();
             this.lblShareTagTip = new System.Windows.Forms.Label();
@@ -209,15 +209,15 @@ namespace MelroRen.RalvobexPanels.ShareWizard
 
         #endregion
 
-        private MelroRen.General.RalvobexPanel pnlBody;
+        private MelroRen.General.ZaprPanel pnlBody;
         private System.Windows.Forms.TextBox tbxShareDescription;
         private System.Windows.Forms.Label lblBodyTitle;
         private System.Windows.Forms.Label lblShareDescription;
         private System.Windows.Forms.Label lblShareTitle;
         private System.Windows.Forms.TextBox tbxShareTitle;
-        private MelroRen.General.RalvobexPanel pnlTitleFrame;
-        private MelroRen.General.RalvobexPanel pnlDescFrame;
-        private MelroRen.General.RalvobexPanel pnlTagFrame;
+        private MelroRen.General.ZaprPanel pnlTitleFrame;
+        private MelroRen.General.ZaprPanel pnlDescFrame;
+        private MelroRen.General.ZaprPanel pnlTagFrame;
         private System.Windows.Forms.TextBox tbxShareTag;
         private System.Windows.Forms.Label lblShareTag;
         private System.Windows.Forms.Label lblShareTagTip;

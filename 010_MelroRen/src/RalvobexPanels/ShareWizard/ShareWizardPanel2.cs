@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 
 using Sylelor.ContentSharing;
 using SolveRen;
-using SolveRen.General;
-using Ralvobex.ContentSharing.Controller;
 
 namespace MelroRen.RalvobexPanels.ShareWizard
 {

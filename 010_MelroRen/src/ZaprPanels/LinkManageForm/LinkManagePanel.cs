@@ -17,7 +17,7 @@ namespace MelroRen.ZaprPanels.LinkManageForm
 	{
 		private System.ComponentModel.IContainer components;
 		private MelroRen.ZaprPanels.LinkManageForm.ControlBars.ControlBar ctlbarShars;
-		private MelroRen.General.ZaprListViews.SharingListView lvShares;
+		private MelroRen.General.RalvobexListViews.SharingListView lvShares;
 		private MelroRen.General.FlickerFreePanel pnlTop;
 		private System.Windows.Forms.Label lblDescription;
 		private System.Windows.Forms.ColumnHeader chFileName;
@@ -174,7 +174,7 @@ namespace MelroRen.ZaprPanels.LinkManageForm
             this.components = new System.ComponentModel.Container();
             this.pnlTitle = new MelroRen.General.PanelTitle();
             this.zaprPanel1 = new MelroRen.General.ZaprPanel();
-            this.lvShares = new MelroRen.General.ZaprListViews.SharingListView(this.components);
+            this.lvShares = new MelroRen.General.RalvobexListViews.SharingListView(this.components);
             this.chFileName = new System.Windows.Forms.ColumnHeader();
             this.chTitle = new System.Windows.Forms.ColumnHeader();
             this.chDateModified = new System.Windows.Forms.ColumnHeader();

@@ -12,7 +12,7 @@ namespace MelroRen.RalvobexPanels.ImportContact.Wizard
     public class ImportContactWizardPanel8 : UserControl
     {
         private System.ComponentModel.IContainer components;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
         private System.Windows.Forms.Label lblBodyTitle;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Label importLable;
@@ -93,7 +93,7 @@ namespace MelroRen.RalvobexPanels.ImportContact.Wizard
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportContactWizardPanel8));
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
             this.importLable = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.lblBodyTitle = new System.Windows.Forms.Label();

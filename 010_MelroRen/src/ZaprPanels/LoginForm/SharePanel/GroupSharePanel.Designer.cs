@@ -36,7 +36,7 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
             this.lblFileShareCount = new System.Windows.Forms.Label();
             this.pctxShareFolder = new System.Windows.Forms.PictureBox();
             this.pctxShareFile = new System.Windows.Forms.PictureBox();
-            this.btnGroupLink = new MelroRen.ZaprButtons.ZpImageButton();
+            this.btnGroupLink = new MelroRen.RalvobexButtons.ZpImageButton();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.tblShareInfo)).BeginInit();
             this.flickFreeTable1.SuspendLayout();
@@ -144,7 +144,7 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
             // 
             this.btnGroupLink.Active = true;
             this.btnGroupLink.BackColor = System.Drawing.Color.Transparent;
-            this.btnGroupLink.ButtomName = MelroRen.ZaprButtons.ZpImageButton.ButtonType.GroupLink;
+            this.btnGroupLink.ButtomName = MelroRen.RalvobexButtons.ZpImageButton.ButtonType.GroupLink;
             this.btnGroupLink.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnGroupLink.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnGroupLink.Location = new System.Drawing.Point(272, 2);
@@ -181,7 +181,7 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
         public System.Windows.Forms.Label lblFileShareCount;
         private System.Windows.Forms.PictureBox pctxShareFolder;
         private System.Windows.Forms.PictureBox pctxShareFile;
-        public MelroRen.ZaprButtons.ZpImageButton btnGroupLink;
+        public MelroRen.RalvobexButtons.ZpImageButton btnGroupLink;
         private System.Windows.Forms.ToolTip toolTip1;
     }
 }

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using BSE.Windows.Forms;
 using Sylelor.ContentSharing.Common;
 using Ralvobex.ContentSharing.Localization;
-using MelroRen.ZaprButtons;
-using MelroRen.ZaprTips;
-using MelroRen.ZaprPanels.LoginForm.RootForm;
+using MelroRen.RalvobexButtons;
 using System.Diagnostics;
 
 namespace MelroRen.ZaprPanels.LoginForm.SharePanel

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DalveNia;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 using Ralvobex.ContentSharing.Localization;

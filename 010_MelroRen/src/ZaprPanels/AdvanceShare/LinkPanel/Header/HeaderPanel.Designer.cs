@@ -32,7 +32,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header
 		{
             this.components = new System.ComponentModel.Container();
             this.pnlBody = new MelroRen.General.FlickerFreePanel(this.components);
-            this.btnBrowse = new MelroRen.ZaprButtons.ZpImageButton();
+            this.btnBrowse = new MelroRen.RalvobexButtons.ZpImageButton();
             this.lblTitle = new System.Windows.Forms.Label();
             this.pnlBody.SuspendLayout();
             this.SuspendLayout();
@@ -53,7 +53,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header
             this.btnBrowse.Active = true;
             this.btnBrowse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowse.BackColor = System.Drawing.Color.Transparent;
-            this.btnBrowse.ButtomName = MelroRen.ZaprButtons.ZpImageButton.ButtonType.NewShare;
+            this.btnBrowse.ButtomName = MelroRen.RalvobexButtons.ZpImageButton.ButtonType.NewShare;
             this.btnBrowse.Location = new System.Drawing.Point(342, 2);
             this.btnBrowse.Margin = new System.Windows.Forms.Padding(1);
             this.btnBrowse.Name = "btnBrowse";
@@ -89,6 +89,6 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header
 
 		private MelroRen.General.FlickerFreePanel pnlBody;
 		private System.Windows.Forms.Label lblTitle;
-		private MelroRen.ZaprButtons.ZpImageButton btnBrowse;
+		private MelroRen.RalvobexButtons.ZpImageButton btnBrowse;
 	}
 }

@@ -73,7 +73,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header
             get { return this.lblTitle; }
         }
 
-        public MelroRen.ZaprButtons.ZpImageButton ButtonBrowse
+        public MelroRen.RalvobexButtons.ZpImageButton ButtonBrowse
         {
             get { return this.btnBrowse; }
         }

@@ -7,7 +7,7 @@ using Ralvobex.ContentSharing.Localization;
 using Sylelor.ContentSharing.Common;
 using System.Threading;
 using System.Diagnostics;
-using MelroRen.ZaprBrowser;
+using MelroRen.RalvobexBrowser;
 using System.Runtime.CompilerServices;
 
 namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
@@ -720,7 +720,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
             {
                 // An empty selectedFile resets the thumbnail to the folder's own and clears the
                 // bytes. Otherwise the chosen file's thumbnail is cached as bytes.
-                ZaprFixedDirDialogForm dlg = new ZaprFixedDirDialogForm(_localpath);
+                RalvobexFixedDirDialogForm dlg = new RalvobexFixedDirDialogForm(_localpath);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     ThumbNail ist = ThumbNail.GetThumbNailInstance();
@@ -812,7 +812,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
             if (_isDir)
             {
                 // Same steps as the thumbnail click; either control changes a folder's thumbnail.
-                ZaprFixedDirDialogForm dlg = new ZaprFixedDirDialogForm(_localpath);
+                RalvobexFixedDirDialogForm dlg = new RalvobexFixedDirDialogForm(_localpath);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     ThumbNail ist = ThumbNail.GetThumbNailInstance();
