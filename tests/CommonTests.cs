@@ -18,7 +18,8 @@ namespace Ralvobex.Tests
             string path = TestEnvironment.SettingsPath;
             ZaprSettings settings = TestEnvironment.Settings();
             Assert.Same(settings, ZaprSettings.GetInstance());
-            Assert.Equal(-1, settings.PortNumber);
+            Assert.Equal(0, settings.DeviceID);
+            int port = settings.PortNumber;
             Assert.NotEqual("", settings.LocalDBPath);
             Assert.Equal(-1, settings.templateSettings.template.iID);
 
@@ -28,7 +29,7 @@ namespace Ralvobex.Tests
             ZaprSettings read = ZaprSettings.Deserialize(path);
             Assert.Equal(8123, read.PortNumber);
             Assert.Equal("reader", read.SavedUser.UserName);
-            settings.PortNumber = -1;
+            settings.PortNumber = port;
         }
 
         [Fact]
