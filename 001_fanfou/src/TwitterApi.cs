@@ -112,6 +112,7 @@ namespace fanfou
 						this.responseData += rdu8.GetString( buff, 0, posL );
 						posL = respos.Read( buff, 0, 512);
 					}
+					wrps.Close();
 				} catch ( Exception ex )
 				{
 					ret = 0 ;
