@@ -126,7 +126,7 @@ namespace EvteNix
             this.btnClose.Text = "Ok";
             this.btnClose.TextAligns = ContentAlignment.MiddleCenter;
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
-            this.pictureBox1.Image = Resources.Zapr_Logo;
+            this.pictureBox1.Image = Resources.Ralvobex_Logo;
             this.pictureBox1.Location = new Point(0x56, 0);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(130, 0x3e);

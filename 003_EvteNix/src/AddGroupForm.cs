@@ -13,7 +13,7 @@ using Sylelor.ContentSharing.Shell;
 using Sylelor.ContentSharing.ZWSAPI;
 using Sylelor.ContentSharing.Networking;
 using Sylelor.ContentSharing.PWSLibrary;
-using Sylelor.ContentSharing.XmlDB;
+using Ralvobex.ContentSharing.XmlDB;
 using MelroRen.RalvobexButtons;
 using Ralvobex.ContentSharing.Plugin;
 using Ralvobex.ContentSharing.Localization;
@@ -30,11 +30,11 @@ namespace EvteNix
         private MelroRen.General.PanelTitle panelTitle1;
         private System.Windows.Forms.TextBox tbxGroupName;
         private System.Windows.Forms.Label lblGroupName;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnAddGroup;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
+        private MelroRen.ZaprButtons.ZpNormalButton btnAddGroup;
+        private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
         private System.Windows.Forms.Panel panel1;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
-        private MelroRen.General.RalvobexPanel ralvobexPanel2;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
+        private MelroRen.General.ZaprPanel ralvobexPanel2;
 
         private Sylelor.ContentSharing.Shell.AppShell _AppShell = null;
         private bool _IsRename = false;
@@ -66,12 +66,12 @@ namespace EvteNix
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddGroupForm));
             this.tbxGroupName = new System.Windows.Forms.TextBox();
             this.lblGroupName = new System.Windows.Forms.Label();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnAddGroup = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnAddGroup = new MelroRen.ZaprButtons.ZpNormalButton();
             this.panelTitle1 = new MelroRen.General.PanelTitle();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
-            this.ralvobexPanel2 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
+            this.ralvobexPanel2 = new MelroRen.General.ZaprPanel();
             this.panel1.SuspendLayout();
             this.ralvobexPanel1.SuspendLayout();
             this.ralvobexPanel2.SuspendLayout();
@@ -97,12 +97,12 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             resources.ApplyResources(this.btnCancel, "btnCancel");
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ImageOnly;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ImageOnly;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -115,7 +115,7 @@ namespace EvteNix
             this.btnCancel.NormalBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -123,12 +123,12 @@ namespace EvteNix
             // 
             this.btnAddGroup.Active = true;
             resources.ApplyResources(this.btnAddGroup, "btnAddGroup");
-            this.btnAddGroup.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ImageOnly;
+            this.btnAddGroup.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ImageOnly;
             this.btnAddGroup.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
             this.btnAddGroup.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
             this.btnAddGroup.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
             this.btnAddGroup.ForeColor = System.Drawing.Color.Black;
-            this.btnAddGroup.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnAddGroup.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnAddGroup.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnAddGroup.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
             this.btnAddGroup.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -141,7 +141,7 @@ namespace EvteNix
             this.btnAddGroup.NormalBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnAddGroup.NormalColorA = System.Drawing.Color.White;
             this.btnAddGroup.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
-            this.btnAddGroup.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
+            this.btnAddGroup.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
             this.btnAddGroup.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnAddGroup.Click += new System.EventHandler(this.btnAddGroup_Click);
             this.btnAddGroup.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbxAddGroup_KeyUp);
@@ -157,7 +157,7 @@ namespace EvteNix
             this.panelTitle1.ShowLink = true;
             this.panelTitle1.TitleImageType = MelroRen.General.PanelTitle.IamgeType.AddGroup;
             this.panelTitle1.TitleName = "Add Group";
-            this.panelTitle1.RalvobexURL = null;
+            this.panelTitle1.ZaprURL = null;
             // 
             // panel1
             // 

@@ -43,7 +43,7 @@ namespace EvteNix
     {
         #region Variables
         private System.ComponentModel.IContainer components;
-        private MelroRen.ZaprPanels.AdvanceShare.AdvanceSharePanel pnlAdvanceWizard;
+        private MelroRen.RalvobexPanels.AdvanceShare.AdvanceSharePanel pnlAdvanceWizard;
         private int uiType;
         public int UiType
         {
@@ -103,7 +103,7 @@ namespace EvteNix
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.pnlAdvanceWizard = new MelroRen.ZaprPanels.AdvanceShare.AdvanceSharePanel();
+            this.pnlAdvanceWizard = new MelroRen.RalvobexPanels.AdvanceShare.AdvanceSharePanel();
             this.SuspendLayout();
             this.pnlAdvanceWizard.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(241)), ((System.Byte)(241)), ((System.Byte)(241)));
             this.pnlAdvanceWizard.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -114,7 +114,7 @@ namespace EvteNix
             this.pnlAdvanceWizard.Size = new System.Drawing.Size(640, 401);
             this.pnlAdvanceWizard.TabIndex = 0;
             this.pnlAdvanceWizard.TabStartIndex = 15000;
-            this.pnlAdvanceWizard.ZaprURL = null;
+            this.pnlAdvanceWizard.RalvobexURL = null;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(241)), ((System.Byte)(241)), ((System.Byte)(241)));
@@ -444,7 +444,7 @@ namespace EvteNix
             try
             {
                 // The browser opens at the last used directory stored in the shared settings.
-                ZaprFolderDialogForm browser = new ZaprFolderDialogForm(EvteNix.Global.SingleInstance.GetZaprSetting().DirectoryLoaction,false);
+                MelroRen.RalvobexBrowser.RalvobexFolderDialogForm browser = new MelroRen.RalvobexBrowser.RalvobexFolderDialogForm(EvteNix.Global.SingleInstance.GetRalvobexSetting().DirectoryLoaction,false);
                 if (browser.ShowDialog() == DialogResult.OK)
                 {
                     _NewLinkCount = 0;
@@ -461,10 +461,10 @@ namespace EvteNix
                 // The directory is saved and serialized even when the dialog was cancelled. The
                 // lock keeps other users of the shared settings object from serializing at the
                 // same time.
-                SingleInstance.GetZaprSetting().DirectoryLoaction = browser.LastDirectory;
-                lock (SingleInstance.GetZaprSetting())
+                SingleInstance.GetRalvobexSetting().DirectoryLoaction = browser.LastDirectory;
+                lock (SingleInstance.GetRalvobexSetting())
                 {
-                    SingleInstance.GetZaprSetting().Serialize();
+                    SingleInstance.GetRalvobexSetting().Serialize();
                 }
 
                 browser.Dispose();

@@ -117,7 +117,7 @@ namespace EvteNix
 					comboBox.SelectedIndex = comboBox.Items.Count - 1;
 				}
 
-				RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+				ZaprXmlDB db = ZaprXmlDB.GetInstance();
 				Ralvobex.ContentSharing.XmlDB.GroupInfo[] groups = db.Group_List(_UserInfo.ZWSUserRecordID);
 				if(groups != null && groups.Length > 0)
 				{
@@ -951,11 +951,11 @@ namespace EvteNix
 			}
 
 			// Get the XmlDB instance
-			RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+			ZaprXmlDB db = ZaprXmlDB.GetInstance();
 
 			// Initialize a new share item's information
 			ShareItemInfo newItem;		
-			RalvobexXmlDB.ShareItemPrepareResult prepResult;
+			ZaprXmlDB.ShareItemPrepareResult prepResult;
 			newItem = new ShareItemInfo();
 
 			// First, prepare all item's values except security, description, tags,
@@ -977,26 +977,26 @@ namespace EvteNix
 			switch(prepResult) 
 			{
 				// Already exists in the database
-				case RalvobexXmlDB.ShareItemPrepareResult.ExsitingLink:
+				case ZaprXmlDB.ShareItemPrepareResult.ExsitingLink:
 
                     // Already, FileNotFound and any unknown result return false without a message.
                     // Only Failed is reported to the user.
                     return false;
 
 				// Cannot read the file info
-				case RalvobexXmlDB.ShareItemPrepareResult.Failed:
+				case ZaprXmlDB.ShareItemPrepareResult.Failed:
 
                     XmlDB_ShowError((int)EvteNix.Global.ErrorMessage.ErrorMessage.ErrorCode.ShareLinkExistForThisUserAlready, new string[]{fName});
 
 					return false;
 
 				// Cannot find yhr specified file (file disappeared)
-				case RalvobexXmlDB.ShareItemPrepareResult.NotAvailableFile:
+				case ZaprXmlDB.ShareItemPrepareResult.NotAvailableFile:
                    
                     return false;
 
 				// No problem for the share item
-				case RalvobexXmlDB.ShareItemPrepareResult.Successed:
+				case ZaprXmlDB.ShareItemPrepareResult.Successed:
 
 					// Create and copy the newly added share item to the list
 					newItem.Url = EvteNix.Global.SingleInstance.CreateURL(_UserInfo.UserName, newItem.IsDir, newItem.HashCode, newItem.GroupID);
@@ -1069,7 +1069,7 @@ namespace EvteNix
 				if(tb.IsImageFile(info.LocalPath))
 				{
 					info.Thumbnail = new ThumbNail().GetThumbNailBytes_New(fi.FullName);
-					RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+					ZaprXmlDB db = ZaprXmlDB.GetInstance();
 					db.ShareItem_SetThumbnail(info);
 				}
 			}
@@ -1084,11 +1084,11 @@ namespace EvteNix
 		private void XmlDB_SaveLink()
 		{
 			// Get the XmlDB instance
-			RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+			ZaprXmlDB db = ZaprXmlDB.GetInstance();
 			// The item is prepared again before saving. Nothing is stored unless that returns OK.
-			RalvobexXmlDB.ShareItemPrepareResult prepResult = db.ShareItem_Prepare(_shareItemInfo);
+			ZaprXmlDB.ShareItemPrepareResult prepResult = db.ShareItem_Prepare(_shareItemInfo);
 
-			if (prepResult == RalvobexXmlDB.ShareItemPrepareResult.Successed)
+			if (prepResult == ZaprXmlDB.ShareItemPrepareResult.Successed)
 			{
 				ComboBox comboBox = pnlBody.PanelWizard1.cmbxGroup;
 				MelroRen.General.ComboBoxItemWithValue<int, Ralvobex.ContentSharing.XmlDB.GroupInfo> selectItem = comboBox.SelectedItem as MelroRen.General.ComboBoxItemWithValue<int, Ralvobex.ContentSharing.XmlDB.GroupInfo>;

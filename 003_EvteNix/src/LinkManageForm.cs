@@ -10,11 +10,9 @@ using System.Web;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ZaprItemContainer;
 
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.Common.Objects;
-using Sylelor.ContentSharing.Text;
 using Sylelor.ContentSharing.Shell;  
 using Sylelor.ContentSharing.Networking;
 using Sylelor.ContentSharing.ZWSAPI;
@@ -25,13 +23,10 @@ using MelroRen;
 using MelroRen.General;
 using MelroRen.ZaprPanels.LinkManageForm;
 using MelroRen.Images;
-using MelroRen.ZaprTextBox;
 using MelroRen.ZaprButtons;
-using MelroRen.MessageDialog;
 using MelroRen.ErrorMessage;
 using EvteNix.Global;
 using EvteNix.Global.Enums;
-using EvteNix.Global.XMLHelper;
 using EvteNix.Global.ErrorMessage;
 using local = Ralvobex.ContentSharing.Localization.local;
 
@@ -215,7 +210,7 @@ namespace EvteNix
 									// ending in one is shown whole.
 									if( realFileName.Length > realFileName.LastIndexOf( "\\" ) + 1 )
 										realFileName = realFileName.Substring( realFileName.LastIndexOf( "\\" ) + 1 );
-									ZaprListViewItem zaprItem = new ZaprListViewItem( realFileName );								
+									MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem zaprItem = new MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem( realFileName );								
 									
 									//get the column values from the db record
 
@@ -333,7 +328,7 @@ namespace EvteNix
 
             StringBuilder stringBuild = new StringBuilder();
 
-            foreach( ZaprListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
+            foreach( MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
             {
                 stringBuild.Append( new System.IO.StringWriter().NewLine );
             }
@@ -377,7 +372,7 @@ namespace EvteNix
                     {
                         //the LinkManageForm ListView view possess multiple selected and can select multiple item to delete,
                         //so we use foreach()to loop
-                        foreach( ZaprListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
+                        foreach( MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
                         {                           
 							//Remove record on ZWS return true/false
                             SingleInstance.GetZWSInstance().DeleteUserItems(li.HashCode);
@@ -426,7 +421,7 @@ namespace EvteNix
                     //How many selected items we have means how many local paths we want to collect
                     foreach (ListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems)
                     {
-                        arrItemLocalPaths[index] = ((ZaprListViewItem)li).LocalPath;
+                        arrItemLocalPaths[index] = ((MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem)li).LocalPath;
                         index++;
                     }
 

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using System.IO;
 
 using DalveNia;
-using DalveNia.Enums;
-using SolveRen.Global.Enums;
-using MelroRen.Main.DalveNiaView;
-using MelroRen.Util.TimeListItem;
+using static DalveNia.Enums;
+using static SolveRen.Global.Enums;
 
 using Ralvobex.ContentSharing.Plugin;
 using Ralvobex.ContentSharing.PluginHost;
@@ -47,13 +45,13 @@ namespace EvteNix
         {
             try
             {
-                DsSylelor.ZgClientTableRow contactRow = RalvobexDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
+                DsSylelor.ZgClientTableRow contactRow = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
                 if (contactRow != null)
                 {
                     // Single quotes are doubled so an email containing an apostrophe still gives a
                     // valid RowFilter expression.
                     string filter = "UserEmail = '" + contactRow.UserEmail.Replace("'", "''") + "'";
-                    System.Data.DataView contactView = RalvobexDataSet.GetGroupAndContactDataView();
+                    System.Data.DataView contactView = ZaprDataSet.GetGroupAndContactDataView();
                     contactView.RowFilter = filter;
                     // Count 1 means this is the contact's last group membership, so removing it
                     // deletes the contact everywhere.
@@ -69,13 +67,13 @@ namespace EvteNix
                             // The local row, the tree node and the visibility flag change only
                             // when the server returns 1; any other value leaves local state
                             // untouched and shows message 5.
-                            int rv = EvteNix.Global.SingleInstance.GetZWSInstance().UpdateContact(_UserInstanceInfo.ZWSUserRecordID, contactRow.ZgClientID, Sylelor.ContentSharing.ZWSAPI.SylelorWS.ContactStatus.DELETE, contactRow.NickName);
+                            int rv = EvteNix.Global.SingleInstance.GetZWSInstance().UpdateContact(_UserInstanceInfo.ZWSUserRecordID, contactRow.ZgClientID, Sylelor.ContentSharing.Common.ContactStatus.DELETE, contactRow.NickName);
                             if (rv == 1)
                             {
                                 _AppShell.DeleteContact(contactRow.RecordIndex);
-                                DsSylelor.GroupAndContactRow groupRow = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(((int)contactView[0]["GroupID"]), ((string)contactView[0]["UserEmail"]));
-                                RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
-                                ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                                DsSylelor.GroupAndContactRow groupRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(((int)contactView[0]["GroupID"]), ((string)contactView[0]["UserEmail"]));
+                                ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
+                                ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
                                 // The client row is hidden rather than deleted, so a later
                                 // FindByUserEmail for this email still finds it.
                                 contactRow.Isvisible = false;
@@ -90,9 +88,9 @@ namespace EvteNix
                     }
                     else if (contactNode.Parent == null)// is in group 0
                     {
-                        DsSylelor.GroupAndContactRow groupRow = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, contactRow.UserEmail);
-                        RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
-                        ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                        DsSylelor.GroupAndContactRow groupRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, contactRow.UserEmail);
+                        ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
+                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
                     }
                     else if (contactView.Count > 1) // remove contact in this group only
                     {
@@ -103,10 +101,10 @@ namespace EvteNix
 
                         _AppShell.RemoveContactToGroup(_UserInstanceInfo.UserName, contactRow.RecordIndex, gID);
 
-                        DsSylelor.GroupAndContactRow groupRow = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(gID, contactRow.UserEmail);
-                        RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
+                        DsSylelor.GroupAndContactRow groupRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(gID, contactRow.UserEmail);
+                        ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
 
-                        ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
                     }
                     // The view is disposed only on the normal path; an exception above skips this
                     // line.
@@ -248,7 +246,7 @@ namespace EvteNix
                 // Boolean columns are compared to the string 'True', which DataView filters
                 // convert to a bool.
                 string filter = "IsLogin = 'True' AND Isvisible ='True' AND IsRegistered = 'True'";
-                System.Data.DataView dataView = RalvobexDataSet.GetContactDataView();
+                System.Data.DataView dataView = ZaprDataSet.GetContactDataView();
                 try
                 {
                     dataView.RowFilter = filter;
@@ -271,14 +269,14 @@ namespace EvteNix
 
                 foreach (string onlineEmail in onlineList)
                 {
-                    System.Data.DataView deviceView = RalvobexDataSet.GetContactAndDeviceDataView();
+                    System.Data.DataView deviceView = ZaprDataSet.GetContactAndDeviceDataView();
                     try
                     {
                         try
                         {
                             // If the email is no longer in ZgClientTable, drClient is null and the
                             // throw is caught and logged for that contact only.
-                            DsSylelor.ZgClientTableRow drClient = RalvobexDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(onlineEmail);
+                            DsSylelor.ZgClientTableRow drClient = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(onlineEmail);
                             filter = "UserEmail = '" + drClient.UserEmail.Replace("'", "''") + "'";
                             deviceView.RowFilter = filter;
 
@@ -335,7 +333,7 @@ namespace EvteNix
                 // so the call re-posts itself through BeginInvoke with the same arguments.
                 if (!this.InvokeRequired)
                 {
-                    ((MelroRen.Main.DalveNiaView.SylelorTreeView)pnlLogin.DalveNiaView).UpdateNodes(contactEmail, m_contactName, NodeType.TYPE_CONTACTS, false, true, -1);
+                    ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).UpdateNodes(contactEmail, m_contactName, NodeType.TYPE_CONTACTS, false, true, -1);
                     ((Control)pnlLogin.DalveNiaView).Update();
                 }
                 else
@@ -396,14 +394,14 @@ namespace EvteNix
                         return;
                     }
 
-                    DsSylelor.GroupAndContactRow dr = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(treeNode.ZgID), sourceNode.ZgID);
-                    DsSylelor.ZgClientTableRow crTable = RalvobexDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(sourceNode.ZgID);
+                    DsSylelor.GroupAndContactRow dr = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(treeNode.ZgID), sourceNode.ZgID);
+                    DsSylelor.ZgClientTableRow crTable = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(sourceNode.ZgID);
                     int rv = _AppShell.AddContactToGroup(_UserInstanceInfo.UserName, crTable.RecordIndex, Convert.ToInt32(treeNode.ZgID));
                     /* create a new relation between group and contact*/
                     ObjGroup objGroup = new ObjGroup();
                     objGroup.GroupID = Convert.ToInt32(treeNode.ZgID);
                     objGroup.SylelorUserEmail = sourceNode.ZgID;
-                    dr = (DsSylelor.GroupAndContactRow)RalvobexDataSet.AddGroupAndContact(objGroup);
+                    dr = (DsSylelor.GroupAndContactRow)ZaprDataSet.AddGroupAndContact(objGroup);
 
                     // Add to the new group first, then remove from the old one, so a plain move
                     // never leaves the contact in no group at all.
@@ -412,13 +410,13 @@ namespace EvteNix
                         /*Contact is belong to an origined group and drag drop it to a different group, so delete it from the old group*/
                         _AppShell.RemoveContactToGroup(_UserInstanceInfo.UserName, crTable.RecordIndex, Convert.ToInt32(((ZgNode)sourceNode.Parent).ZgID));
 
-                        dr = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(((ZgNode)sourceNode.Parent).ZgID), crTable.UserEmail);
-                        RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
+                        dr = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(((ZgNode)sourceNode.Parent).ZgID), crTable.UserEmail);
+                        ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
                     }
                     else if (!isCopy && sourceNode.Parent == null) //contact is in group 0
                     {
-                        dr = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, crTable.UserEmail);
-                        RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
+                        dr = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, crTable.UserEmail);
+                        ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
                     }
 
                     // A copy builds a fresh node under the target and leaves the source node where
@@ -431,11 +429,11 @@ namespace EvteNix
                     }
                     else
                     {
-                        ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(sourceNode);
+                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(sourceNode);
                         treeNode.Nodes.Add(sourceNode);
                     }
                     treeNode.Expand();
-                    ((DalveNia.ZgTree)pnlLogin.DalveNiaView).SelectedNode = sourceNode;
+                    ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).SelectedNode = sourceNode;
                     this.Cursor = Cursors.Default;
                 }
             }
@@ -462,7 +460,7 @@ namespace EvteNix
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     string filter = "GroupName = '" + form.GroupName.Trim().Replace("'", "''") + "'";
-                    System.Data.DataView groupView = RalvobexDataSet.GetGroupDataView();
+                    System.Data.DataView groupView = ZaprDataSet.GetGroupDataView();
                     groupView.RowFilter = filter;
                     if (groupView.Count > 0)
                     {
@@ -485,12 +483,12 @@ namespace EvteNix
                             // The local row keeps the untrimmed text from the form, while the
                             // server was sent the trimmed name.
                             objGroup.GroupName = form.GroupName;
-                            DsSylelor.GroupTableRow groupRow = (DsSylelor.GroupTableRow)RalvobexDataSet.AddGroup(objGroup);
+                            DsSylelor.GroupTableRow groupRow = (DsSylelor.GroupTableRow)ZaprDataSet.AddGroup(objGroup);
 
                             // New groups are inserted just before the first top-level contact, so
                             // groups stay listed above ungrouped contacts.
                             int firstContactIdx = 0;
-                            foreach (TreeNode trNode in ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes)
+                            foreach (TreeNode trNode in ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes)
                             {
                                 if (((ZgNode)trNode).ZgType == NodeType.TYPE_CONTACTS)
                                     break;
@@ -532,7 +530,7 @@ namespace EvteNix
 
                 /* move all contacts in the group to group 0*/
                 string filter = "GroupID = '" + _CurrentNode.ZgID + "'";
-                System.Data.DataView groupAndContactView = RalvobexDataSet.GetGroupAndContactDataView();
+                System.Data.DataView groupAndContactView = ZaprDataSet.GetGroupAndContactDataView();
                 groupAndContactView.RowFilter = filter;
                 // Emails added to group 0 here are the only ones whose nodes get moved to the top
                 // level below; nodes of contacts already in group 0 are just dropped, because a
@@ -540,14 +538,14 @@ namespace EvteNix
                 ArrayList indexNotExistInGroup0 = new ArrayList();
                 foreach (System.Data.DataRowView row in groupAndContactView)
                 {
-                    DsSylelor.GroupAndContactRow group0Row = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, (string)row["UserEmail"]);
+                    DsSylelor.GroupAndContactRow group0Row = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, (string)row["UserEmail"]);
                     if (group0Row == null)
                     {
                         indexNotExistInGroup0.Add((string)row["UserEmail"]);
                         ObjGroup objGroup = new ObjGroup();
                         objGroup.GroupID = 0;
                         objGroup.SylelorUserEmail = (string)row["UserEmail"];
-                        RalvobexDataSet.AddGroupAndContact(objGroup);
+                        ZaprDataSet.AddGroupAndContact(objGroup);
                     }
                 }
                 // Each removal takes a row out of the filtered view, so this loop always works on
@@ -555,14 +553,14 @@ namespace EvteNix
                 while (groupAndContactView.Count > 0)
                 {
                     System.Data.DataRowView row = groupAndContactView[0];
-                    DsSylelor.GroupAndContactRow deleteRow = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(_CurrentNode.ZgID), (string)row["UserEmail"]);
-                    RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(deleteRow);
+                    DsSylelor.GroupAndContactRow deleteRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(Convert.ToInt32(_CurrentNode.ZgID), (string)row["UserEmail"]);
+                    ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(deleteRow);
                 }
                 groupAndContactView.Dispose();
 
                 /*Delete group information from local XML as well*/
-                DsSylelor.GroupTableRow deleteGroupTable = RalvobexDataSet.DsSylelor1.GroupTable.FindByGroupID(Convert.ToInt32(_CurrentNode.ZgID));
-                RalvobexDataSet.DsSylelor1.GroupTable.RemoveGroupTableRow(deleteGroupTable);
+                DsSylelor.GroupTableRow deleteGroupTable = ZaprDataSet.DsSylelor1.GroupTable.FindByGroupID(Convert.ToInt32(_CurrentNode.ZgID));
+                ZaprDataSet.DsSylelor1.GroupTable.RemoveGroupTableRow(deleteGroupTable);
 
                 /* move all contacts in the group to group 0 and remove from GUI node */
                 while (_CurrentNode.Nodes.Count > 0)
@@ -571,13 +569,13 @@ namespace EvteNix
                     _CurrentNode.Nodes.Remove(node);
 
                     if (indexNotExistInGroup0.Contains(node.ZgID))
-                            ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Add(node);
+                            ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Add(node);
                 }
 
                 /* remove from GUI group node*/
-                ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(_CurrentNode);
+                ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(_CurrentNode);
 
-                ((DalveNia.ZgTree)pnlLogin.DalveNiaView).SelectedNode = null;
+                ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).SelectedNode = null;
                 _CurrentNode = null;
                 
             }
@@ -600,14 +598,14 @@ namespace EvteNix
         {
             try
             {
-                EvteNix.XMLSchema.DsSylelor.ZgClientTableRow contactRow = RalvobexDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
+                EvteNix.XMLSchema.DsSylelor.ZgClientTableRow contactRow = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
                 if (contactRow != null)
                 {
                     SetNickNameForm form = new SetNickNameForm(contactRow.NickName, contactRow.ZgClientID, _UserInstanceInfo);
                     if (form.ShowDialog(this) == DialogResult.OK)
                     {
                         Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService rcs = EvteNix.Global.SingleInstance.GetZWSInstance();
-                        int rv = rcs.UpdateContact(_UserInstanceInfo.ZWSUserRecordID, contactRow.ZgClientID, Sylelor.ContentSharing.ZWSAPI.SylelorWS.ContactStatus.UPDATE, form.NickName);
+                        int rv = rcs.UpdateContact(_UserInstanceInfo.ZWSUserRecordID, contactRow.ZgClientID, Sylelor.ContentSharing.Common.ContactStatus.UPDATE, form.NickName);
                         contactRow.BeginEdit();
                         contactRow.NickName = form.NickName;
                         contactRow.EndEdit();
@@ -636,7 +634,7 @@ namespace EvteNix
         {
             try
             {
-                DsSylelor.ZgClientTableRow contactRow = RalvobexDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
+                DsSylelor.ZgClientTableRow contactRow = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(contactNode.ZgID);
                 if (contactRow != null)
                 {
                     // Requires a parent node; for a top-level contact the cast dereferences null
@@ -644,24 +642,24 @@ namespace EvteNix
                     int gID = Convert.ToInt32(((ZgNode)contactNode.Parent).ZgID);
 
 
-                    DsSylelor.GroupAndContactRow dr = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(gID, contactRow.UserEmail);
+                    DsSylelor.GroupAndContactRow dr = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(gID, contactRow.UserEmail);
                     if (dr != null)
                     {
-                        RalvobexDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
+                        ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
 
                         _AppShell.RemoveContactToGroup(_UserInstanceInfo.UserName, contactRow.RecordIndex, gID);
-                        ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
                     }
 
                     /*Check if contact has no any group, then put it to group 0*/
-                    dr = RalvobexDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, contactRow.UserEmail);
+                    dr = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(0, contactRow.UserEmail);
                     if (dr == null)
                     {
                         ObjGroup objGroup = new ObjGroup();
                         objGroup.GroupID = 0;
                         objGroup.SylelorUserEmail = contactNode.ZgID;
-                        dr = (DsSylelor.GroupAndContactRow)RalvobexDataSet.AddGroupAndContact(objGroup);
-                        ((DalveNia.ZgTree)pnlLogin.DalveNiaView).Nodes.Add(contactNode);
+                        dr = (DsSylelor.GroupAndContactRow)ZaprDataSet.AddGroupAndContact(objGroup);
+                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Add(contactNode);
                     }
                 }
             }
@@ -698,7 +696,7 @@ namespace EvteNix
 
                         // Throws if the group row is missing, after the server rename and the node
                         // changes have already been applied.
-                        DsSylelor.GroupTableRow dr = RalvobexDataSet.DsSylelor1.GroupTable.FindByGroupID(gID);
+                        DsSylelor.GroupTableRow dr = ZaprDataSet.DsSylelor1.GroupTable.FindByGroupID(gID);
                         dr.GroupName = name;
 
                     }
@@ -745,7 +743,7 @@ namespace EvteNix
         /// </summary>
         private void BackDefaultThumbnail()
         {
-            Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB zprDB = Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB.GetInstance();
+            Ralvobex.ContentSharing.XmlDB.ZaprXmlDB zprDB = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
             Ralvobex.ContentSharing.XmlDB.ShareItemInfo info = new Ralvobex.ContentSharing.XmlDB.ShareItemInfo();
             info.UserID = this._UserInstanceInfo.ZWSUserRecordID;
             info.GroupID = (int)EnumZinteeFolderID.USERDIY;
@@ -765,7 +763,7 @@ namespace EvteNix
             if (String.IsNullOrEmpty(filePath)) return;
             ThumbNail thumbnailProvider = ThumbNail.GetThumbNailInstance();
             if (!thumbnailProvider.IsImageFile(filePath)) return;
-            RalvobexXmlDB zprDB = RalvobexXmlDB.GetInstance();
+            ZaprXmlDB zprDB = ZaprXmlDB.GetInstance();
             //save to XmlDB
             ShareItemInfo info = zprDB.ShareItem_GetInfo(this._UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);
             if (info == null)
@@ -775,9 +773,9 @@ namespace EvteNix
                 info.GroupID = (int)EnumZinteeFolderID.USERDIY;
                 info.LocalPath = filePath;
                 info.HashCode = Library.DiyHeadHashcode;
-                RalvobexXmlDB.ShareItemPrepareResult result = zprDB.ShareItem_Prepare(info);
+                ZaprXmlDB.ShareItemPrepareResult result = zprDB.ShareItem_Prepare(info);
                 // Any prepare result other than Successed stops here before the item is created.
-                if (result != RalvobexXmlDB.ShareItemPrepareResult.Successed)
+                if (result != ZaprXmlDB.ShareItemPrepareResult.Successed)
                 {
                     return;
                 }

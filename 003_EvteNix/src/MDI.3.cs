@@ -11,7 +11,7 @@ using XPTable.Models;
 
 
 using DalveNia;
-using DalveNia.Enums;
+using static DalveNia.Enums;
 
 using Sylelor.ContentSharing.ZWSAPI;
 using Sylelor.ContentSharing.ZWSAPI.SylelorWS;
@@ -25,21 +25,16 @@ using Ralvobex.ContentSharing.Plugin.Param;
 using Ralvobex.ContentSharing.PluginHost;
 using Sylelor.ContentSharing.PWSLibrary;
 
-using EvteNix.XMLSchema.DsSylelorTableAdapters;
 using EvteNix.Global;
 using EvteNix.Global.Delegates;
 using EvteNix.Global.ErrorMessage;
 
 using SolveRen.Global;
-using SolveRen.Global.Delegates;
-using SolveRen.Global.Events;
-using SolveRen.Global.Structure;
 using System.Text.RegularExpressions;
 
 using MelroRen.ZaprPanels.LoginForm.SharePanel;
 using Ralvobex.ContentSharing.Localization;
-using Sylelor.ContentSharing.Shell.Enums;
-using EvteNix.Global.Forms;
+using GroupInfo = Ralvobex.ContentSharing.XmlDB.GroupInfo;
 
 namespace EvteNix
 {
@@ -242,7 +237,7 @@ namespace EvteNix
                 // The confirmation appears only when mail was actually sent and the user asked to
                 // confirm.
                 if (m_shareWizard.EmailSentString.Length > 0
-                    && SingleInstance.GetZaprSetting().SavedUser.IsEmailConfirm)
+                    && SingleInstance.GetRalvobexSetting().SavedUser.IsEmailConfirm)
                 {                    
                     NotificationConfirmForm frmEmail = new NotificationConfirmForm(m_shareWizard.EmailSentString);
                     frmEmail.ShowDialog();
@@ -578,7 +573,7 @@ namespace EvteNix
                 {
                     if (m_shareWizard.EmailSentString.Length > 0)
                     {
-                        if (SingleInstance.GetZaprSetting().SavedUser.IsEmailConfirm)
+                        if (SingleInstance.GetRalvobexSetting().SavedUser.IsEmailConfirm)
                         {
                             NotificationConfirmForm frmEmail = new NotificationConfirmForm(m_shareWizard.EmailSentString);
                             frmEmail.ShowDialog();

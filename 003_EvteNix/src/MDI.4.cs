@@ -12,26 +12,22 @@ using System.IO;
 
 using System.Windows.Forms;
 
-using __BrowserLib = Ralvobex.ContentSharing.Plugin.Interfaces.BrowserLib;
 
 using System.Security.AccessControl;
 using System.Security.Principal;
 
 using DalveNia;
-using DalveNia.Events;
 
 using System.Xml.Linq;
 
 using XPTable.Models;
-using XPTable.Editors;
 using XPTable.Events;
 
 using __XmlDB = Ralvobex.ContentSharing.XmlDB;
-using __XmlDbEvent = Ralvobex.ContentSharing.XmlDB.Delegates;
 
 using _Zapr = Sylelor.ContentSharing.ZWSAPI.SylelorWS;
 
-using SolveRen.Global.Enums;
+using static SolveRen.Global.Enums;
 using __ErrorMessage = EvteNix.Global.ErrorMessage;
 using __Enum = EvteNix.Global.Enums;
 using __Delegates = EvteNix.Global;
@@ -40,20 +36,16 @@ using EvteNix.Global.Enums;
 using EvteNix.Global.Delegates;
 using __Localization = Ralvobex.ContentSharing.Localization;
 
-using DalveNia.Events.Delegates.Handler;
 using System.Security.Cryptography;
-using Ralvobex.ContentSharing.XmlDB.Delegates;
 using ICSharpCode.SharpZipLib.Zip;
-using DalveNia.Events.EventsArgs;
 using Ralvobex.ContentSharing.Plugin;
 using System.Web;
 using Microsoft.Win32;
-using DalveNia.Nodes;
 using SolveRen.Global;
 using System.Text.RegularExpressions;
 using Ralvobex.ContentSharing.XmlDB;
-using SolveRen.General.StatusControl;
 using MelroRen.ZaprPanels.LoginForm;
+using SharePanel = MelroRen.ZaprPanels.LoginForm.SharePanel;
 using Sylelor.ContentSharing.Common;
 
 
@@ -85,7 +77,7 @@ namespace EvteNix {
 			_OptionForm.ShowDialog();
 			// Auto-login is re-read from the shared settings instance after the dialog closes, so
 			// the login panel reflects any change made in the dialog.
-			pnlLogin.IsAutoLogin = SingleInstance.GetZaprSetting().SavedUser.IsAutoLogin;
+			pnlLogin.IsAutoLogin = SingleInstance.GetRalvobexSetting().SavedUser.IsAutoLogin;
 			_OptionForm.Dispose();
 			// Pushes the possibly changed show-all-share flag to the running server object.
 			Obj_PWSStatusHandler.PWSServer.IsShowAllShare = _ObjZaprSettings.SavedUser.IsShowAllShare;
@@ -189,7 +181,7 @@ namespace EvteNix {
 				foreach( ToolStripItem _Item in cntxTree.Items ) {
 					_Item.Visible = false;
 				}
-				ZgNode _CurrentNode = null;
+				_CurrentNode = null;
 				if( pnlLogin.DalveNiaView.SelectedNode is ZgNode ) {
 					_CurrentNode = (ZgNode)pnlLogin.DalveNiaView.SelectedNode;
 				}
@@ -691,7 +683,7 @@ namespace EvteNix {
 
 		private void pnlShareInfo_btnGroupJoin_Click( object sender, EventArgs e ) {
 			try {
-				ZaprGroupJoin GrpWindows = new ZaprGroupJoin( _UserInstanceInfo );
+				RalvobexGroupJoin GrpWindows = new RalvobexGroupJoin( _UserInstanceInfo );
 
 				// Each checked group is joined one by one. Any exception, including one midway
 				// through the list, is swallowed silently.

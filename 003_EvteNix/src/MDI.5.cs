@@ -16,12 +16,10 @@ namespace EvteNix
     using Sylelor.ContentSharing.ZWSAPI.SylelorWS;
     using MelroRen.RalvobexPanels;
     using RalvobexListViewItem = MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem;
-    using XPTable.Editors;
     using XPTable.Models;
     using Ralvobex.ContentSharing.XmlDB;
     using Ralvobex.ContentSharing.Localization;
     using Ralvobex.ContentSharing.Plugin;
-    using Ralvobex.ContentSharing.Plugin.Event;
     using System.Diagnostics;
     using System.Collections.Generic;
 
@@ -30,9 +28,7 @@ namespace EvteNix
     {
         #region Delegate
 
-        protected new delegate void Handler_BindingRalvobexGroup();
 
-        protected delegate void Handler_BindingShareData();
 
         #endregion
 
@@ -53,7 +49,7 @@ namespace EvteNix
 
         private void BindingRalvobexPlugin()
         {
-            Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB.GetInstance();
+            Ralvobex.ContentSharing.XmlDB.ZaprXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
             Ralvobex.ContentSharing.XmlDB.PluginInfo[] plugins_db = zapDb.Plugin_List(_UserInstanceInfo.ZWSUserRecordID);
 
             //檢查現有插在和資料庫一致
@@ -161,13 +157,13 @@ namespace EvteNix
 
                 //清除
                 pnlLogin.pnlShareInfo.ClearGroup();
-                pnlLogin.pnlShareInfo.SortGroup(-1, _ObjRalvobexSettings.SavedUser.iShareListSortColumn, _ObjRalvobexSettings.SavedUser.ShareListSortOrder);
+                pnlLogin.pnlShareInfo.SortGroup(-1, _ObjZaprSettings.SavedUser.iShareListSortColumn, _ObjZaprSettings.SavedUser.ShareListSortOrder);
 
 
                 ZWService ws = global::EvteNix.Global.SingleInstance.GetZWSInstance();
                 GroupMember[] groups = ws.GetJoinedGroup(_UserInstanceInfo.ZWSUserRecordID);
 
-                Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB.GetInstance();
+                Ralvobex.ContentSharing.XmlDB.ZaprXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
 
 #if DEBUG
                 System.Diagnostics.Trace.WriteLine("[Group Info]");
@@ -459,7 +455,7 @@ namespace EvteNix
                 pnlLogin.pnlShareInfo.ClearAllShare();
 
 
-                Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.RalvobexXmlDB.GetInstance();
+                Ralvobex.ContentSharing.XmlDB.ZaprXmlDB zapDb = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
                 Ralvobex.ContentSharing.XmlDB.ShareItemInfo[] shares = zapDb.ShareItem_ListAll(_UserInstanceInfo.ZWSUserRecordID);
 
                 if (shares != null && shares.Length > 0)
@@ -533,7 +529,7 @@ namespace EvteNix
                 String[] fileOrDir = (String[])e.Data.GetData(DataFormats.FileDrop);
 
                 #region No Dialog Setting
-                if (_ObjRalvobexSettings.SavedUser.IsNoDialog)
+                if (_ObjZaprSettings.SavedUser.IsNoDialog)
                 {
                     EvteNix.Global.Delegates.Handler_CreateLink handler_create = new EvteNix.Global.Delegates.Handler_CreateLink(this.Delegate_CreateLink_NoWizard);
                     this.BeginInvoke(handler_create, new object[] { fileOrDir, null });
@@ -551,8 +547,8 @@ namespace EvteNix
         {
             pnlLogin.ListViewShares.Sort(e.Column);
 
-            _ObjRalvobexSettings.SavedUser.iShareListSortColumn = pnlLogin.ListViewShares.SortColumn;
-            _ObjRalvobexSettings.SavedUser.ShareListSortOrder = pnlLogin.ListViewShares.SortOrder;
+            _ObjZaprSettings.SavedUser.iShareListSortColumn = pnlLogin.ListViewShares.SortColumn;
+            _ObjZaprSettings.SavedUser.ShareListSortOrder = pnlLogin.ListViewShares.SortOrder;
         }
 
         private void ButtonShareEdit_ButtonClicked(object sender, EventArgs e)
@@ -748,17 +744,16 @@ namespace EvteNix
         protected void SetStatPanel()
         {
             //Stat Handle
-            _ObjRalvobexRuntimeInfo.stat.updateDataTime += new StatChange_UpdateDateTime(StatChange_UpdateDateTime);
-            _ObjRalvobexRuntimeInfo.stat.totalPageViewChange += new StatChange_TotalPageView(StatChange_TotalPageView);
-            _ObjRalvobexRuntimeInfo.stat.totalDownloadChange += new StatChange_TotalDownload(StatChange_TotalDownload);
-            _ObjRalvobexRuntimeInfo.stat.totalOfflinePageView += new StatChange_TotalOfflinePageView(StatChange_TotalOfflinePageView);
-            _ObjRalvobexRuntimeInfo.stat.todayPageViewChange += new StatChange_TodayPageView(StatChange_TodayPageView);
-            _ObjRalvobexRuntimeInfo.stat.todayDownloadChange += new StatChange_TodayDownload(StatChange_TodayDownload);
+            _ObjZaprRuntimeInfo.stat.updateDataTime += new StatChange_UpdateDateTime(StatChange_UpdateDateTime);
+            _ObjZaprRuntimeInfo.stat.totalPageViewChange += new StatChange_TotalPageView(StatChange_TotalPageView);
+            _ObjZaprRuntimeInfo.stat.totalDownloadChange += new StatChange_TotalDownload(StatChange_TotalDownload);
+            _ObjZaprRuntimeInfo.stat.totalOfflinePageView += new StatChange_TotalOfflinePageView(StatChange_TotalOfflinePageView);
+            _ObjZaprRuntimeInfo.stat.todayPageViewChange += new StatChange_TodayPageView(StatChange_TodayPageView);
+            _ObjZaprRuntimeInfo.stat.todayDownloadChange += new StatChange_TodayDownload(StatChange_TodayDownload);
         }
 
         #region Stat Change Handle
 
-        private delegate void Delegate_StatChange_UpdateDateTime(DateTime dt);
 
         private void StatChange_UpdateDateTime(DateTime dt)
         {
@@ -770,11 +765,10 @@ namespace EvteNix
                 return;
             }
 
-            pnlLogin.lblUpdateDateTime.Text = string.Format(local.getString("Form", "PanelLogin_Stat_UpdateDateTime"), _ObjRalvobexRuntimeInfo.stat.UpdateDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            pnlLogin.lblUpdateDateTime.Text = string.Format(local.getString("Form", "PanelLogin_Stat_UpdateDateTime"), _ObjZaprRuntimeInfo.stat.UpdateDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
         }
 
 
-        private delegate void Delegate_StatChange(long pageview);
 
         private void StatChange_TotalPageView(long pageview)
         {
@@ -850,7 +844,7 @@ namespace EvteNix
             try
             {
                 //取得現有
-                Sylelor.ContentSharing.Common.RalvobexRuntimeInfo rinfo = Sylelor.ContentSharing.Common.RalvobexRuntimeInfo.GetInstance();
+                Sylelor.ContentSharing.Common.ZaprRuntimeInfo rinfo = Sylelor.ContentSharing.Common.ZaprRuntimeInfo.GetInstance();
                 ZWService ws = global::EvteNix.Global.SingleInstance.GetZWSInstance();
                 string displayName = ws.GetUserDisplayName();
                 if (displayName.Length == 0)

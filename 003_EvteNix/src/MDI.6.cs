@@ -34,7 +34,7 @@ namespace EvteNix
 
         /// <summary>
         /// Runs off the UI thread with the form passed in as obj. It fetches every message newer
-        /// than the pool's last timestamp, turns each into a RalvobexClientMsg and pushes it into
+        /// than the pool's last timestamp, turns each into a ZaprClientMsg and pushes it into
         /// the pool. It fires one Notify after the whole batch.
         /// </summary>
         private void GetMsgProcess(object obj)
@@ -42,7 +42,7 @@ namespace EvteNix
             MDI mdi = (MDI) obj;
             try
             {
-                RalvobexMsgPool instance = RalvobexMsgPool.getInstance();
+                ZaprMsgPool instance = ZaprMsgPool.getInstance();
                 ZWService service = SingleInstance.GetZWSInstance();
                 // The language code is lower-cased before it is sent, so the server always
                 // receives the same form whatever casing the localization layer returns.
@@ -58,7 +58,7 @@ namespace EvteNix
                     // loop. The message being built is then dropped and never pushed.
                     for (int i = 0; i < messageModelArray.Length; i++)
                     {
-                        RalvobexClientMsg msg = new RalvobexClientMsg();
+                        ZaprClientMsg msg = new ZaprClientMsg();
                         msg.Type = messageModelArray[i].MsgType;
                         msg.SubType = messageModelArray[i].MsgSubType;
                         msg.Title = messageModelArray[i].MsgShortTitle;
@@ -266,7 +266,7 @@ namespace EvteNix
                     // takes whatever timestamp the pool holds now, so the next fetch starts after
                     // this batch.
                     instance.Notify();
-                    mdi._ObjRalvobexSettings.SavedUser.LastMessageDateTime = instance.MsgLastDateTime;
+                    mdi._ObjZaprSettings.SavedUser.LastMessageDateTime = instance.MsgLastDateTime;
                 }
             }
             catch (Exception exception)
@@ -334,7 +334,7 @@ namespace EvteNix
                 info.ShareCount = member.MemberCount;
                 info.PageView = member.MemberPageView;
                 info.Download = member.MemberDownLoad;
-                RalvobexXmlDB instance = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB instance = ZaprXmlDB.GetInstance();
                 instance.Group_Join(info);
                 this.PluginEvent_GroupJoin(info, member.ShareCount, member.PageView, member.Download);
                 this.pnlLogin.pnlShareInfo.AddGroupPanel(info.GroupID, info.Name);
@@ -360,7 +360,7 @@ namespace EvteNix
                 // quit. Only the user and group IDs are needed to remove the record.
                 if (service.Group_Quit(this._UserInstanceInfo.ZWSUserRecordID, groupID))
                 {
-                    RalvobexXmlDB instance = RalvobexXmlDB.GetInstance();
+                    ZaprXmlDB instance = ZaprXmlDB.GetInstance();
                     GroupInfo info = new GroupInfo();
                     info.UserID = this._UserInstanceInfo.ZWSUserRecordID;
                     info.GroupID = groupID;
@@ -379,13 +379,13 @@ namespace EvteNix
 
         private void Message_btnMsgNext_Click(object sender, EventArgs e)
         {
-            RalvobexMsgPool instance = RalvobexMsgPool.getInstance();
+            ZaprMsgPool instance = ZaprMsgPool.getInstance();
             instance.ScrollNext();
         }
 
         private void Message_btnMsgPrev_Click(object sender, EventArgs e)
         {
-            RalvobexMsgPool instance = RalvobexMsgPool.getInstance();
+            ZaprMsgPool instance = ZaprMsgPool.getInstance();
             instance.ScrollPrev();
         }
 
@@ -395,7 +395,7 @@ namespace EvteNix
         /// localized text from the "Message" section. For group messages it is replaced only when
         /// the group is found in the local store; otherwise the text built at fetch time is kept.
         /// </summary>
-        private void Message_DoNotify(RalvobexClientMsg msg)
+        private void Message_DoNotify(ZaprClientMsg msg)
         {
             if (this.msgNotifyForm.InvokeRequired)
             {
@@ -407,7 +407,7 @@ namespace EvteNix
             {
                 string[] strArray;
                 GroupInfo group;
-                RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB db = ZaprXmlDB.GetInstance();
                 switch (msg.Type)
                 {
                     case 1:
@@ -496,7 +496,7 @@ namespace EvteNix
         /// "Scroll_" strings and marshals through pnlLogin. The label and icon are always updated,
         /// even when no localized title applies.
         /// </summary>
-        private void Message_DoScroll(RalvobexClientMsg msg)
+        private void Message_DoScroll(ZaprClientMsg msg)
         {
             if (this.pnlLogin.InvokeRequired)
             {
@@ -508,7 +508,7 @@ namespace EvteNix
             {
                 string[] strArray;
                 GroupInfo group;
-                RalvobexXmlDB db = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB db = ZaprXmlDB.GetInstance();
                 switch (msg.Type)
                 {
                     case 1:
@@ -599,8 +599,8 @@ namespace EvteNix
         {
             try
             {
-                RalvobexMsgPool instance = RalvobexMsgPool.getInstance();
-                RalvobexClientMsg msgScroll = instance.MsgScroll;
+                ZaprMsgPool instance = ZaprMsgPool.getInstance();
+                ZaprClientMsg msgScroll = instance.MsgScroll;
                 if (((msgScroll != null) && (msgScroll.Link != null)) && (msgScroll.Link.Length > 0))
                 {
                     Uri uri;
@@ -615,7 +615,7 @@ namespace EvteNix
             }
         }
 
-        private void Message_msgPoolNotify(RalvobexClientMsg msg)
+        private void Message_msgPoolNotify(ZaprClientMsg msg)
         {
             Trace.WriteLine("[msgPool_msgPoolNotify]");
             if (msg != null)
@@ -626,7 +626,7 @@ namespace EvteNix
             }
         }
 
-        private void Message_msgPoolScroll(RalvobexClientMsg msg)
+        private void Message_msgPoolScroll(ZaprClientMsg msg)
         {
             Trace.WriteLine("[msgPool_msgPoolScroll]");
             if (msg != null)
@@ -667,9 +667,9 @@ namespace EvteNix
         protected void SetMessageNotify()
         {
             this.msgNotifyForm = new MessageNotifyForm();
-            RalvobexMsgPool instance = RalvobexMsgPool.getInstance();
-            instance.msgPoolNotify += new RalvobexMsgPool.RalvobexMsgPool_EventNotify(this.Message_msgPoolNotify);
-            instance.msgPoolScroll += new RalvobexMsgPool.RalvobexMsgPool_EventScroll(this.Message_msgPoolScroll);
+            ZaprMsgPool instance = ZaprMsgPool.getInstance();
+            instance.msgPoolNotify += new ZaprMsgPool.ZaprMsgPool_EventNotify(this.Message_msgPoolNotify);
+            instance.msgPoolScroll += new ZaprMsgPool.ZaprMsgPool_EventScroll(this.Message_msgPoolScroll);
             this.pnlLogin.pctxMsgIcon.Click += new EventHandler(this.Message_pctxMsgIcon_Click);
             this.pnlLogin.lklbMsgTitle.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Message_lklblMsgTitle_LinkClicked);
             this.pnlLogin.btnMsgPrev.Click += new EventHandler(this.Message_btnMsgPrev_Click);

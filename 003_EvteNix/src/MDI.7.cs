@@ -5,12 +5,8 @@ namespace EvteNix
     using EvteNix.Classes;
     using Sylelor.ContentSharing.Common;
     using EvteNix.Classes.Networking;
-    using EvteNix.Classes.FolderWatcher;
     using Sylelor.ContentSharing.Common.Objects;
-    using EvteNix.Classes.Utilities;
     using Ralvobex.ContentSharing.Localization;
-    using EvteNix.Forms;
-    using EvteNix.Classes.Enums;
 
     public partial class MDI : Form
     {
@@ -36,8 +32,8 @@ namespace EvteNix
 
         #endregion  // end: Class's fields
 
-        internal delegate void Delegate_Message_DoNotify(RalvobexClientMsg msg);
-        internal delegate void Delegate_Message_DoScroll(RalvobexClientMsg msg);
+        internal delegate void Delegate_Message_DoNotify(ZaprClientMsg msg);
+        internal delegate void Delegate_Message_DoScroll(ZaprClientMsg msg);
 
         /// <summary>
         /// Delegates for marshalling tree list updates onto the UI thread.

@@ -7,23 +7,6 @@ namespace EvteNix
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                Dispose_Language(disposing);
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -97,7 +80,7 @@ namespace EvteNix
             this.mniGlobalAddContact = new System.Windows.Forms.ToolStripMenuItem();
             this.mniGlobalAddGroup = new System.Windows.Forms.ToolStripMenuItem();
             this.viewDataToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pnlLogin = new MelroRen.ZaprPanels.LoginForm.LoginPanel();
+            this.pnlLogin = new MelroRen.RalvobexPanels.LoginForm.LoginPanel();
             this.menuStrip1.SuspendLayout();
             this.stbStatus.SuspendLayout();
             this.cntxSystemTray.SuspendLayout();
@@ -724,7 +707,7 @@ namespace EvteNix
         private System.Windows.Forms.ToolStripMenuItem mniGlobalAddGroup;
         private System.Windows.Forms.ToolStripProgressBar tsProcessBar;
         private System.Windows.Forms.ToolStripMenuItem viewDataToolStripMenuItem;
-        internal MelroRen.ZaprPanels.LoginForm.LoginPanel pnlLogin;
+        internal MelroRen.RalvobexPanels.LoginForm.LoginPanel pnlLogin;
         private System.Windows.Forms.ToolStripMenuItem tsmniFile_ImpContact;
         private System.Threading.Thread thread_ZWSkeepAlive;
         private System.DateTime lastKeepAliveTime;

@@ -75,19 +75,19 @@ namespace EvteNix
             if (_LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.WaitingLogin)
             {
                 //Set login button to "Cancel" at this moment
-                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.ZaprButtons.ZpImageButton.ButtonType.Cancel;
+                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.RalvobexButtons.ZpImageButton.ButtonType.Cancel;
                 tsmniFile_LoginLogout.Text = local.getString("Form", "Main_Menu_File_LoginLogout_Cancel");
             }
             else if (_LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.LoginPanel)
             {
-                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.ZaprButtons.ZpImageButton.ButtonType.Login;
+                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.RalvobexButtons.ZpImageButton.ButtonType.Login;
                 tsmniFile_LoginLogout.Text = local.getString("Form", "Main_Menu_File_LoginLogout_Login");
             }
             else if (_LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.ScrollPanel)
             {
                 // In the scroll panel the button keeps the Login type while the menu text reads
                 // Logout.
-                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.ZaprButtons.ZpImageButton.ButtonType.Login;
+                pnlLogin.ButtonLoginLogout.ButtomName = MelroRen.RalvobexButtons.ZpImageButton.ButtonType.Login;
                 tsmniFile_LoginLogout.Text = local.getString("Form", "Main_Menu_File_LoginLogout_Logout");
             }
             pnlLogin.ButtonLoginLogout.OnLanguageChange();
@@ -220,7 +220,7 @@ namespace EvteNix
                 SetTimers();
 
                 string zaprLink = _AppShell.GetPropertyValue(Library.DomainURL);
-                pnlLogin.ZaprBaseLink = zaprLink;
+                pnlLogin.RalvobexBaseLink = zaprLink;
                 this.SystemTray.Icon = MelroRen.Images.Images.GetOfflineIcon();
                 _MessageController = new EvteNix.Global.ErrorMessage.ErrorMessage(this);
                 Obj_ZWSStatusHandler = new Classes.ZWS.ZWSStatusHandler(this);
@@ -299,7 +299,7 @@ namespace EvteNix
         //load zapr setting_10062009
         private void LoadLanroroSetting()
         {
-            _ObjZaprSettings = Global.SingleInstance.GetZaprSetting();
+            _ObjZaprSettings = Global.SingleInstance.GetRalvobexSetting();
         }
 
         private void LoadLocalDBObject()

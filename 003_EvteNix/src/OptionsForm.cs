@@ -7,10 +7,8 @@ namespace EvteNix {
     using System.IO;
     using ICSharpCode.SharpZipLib.Zip;
     using Sylelor.ContentSharing.Shell;
-    using Sylelor.ContentSharing.PWSLibrary.ZaprService1;
 
     using Sylelor.ContentSharing.Common;
-    using Sylelor.ContentSharing.Common.ContentSharing;
     using Ralvobex.ContentSharing.Localization;
     using Ralvobex.ContentSharing.Plugin;
     using Ralvobex.ContentSharing.PluginHost;
@@ -460,33 +458,33 @@ namespace EvteNix {
             // Per-user options are written only for a logged-in session; auto-start and minimised
             // below are saved in every case.
             if (this.IsLoggedIn) {
-                EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.IsEmailConfirm = this.chbxEmailConfirm.Checked;
-                EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.IsNoDialog = this.chbxDialog.Checked;
-                EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.IsAutoLogin = this.chbxLogin.Checked;
-                EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.IsUseWizard = this.chbxWizard.Checked;
-                EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.IsShowAllShare = this.chbxShowAllShare.Checked;
+                EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsEmailConfirm = this.chbxEmailConfirm.Checked;
+                EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsNoDialog = this.chbxDialog.Checked;
+                EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsAutoLogin = this.chbxLogin.Checked;
+                EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsUseWizard = this.chbxWizard.Checked;
+                EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsShowAllShare = this.chbxShowAllShare.Checked;
 
                 // The wizard checkbox maps onto two settings: the SavedUser flag and the
                 // SharingWizard mode (wizards or template form).
                 if (chbxWizard.Checked)
-                    EvteNix.Global.SingleInstance.GetZaprSetting().SharingWizard = Sylelor.ContentSharing.Common.ZaprSettings.SharingWizardType.SimpleAndAdvancedWizards;
+                    EvteNix.Global.SingleInstance.GetRalvobexSetting().SharingWizard = Sylelor.ContentSharing.Common.ZaprSettings.SharingWizardType.SimpleAndAdvancedWizards;
                 else
-                    EvteNix.Global.SingleInstance.GetZaprSetting().SharingWizard = Sylelor.ContentSharing.Common.ZaprSettings.SharingWizardType.TemplateForm;
+                    EvteNix.Global.SingleInstance.GetRalvobexSetting().SharingWizard = Sylelor.ContentSharing.Common.ZaprSettings.SharingWizardType.TemplateForm;
 
                 // Auto-login copies the last user's name and password into SavedUser so the next
                 // start can log in with them; unchecking leaves any previously saved credentials
                 // untouched.
                 if (chbxLogin.Checked) {
-                    EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.UserName = EvteNix.Global.SingleInstance.GetZaprSetting().LastUser.UserName;
-                    EvteNix.Global.SingleInstance.GetZaprSetting().SavedUser.Password = EvteNix.Global.SingleInstance.GetZaprSetting().LastUser.Password;
+                    EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.UserName = EvteNix.Global.SingleInstance.GetRalvobexSetting().LastUser.UserName;
+                    EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.Password = EvteNix.Global.SingleInstance.GetRalvobexSetting().LastUser.Password;
                 }
             }
-            EvteNix.Global.SingleInstance.GetZaprSetting().IsAutoStart = chbxAutoStart.Checked;
-            EvteNix.Global.SingleInstance.GetZaprSetting().IsStartWithMinimised = chbxMinimised.Checked;
+            EvteNix.Global.SingleInstance.GetRalvobexSetting().IsAutoStart = chbxAutoStart.Checked;
+            EvteNix.Global.SingleInstance.GetRalvobexSetting().IsStartWithMinimised = chbxMinimised.Checked;
 
             // Serialize must follow every assignment above, or the later changes are not
             // persisted.
-            EvteNix.Global.SingleInstance.GetZaprSetting().Serialize();
+            EvteNix.Global.SingleInstance.GetRalvobexSetting().Serialize();
 
             // Runs after Serialize, so the settings file is saved even if the registry write
             // fails; that failure is swallowed inside SetApplicationStartup and the checkbox and

@@ -14,9 +14,9 @@ namespace EvteNix
         private System.ComponentModel.IContainer components;
         private MelroRen.General.PanelTitle pnlTitle;
         private TextBox tbxPersonalMessage;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnOK;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
+        private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
+        private MelroRen.ZaprButtons.ZpNormalButton btnOK;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
         private Sylelor.ContentSharing.Shell.AppShell _AppShell;
 
         /// <summary>
@@ -39,10 +39,10 @@ namespace EvteNix
         {
             this.components = new System.ComponentModel.Container();
             this.tbxPersonalMessage = new System.Windows.Forms.TextBox();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnOK = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnOK = new MelroRen.ZaprButtons.ZpNormalButton();
             this.pnlTitle = new MelroRen.General.PanelTitle();
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
             this.ralvobexPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -65,13 +65,13 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ShowBorder;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ShowBorder;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((192)), ((192)), ((192)));
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((248)), ((183)), ((59)));
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((152)), ((184)), ((233)));
             this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.OnlyMiddle;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.OnlyMiddle;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((0)), ((51)), ((102)));
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((226)), ((225)), ((218)));
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((226)), ((225)), ((218)));
@@ -86,7 +86,7 @@ namespace EvteNix
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((203)), ((203)), ((203)));
             this.btnCancel.Size = new System.Drawing.Size(65, 21);
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.High;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.High;
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -96,13 +96,13 @@ namespace EvteNix
             // 
             this.btnOK.Active = true;
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ShowBorder;
+            this.btnOK.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ShowBorder;
             this.btnOK.DisableForeColor = System.Drawing.Color.FromArgb(((192)), ((192)), ((192)));
             this.btnOK.FocusColorWithMouse = System.Drawing.Color.FromArgb(((248)), ((183)), ((59)));
             this.btnOK.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((152)), ((184)), ((233)));
             this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             this.btnOK.ForeColor = System.Drawing.Color.Black;
-            this.btnOK.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.OnlyMiddle;
+            this.btnOK.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.OnlyMiddle;
             this.btnOK.HoverBorderColor = System.Drawing.Color.FromArgb(((0)), ((51)), ((102)));
             this.btnOK.HoverColorA = System.Drawing.Color.FromArgb(((226)), ((225)), ((218)));
             this.btnOK.HoverColorB = System.Drawing.Color.FromArgb(((226)), ((225)), ((218)));
@@ -117,7 +117,7 @@ namespace EvteNix
             this.btnOK.NormalColorA = System.Drawing.Color.White;
             this.btnOK.NormalColorB = System.Drawing.Color.FromArgb(((203)), ((203)), ((203)));
             this.btnOK.Size = new System.Drawing.Size(65, 21);
-            this.btnOK.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.High;
+            this.btnOK.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.High;
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "Ok";
             this.btnOK.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -136,7 +136,7 @@ namespace EvteNix
             this.pnlTitle.TabIndex = 3;
             this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.Type_Message;
             this.pnlTitle.TitleName = "Personal Message";
-            this.pnlTitle.RalvobexURL = null;
+            this.pnlTitle.ZaprURL = null;
             // 
             // ralvobexPanel1
             // 

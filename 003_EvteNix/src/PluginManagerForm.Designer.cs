@@ -5,9 +5,9 @@ namespace EvteNix
         private System.ComponentModel.IContainer components;
         private MelroRen.General.FlickerFreePanel pnlPluginList;
         private MelroRen.General.FlickerFreePanel flickerFreePanel1;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnOK;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnApply;
+        private MelroRen.ZaprButtons.ZpNormalButton btnOK;
+        private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
+        private MelroRen.ZaprButtons.ZpNormalButton btnApply;
         private MelroRen.General.FlickerFreePanel flickerFreePanel2;
         private MelroRen.General.FlickerFreePanel pnlPluginInfo;
         private MelroRen.General.FlickerFreePanel flickerFreePanel3;
@@ -48,9 +48,9 @@ namespace EvteNix
             this.pnlPluginList = new MelroRen.General.FlickerFreePanel(this.components);
             this.lvPlugin = new System.Windows.Forms.ListView();
             this.flickerFreePanel1 = new MelroRen.General.FlickerFreePanel(this.components);
-            this.btnApply = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnOK = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnApply = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnOK = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
             this.flickerFreePanel2 = new MelroRen.General.FlickerFreePanel(this.components);
             this.pnlPluginInfo = new MelroRen.General.FlickerFreePanel(this.components);
             this.tblPluginInfo = new MelroRen.General.FlickFreeTable(this.components);
@@ -122,13 +122,13 @@ namespace EvteNix
             // 
             this.btnApply.Active = true;
             this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnApply.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Default;
+            this.btnApply.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Default;
             this.btnApply.DisableForeColor = System.Drawing.Color.FromArgb(192, 192, 192);
             this.btnApply.FocusColorWithMouse = System.Drawing.Color.FromArgb(248, 183, 59);
             this.btnApply.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(152, 184, 233);
             this.btnApply.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.btnApply.ForeColor = System.Drawing.Color.Black;
-            this.btnApply.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnApply.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnApply.HoverBorderColor = System.Drawing.Color.FromArgb(0, 51, 102);
             this.btnApply.HoverColorA = System.Drawing.Color.FromArgb(226, 225, 218);
             this.btnApply.HoverColorB = System.Drawing.Color.FromArgb(226, 225, 218);
@@ -143,7 +143,7 @@ namespace EvteNix
             this.btnApply.NormalColorA = System.Drawing.Color.White;
             this.btnApply.NormalColorB = System.Drawing.Color.FromArgb(203, 203, 203);
             this.btnApply.Size = new System.Drawing.Size(65, 21);
-            this.btnApply.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.HighQuality;
+            this.btnApply.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.HighQuality;
             this.btnApply.TabIndex = 2;
             this.btnApply.Text = "Apply";
             this.btnApply.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -153,13 +153,13 @@ namespace EvteNix
             // 
             this.btnOK.Active = true;
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Default;
+            this.btnOK.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Default;
             this.btnOK.DisableForeColor = System.Drawing.Color.FromArgb(192, 192, 192);
             this.btnOK.FocusColorWithMouse = System.Drawing.Color.FromArgb(248, 183, 59);
             this.btnOK.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(152, 184, 233);
             this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.btnOK.ForeColor = System.Drawing.Color.Black;
-            this.btnOK.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnOK.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnOK.HoverBorderColor = System.Drawing.Color.FromArgb(0, 51, 102);
             this.btnOK.HoverColorA = System.Drawing.Color.FromArgb(226, 225, 218);
             this.btnOK.HoverColorB = System.Drawing.Color.FromArgb(226, 225, 218);
@@ -174,7 +174,7 @@ namespace EvteNix
             this.btnOK.NormalColorA = System.Drawing.Color.White;
             this.btnOK.NormalColorB = System.Drawing.Color.FromArgb(203, 203, 203);
             this.btnOK.Size = new System.Drawing.Size(65, 21);
-            this.btnOK.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.HighQuality;
+            this.btnOK.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.HighQuality;
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "Ok";
             this.btnOK.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -184,13 +184,13 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Default;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Default;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(192, 192, 192);
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(248, 183, 59);
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(152, 184, 233);
             this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(0, 51, 102);
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(226, 225, 218);
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(226, 225, 218);
@@ -205,7 +205,7 @@ namespace EvteNix
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(203, 203, 203);
             this.btnCancel.Size = new System.Drawing.Size(65, 21);
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.HighQuality;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.HighQuality;
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;

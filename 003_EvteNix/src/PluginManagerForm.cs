@@ -98,7 +98,7 @@ namespace EvteNix
             {
                 if (plugin == null || plugin.Configable == null) return;
 
-                RalvobexXmlDB doc = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB doc = ZaprXmlDB.GetInstance();
                 // Settings are looked up by plugin file name and the current user's record ID.
                 PluginInfo pluginInfo = doc.Plugin_Info(plugin.FileName, _UserInfo.ZWSUserRecordID);
 
@@ -129,7 +129,7 @@ namespace EvteNix
                 RalvobexPluginConfig config = new RalvobexPluginConfig();
                 plugin.Configable.Save(config);
 
-                RalvobexXmlDB doc = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB doc = ZaprXmlDB.GetInstance();
                 PluginInfo pluginInfo = doc.Plugin_Info(plugin.FileName, _UserInfo.ZWSUserRecordID);
 
                 pluginInfo.Config = config.Serialize();
@@ -307,7 +307,7 @@ namespace EvteNix
                 RalvobexPlugin plugin = (RalvobexPlugin)e.Item.Tag;
                 plugin.Enable = e.Item.Checked;
 
-                RalvobexXmlDB doc = RalvobexXmlDB.GetInstance();
+                ZaprXmlDB doc = ZaprXmlDB.GetInstance();
                 // A full record is built from the plugin's metadata and keyed by file name and
                 // user, so the on/off state is stored per user.
                 PluginInfo pluginInfo = new PluginInfo();

@@ -5,7 +5,7 @@ using EvteNix.Global;
 using EvteNix;
 using MelroRen.General;
 using MelroRen.ErrorMessage;
-using Sylelor.ContentSharing.Common.ErrorMessages;
+using static Sylelor.ContentSharing.Common.ErrorMessages;
 using EvteNix.Properties;
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.ZWSAPI.UpdateService;
@@ -34,7 +34,7 @@ namespace EvteNix
 
             Ralvobex.ContentSharing.Localization.local.init(null);
             //Language
-            RalvobexSettings ralvobexSetting = SingleInstance.GetRalvobexSetting();
+            ZaprSettings ralvobexSetting = SingleInstance.GetRalvobexSetting();
             Ralvobex.ContentSharing.Localization.local.selectLanguage(ralvobexSetting.sLocalLang);
 
             #endregion............
@@ -43,10 +43,10 @@ namespace EvteNix
             {
 
                 #region Check update
-                RalvobexLaunchForm ralvobexLaunch = new RalvobexLaunchForm();
+                ZaprLaunchForm ralvobexLaunch = new ZaprLaunchForm();
                 ralvobexLaunch.Show();
                 string updateDBSql;
-                RalvobexVersion latestVersion = GetLatestVersion(out updateDBSql);
+                ZaprVersion latestVersion = GetLatestVersion(out updateDBSql);
                 ralvobexLaunch.Close();
                 ralvobexLaunch.Dispose();
 
@@ -81,13 +81,13 @@ namespace EvteNix
 
         }
 
-        public static RalvobexVersion GetLatestVersion(out string updateDBSql)
+        public static ZaprVersion GetLatestVersion(out string updateDBSql)
         {
             UpdateService ws = new UpdateService();
             ws.Url = "http://updates.example/WebService/UpdateService.asmx";
             ws.Timeout = 30000;
             updateDBSql = "";
-            RalvobexVersion latestVersion = null;
+            ZaprVersion latestVersion = null;
             try
             {
                 latestVersion = ws.GetLatestVersions();
@@ -100,7 +100,7 @@ namespace EvteNix
             return latestVersion;
 
         }
-        public static bool CheckUpdate(RalvobexVersion latestVersion)
+        public static bool CheckUpdate(ZaprVersion latestVersion)
         {
             bool result = false;
             if (latestVersion != null)
@@ -114,7 +114,7 @@ namespace EvteNix
             return result;
         }
 
-        public static bool RunUpdate(string sql, RalvobexVersion latestVersion)
+        public static bool RunUpdate(string sql, ZaprVersion latestVersion)
         {
             try
             {

@@ -9,7 +9,7 @@ namespace EvteNix
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
             this.lvGroups = new System.Windows.Forms.ListView();
             this.headGroupName = new System.Windows.Forms.ColumnHeader();
             this.headGroupDesc = new System.Windows.Forms.ColumnHeader();
@@ -17,8 +17,8 @@ namespace EvteNix
             this.lblSelectLang = new System.Windows.Forms.Label();
             this.cmbxLocal = new System.Windows.Forms.ComboBox();
             this.flickerFreePanel1 = new MelroRen.General.FlickerFreePanel(this.components);
-            this.btnJoinGroup = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnJoinGroup = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
             this.pnlTop = new MelroRen.General.PanelTitle();
             this.headSep = new System.Windows.Forms.ColumnHeader();
             this.ralvobexPanel1.SuspendLayout();
@@ -120,13 +120,13 @@ namespace EvteNix
             // 
             this.btnJoinGroup.Active = true;
             this.btnJoinGroup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnJoinGroup.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnJoinGroup.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnJoinGroup.DisableForeColor = System.Drawing.Color.FromArgb(192, 192, 192);
             this.btnJoinGroup.FocusColorWithMouse = System.Drawing.Color.FromArgb(248, 183, 59);
             this.btnJoinGroup.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(152, 184, 233);
             this.btnJoinGroup.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.btnJoinGroup.ForeColor = System.Drawing.Color.Black;
-            this.btnJoinGroup.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnJoinGroup.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnJoinGroup.HoverBorderColor = System.Drawing.Color.FromArgb(0, 51, 102);
             this.btnJoinGroup.HoverColorA = System.Drawing.Color.FromArgb(226, 225, 218);
             this.btnJoinGroup.HoverColorB = System.Drawing.Color.FromArgb(226, 225, 218);
@@ -141,7 +141,7 @@ namespace EvteNix
             this.btnJoinGroup.NormalColorA = System.Drawing.Color.White;
             this.btnJoinGroup.NormalColorB = System.Drawing.Color.FromArgb(203, 203, 203);
             this.btnJoinGroup.Size = new System.Drawing.Size(65, 21);
-            this.btnJoinGroup.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnJoinGroup.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnJoinGroup.TabIndex = 3;
             this.btnJoinGroup.Text = "Join";
             this.btnJoinGroup.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -151,13 +151,13 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Rectangle;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Rectangle;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(192, 192, 192);
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(248, 183, 59);
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(152, 184, 233);
             this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(0, 51, 102);
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(226, 225, 218);
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(226, 225, 218);
@@ -172,7 +172,7 @@ namespace EvteNix
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(203, 203, 203);
             this.btnCancel.Size = new System.Drawing.Size(65, 21);
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -191,7 +191,7 @@ namespace EvteNix
             this.pnlTop.TabIndex = 0;
             this.pnlTop.TitleImageType = MelroRen.General.PanelTitle.IamgeType.None;
             this.pnlTop.TitleName = "Join Ralvobex Group";
-            this.pnlTop.RalvobexURL = null;
+            this.pnlTop.ZaprURL = null;
             // 
             // headSep
             // 
@@ -225,9 +225,9 @@ namespace EvteNix
 
         private MelroRen.General.PanelTitle pnlTop;
         private MelroRen.General.FlickerFreePanel flickerFreePanel1;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnJoinGroup;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
+        private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
+        private MelroRen.ZaprButtons.ZpNormalButton btnJoinGroup;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
         private MelroRen.General.FlickFreeTable flickFreeTable1;
         private System.Windows.Forms.Label lblSelectLang;
         private System.Windows.Forms.ComboBox cmbxLocal;

@@ -42,9 +42,9 @@ namespace EvteNix
             this.components = new System.ComponentModel.Container();
             this.zptrvContactView = new DalveNia.ZpTreeView();
             this.pnlBottom = new MelroRen.General.FlickerFreePanel(this.components);
-            this.btnAdd = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnAdd = new MelroRen.ZaprButtons.ZpNormalButton();
             this.pnlTitle = new MelroRen.General.PanelTitle();
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
             this.pnlBottom.SuspendLayout();
             this.ralvobexPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -90,13 +90,13 @@ namespace EvteNix
             // 
             this.btnAdd.Active = true;
             this.btnAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnAdd.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Light;
+            this.btnAdd.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Light;
             this.btnAdd.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnAdd.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnAdd.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnAdd.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnAdd.ForeColor = System.Drawing.Color.Black;
-            this.btnAdd.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnAdd.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnAdd.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnAdd.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnAdd.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -111,7 +111,7 @@ namespace EvteNix
             this.btnAdd.NormalColorA = System.Drawing.Color.White;
             this.btnAdd.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnAdd.Size = new System.Drawing.Size(65, 21);
-            this.btnAdd.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.High;
+            this.btnAdd.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.High;
             this.btnAdd.TabIndex = 18;
             this.btnAdd.Text = "Ok";
             this.btnAdd.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -131,7 +131,7 @@ namespace EvteNix
             this.pnlTitle.TabIndex = 1;
             this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.Share;
             this.pnlTitle.TitleName = "Select Contact";
-            this.pnlTitle.RalvobexURL = null;
+            this.pnlTitle.ZaprURL = null;
             // 
             // ralvobexPanel1
             // 
@@ -173,10 +173,10 @@ namespace EvteNix
         #endregion
 
         private ZpTreeView zptrvContactView;
-        private MelroRen.RalvobexButtons.ZpNormalButton btnAdd;
+        private MelroRen.ZaprButtons.ZpNormalButton btnAdd;
         private MelroRen.General.FlickerFreePanel pnlBottom;
         private MelroRen.General.PanelTitle pnlTitle;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
 
     }
 }

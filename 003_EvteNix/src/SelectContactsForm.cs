@@ -9,7 +9,7 @@ using Sylelor.ContentSharing.Shell;
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.Common.Objects;
 using DalveNia;
-using DalveNia.Enums;
+using static DalveNia.Enums;
 using System.Drawing.Imaging;
 
 using MelroRen.Images;

@@ -23,11 +23,11 @@ namespace EvteNix
 		private MelroRen.General.PanelTitle panelTitle1;
 		private System.Windows.Forms.TextBox tbxDisplayName;
 		private System.Windows.Forms.Label lblSetDisplayName;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnSetDisplayName;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnCancel;
+		private MelroRen.ZaprButtons.ZpNormalButton btnSetDisplayName;
+		private MelroRen.ZaprButtons.ZpNormalButton btnCancel;
 		private System.Windows.Forms.Panel panel1;
-        private MelroRen.General.RalvobexPanel ralvobexPanel1;
-        private MelroRen.General.RalvobexPanel ralvobexPanel2;
+        private MelroRen.General.ZaprPanel ralvobexPanel1;
+        private MelroRen.General.ZaprPanel ralvobexPanel2;
         private AppShell _AppShell = null;
         private ErrorMessage _MessageController;
         #endregion
@@ -66,12 +66,12 @@ namespace EvteNix
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetDisplayNameForm));
             this.tbxDisplayName = new System.Windows.Forms.TextBox();
             this.lblSetDisplayName = new System.Windows.Forms.Label();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnSetDisplayName = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnSetDisplayName = new MelroRen.ZaprButtons.ZpNormalButton();
             this.panelTitle1 = new MelroRen.General.PanelTitle();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
-            this.ralvobexPanel2 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
+            this.ralvobexPanel2 = new MelroRen.General.ZaprPanel();
             this.panel1.SuspendLayout();
             this.ralvobexPanel1.SuspendLayout();
             this.ralvobexPanel2.SuspendLayout();
@@ -97,12 +97,12 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             resources.ApplyResources(this.btnCancel, "btnCancel");
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Normal;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Normal;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.HorizontalGradient;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.HorizontalGradient;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -115,7 +115,7 @@ namespace EvteNix
             this.btnCancel.NormalBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -123,12 +123,12 @@ namespace EvteNix
             // 
             this.btnSetDisplayName.Active = true;
             resources.ApplyResources(this.btnSetDisplayName, "btnSetDisplayName");
-            this.btnSetDisplayName.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Normal;
+            this.btnSetDisplayName.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Normal;
             this.btnSetDisplayName.DisableForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(192)));
             this.btnSetDisplayName.FocusColorWithMouse = System.Drawing.Color.FromArgb(((System.Byte)(248)), ((System.Byte)(183)), ((System.Byte)(59)));
             this.btnSetDisplayName.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((System.Byte)(152)), ((System.Byte)(184)), ((System.Byte)(233)));
             this.btnSetDisplayName.ForeColor = System.Drawing.Color.Black;
-            this.btnSetDisplayName.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.HorizontalGradient;
+            this.btnSetDisplayName.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.HorizontalGradient;
             this.btnSetDisplayName.HoverBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnSetDisplayName.HoverColorA = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
             this.btnSetDisplayName.HoverColorB = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(225)), ((System.Byte)(218)));
@@ -141,7 +141,7 @@ namespace EvteNix
             this.btnSetDisplayName.NormalBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(51)), ((System.Byte)(102)));
             this.btnSetDisplayName.NormalColorA = System.Drawing.Color.White;
             this.btnSetDisplayName.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(203)), ((System.Byte)(203)), ((System.Byte)(203)));
-            this.btnSetDisplayName.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+            this.btnSetDisplayName.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
             this.btnSetDisplayName.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnSetDisplayName.Click += new System.EventHandler(this.btnSetDisplayName_Click);
             this.btnSetDisplayName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbxSetDisplayName_KeyUp);
@@ -157,7 +157,7 @@ namespace EvteNix
             this.panelTitle1.ShowLink = true;
             this.panelTitle1.TitleImageType = MelroRen.General.PanelTitle.IamgeType.OpenURL;
             this.panelTitle1.TitleName = "Set Display Name";
-            this.panelTitle1.RalvobexURL = null;
+            this.panelTitle1.ZaprURL = null;
             // 
             // panel1
             // 

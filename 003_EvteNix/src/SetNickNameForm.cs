@@ -5,7 +5,7 @@ using System.Windows.Forms.VisualStyles;
 
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.Shell;
-using MelroRen.RalvobexButtons;
+using MelroRen.ZaprButtons;
 using Ralvobex.ContentSharing.Localization;
 using EvteNix.Global;
 
@@ -34,7 +34,7 @@ namespace EvteNix
         private ZpNormalButton btnOK;
         private ZpNormalButton btnCancel;
         private Panel panel1;
-        private MelroRen.General.RalvobexPanel ralvobexPanel2;
+        private MelroRen.General.ZaprPanel ralvobexPanel2;
 
         public SetNickNameForm(String nickName, int zWSRecordID, UserInstanceInfo userInstanceInfo)
         {
@@ -161,11 +161,11 @@ namespace EvteNix
 		{
             this.components = new System.ComponentModel.Container();
             this.tbxNickName = new System.Windows.Forms.TextBox();
-            this.btnCancel = new MelroRen.RalvobexButtons.ZpNormalButton();
-            this.btnOK = new MelroRen.RalvobexButtons.ZpNormalButton();
+            this.btnCancel = new MelroRen.ZaprButtons.ZpNormalButton();
+            this.btnOK = new MelroRen.ZaprButtons.ZpNormalButton();
             this.pnlTitle = new MelroRen.General.PanelTitle();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ralvobexPanel2 = new MelroRen.General.RalvobexPanel();
+            this.ralvobexPanel2 = new MelroRen.General.ZaprPanel();
             this.panel1.SuspendLayout();
             this.ralvobexPanel2.SuspendLayout();
             this.SuspendLayout();
@@ -187,13 +187,13 @@ namespace EvteNix
             // 
             this.btnCancel.Active = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ImageOnly;
+            this.btnCancel.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ImageOnly;
             this.btnCancel.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnCancel.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnCancel.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnCancel.ForeColor = System.Drawing.Color.Black;
-            this.btnCancel.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnCancel.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnCancel.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnCancel.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnCancel.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -208,7 +208,7 @@ namespace EvteNix
             this.btnCancel.NormalColorA = System.Drawing.Color.White;
             this.btnCancel.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnCancel.Size = new System.Drawing.Size(65, 21);
-            this.btnCancel.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
+            this.btnCancel.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -218,13 +218,13 @@ namespace EvteNix
             // 
             this.btnOK.Active = true;
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.ImageOnly;
+            this.btnOK.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.ImageOnly;
             this.btnOK.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.btnOK.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
             this.btnOK.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
             this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnOK.ForeColor = System.Drawing.Color.Black;
-            this.btnOK.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.Vertical;
+            this.btnOK.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.Vertical;
             this.btnOK.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
             this.btnOK.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
             this.btnOK.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -239,7 +239,7 @@ namespace EvteNix
             this.btnOK.NormalColorA = System.Drawing.Color.White;
             this.btnOK.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
             this.btnOK.Size = new System.Drawing.Size(65, 21);
-            this.btnOK.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
+            this.btnOK.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias_ClearType;
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "Ok";
             this.btnOK.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -259,7 +259,7 @@ namespace EvteNix
             this.pnlTitle.TabIndex = 0;
             this.pnlTitle.TitleImageType = MelroRen.General.PanelTitle.IamgeType.AddGroup;
             this.pnlTitle.TitleName = "Set Contact\'s Nick Name";
-            this.pnlTitle.RalvobexURL = null;
+            this.pnlTitle.ZaprURL = null;
             // 
             // panel1
             // 

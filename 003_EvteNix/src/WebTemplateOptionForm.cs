@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using Ralvobex.ContentSharing.ClientTemplate;
-using Ralvobex.ContentSharing.ClientTemplate.DataContract;
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.Networking;
 using Sylelor.ContentSharing.ZWSAPI;
@@ -15,11 +14,9 @@ using Sylelor.ContentSharing.ZWSAPI.SylelorWS;
 using Sylelor.ContentSharing.Shell;
 using Ralvobex.ContentSharing.Localization;
 using MelroRen.RalvobexBrowser;
-using MelroRen.RalvobexButtons;
+using MelroRen.ZaprButtons;
 using MelroRen.RalvobexPanels;
-using MelroRen.DalveNias;
 using MelroRen.RalvobexPanels.WebTemplate;
-using MelroRen.DalveNias.ContentSharingTreeNodes;
 using MelroRen.Images;
 
 
@@ -278,7 +275,7 @@ namespace EvteNix
             TableLayoutPanel layoutButton;
             ComboBox cmb;
             WebTemplatePageOption wtPageOption;
-            RalvobexSettings ralvobexClientSettings = RalvobexSettings.GetInstance();
+            ZaprSettings ralvobexClientSettings = ZaprSettings.GetInstance();
 
             List<PageOptionSettings> optionSettings = null;
             try

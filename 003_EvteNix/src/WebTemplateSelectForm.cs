@@ -9,10 +9,10 @@ namespace EvteNix
 
     public class WebTemplateSelectForm : Form
     {
-        private delegate void LoadPreviewImage(SylelorWS.WebTemplateStyleLink styleLink, String Url);
+        private delegate void LoadPreviewImage(Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateStyleLink styleLink, String Url);
         private LoadPreviewImage ShowPreview;
-        private SylelorWS.WebTemplateNode usedWebTemplateNode = null;
-        public SylelorWS.WebTemplateNode selectedWebTempateNode = null;
+        private Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode usedWebTemplateNode = null;
+        public Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode selectedWebTempateNode = null;
 
         private string selectedCssKey = null;
         private bool bApplyTabSelectEvent = false;
@@ -65,7 +65,7 @@ namespace EvteNix
             this.webTemplateSelect1.pnlTitle.TitleName = Ralvobex.ContentSharing.Localization.local.getString("Form", "WebTemplateSelect_Panel_Title");
             this.webTemplateSelect1.pnlTitle.ShowLink = false;
 
-            SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
             if (wtNode != null)
             {
                 if (wtNode == this.usedWebTemplateNode)
@@ -96,12 +96,12 @@ namespace EvteNix
         {
             try
             {
-                SylelorWS.WebTemplateNode[] wtnodes = (SylelorWS.WebTemplateNode[])Global.SingleInstance.GetZWSInstance().GetWebTemplates(
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode[] wtnodes = (Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode[])Global.SingleInstance.GetZWSInstance().GetWebTemplates(
                                 iUserID, Ralvobex.ContentSharing.Localization.local.getCurrentLanguage().ToLower());
                 ListView lstView = this.webTemplateSelect1.listView1;
                 int imageID = 0;
                 ListViewItem lviUsed = null;
-                foreach (SylelorWS.WebTemplateNode wtnode in wtnodes)
+                foreach (Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtnode in wtnodes)
                 {
                     if (wtnode.IsSelect)
                     {
@@ -134,9 +134,9 @@ namespace EvteNix
             }
         }
 
-        private SylelorWS.WebTemplateNode getSelectWebTemplateNode()
+        private Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode getSelectWebTemplateNode()
         {
-            SylelorWS.WebTemplateNode wtNode = null;
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = null;
             try
             {
                 ListView lstView = this.webTemplateSelect1.listView1;
@@ -144,7 +144,7 @@ namespace EvteNix
                 {
                     int idx = lstView.SelectedIndices[0];
                     ListViewItem item = lstView.Items[idx];
-                    wtNode = (SylelorWS.WebTemplateNode)item.Tag;
+                    wtNode = (Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode)item.Tag;
                 }
             }
             catch
@@ -158,7 +158,7 @@ namespace EvteNix
         private void listView_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListView listView = (ListView)sender;
-            SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
             if (wtNode != null)
             {
                 this.ShowPreviewImage(wtNode);
@@ -173,7 +173,7 @@ namespace EvteNix
             }
         }
 
-        private void ShowPreviewImage(SylelorWS.WebTemplateNode wtNode)
+        private void ShowPreviewImage(Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode)
         {
             this.bApplyTabSelectEvent = false;
 
@@ -189,7 +189,7 @@ namespace EvteNix
                 tabStrip.Items.Add(tsbItem);
             }
 
-            SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
             if (!String.IsNullOrEmpty(styleLink.StyleLinkId) && styleLink.DefaultStyle != null && !String.IsNullOrEmpty(styleLink.DefaultStyle.StyleKey))
             {
                 this.selectedCssKey = styleLink.DefaultStyle.StyleKey;
@@ -216,11 +216,11 @@ namespace EvteNix
         {
             if (!String.IsNullOrEmpty(cssName))
             {
-                SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
-                SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
                 if (!String.IsNullOrEmpty(styleLink.StyleLinkId))
                 {
-                    foreach (SylelorWS.CssStyle style in styleLink.Styles)
+                    foreach (Sylelor.ContentSharing.ZWSAPI.SylelorWS.CssStyle style in styleLink.Styles)
                     {
                         if (cssName.Equals(style.StyleName))
                         {
@@ -236,7 +236,7 @@ namespace EvteNix
             }
         }
 
-        private void ShowPreviewImage(SylelorWS.WebTemplateStyleLink styleLink, String Url)
+        private void ShowPreviewImage(Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateStyleLink styleLink, String Url)
         {
             this.webTemplateSelect1.panel1.Controls.Clear();
             this.webTemplateSelect1.webBrowser1.Navigate(Url);
@@ -247,11 +247,11 @@ namespace EvteNix
             if (this.bApplyTabSelectEvent == false) return;
 
             Dalbetra.Windows.Forms.TabStrip tabStrip = (Dalbetra.Windows.Forms.TabStrip)sender;
-            SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
 
             if (wtNode != null)
             {
-                SylelorWS.WebTemplatePage page = (SylelorWS.WebTemplatePage)e.SelectedTab.Tag;
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplatePage page = (Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplatePage)e.SelectedTab.Tag;
 
                 String url = String.Format("{0}://{1}:{2}/WebService/GetWebTemplatePageView.aspx?userId={3}&password={4}&templateNameKey={5}&pageKey={6}&isDesignMode={7}",
                     "http", "www.contentportal.example", "80", iUserID,
@@ -270,12 +270,12 @@ namespace EvteNix
 
             if (dce.Url.Equals(this.webTemplateSelect1.webBrowser1.Url))
             {
-                SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
-                SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateStyleLink styleLink = wtNode.webTemplateStyleLink;
                 if (!String.IsNullOrEmpty(styleLink.StyleLinkId) && styleLink.Styles != null)
                 {
                     int i = 0;
-                    foreach (SylelorWS.CssStyle style in styleLink.Styles)
+                    foreach (Sylelor.ContentSharing.ZWSAPI.SylelorWS.CssStyle style in styleLink.Styles)
                     {
                         RadioButton radioButton = new RadioButton();
                         radioButton.Name = style.StyleName;
@@ -312,7 +312,7 @@ namespace EvteNix
         {
             this.bApplyTabSelectEvent = false;
 
-            SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
+            Sylelor.ContentSharing.ZWSAPI.SylelorWS.WebTemplateNode wtNode = this.getSelectWebTemplateNode();
             if (wtNode == null)
             {
                 return;

@@ -74,7 +74,7 @@ namespace EvteNix
             // 
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
-            BackgroundImage = ((Image) (resources.GetObject("$this.BackgroundImage")));
+            BackgroundImage = ((System.Drawing.Image) (resources.GetObject("$this.BackgroundImage")));
             BackgroundImageLayout = ImageLayout.Stretch;
             ClientSize = new Size(500, 400);
             FormBorderStyle = FormBorderStyle.None;

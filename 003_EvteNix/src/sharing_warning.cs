@@ -10,12 +10,12 @@ namespace EvteNix
 		private MelroRen.General.PanelTitle panelTitle1;
 		private System.Windows.Forms.RichTextBox richTextBox1;
 		private System.Windows.Forms.RichTextBox richTextBox2;
-		private MelroRen.RalvobexButtons.ZpNormalButton btnOK;
+		private MelroRen.ZaprButtons.ZpNormalButton btnOK;
 		private MelroRen.RalvobexCheckBox.ZpCheckBox chbxShowWarning;
 		private System.Windows.Forms.Timer timer1;
 
 		private int _Count = 10;
-		private MelroRen.General.RalvobexPanel ralvobexPanel1;
+		private MelroRen.General.ZaprPanel ralvobexPanel1;
 		private MelroRen.General.FlickerFreePanel flickerFreePanel1;
 		private MelroRen.General.FlickerFreePanel flickerFreePanel2;
 		private MelroRen.General.FlickerFreePanel flickerFreePanel3;
@@ -63,10 +63,10 @@ namespace EvteNix
 			this.panelTitle1 = new MelroRen.General.PanelTitle();
 			this.richTextBox1 = new System.Windows.Forms.RichTextBox();
 			this.richTextBox2 = new System.Windows.Forms.RichTextBox();
-			this.btnOK = new MelroRen.RalvobexButtons.ZpNormalButton();
+			this.btnOK = new MelroRen.ZaprButtons.ZpNormalButton();
 			this.chbxShowWarning = new MelroRen.RalvobexCheckBox.ZpCheckBox();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
-			this.ralvobexPanel1 = new MelroRen.General.RalvobexPanel();
+			this.ralvobexPanel1 = new MelroRen.General.ZaprPanel();
 			this.flickerFreePanel3 = new MelroRen.General.FlickerFreePanel(this.components);
 			this.flickerFreePanel1 = new MelroRen.General.FlickerFreePanel(this.components);
 			this.flickerFreePanel2 = new MelroRen.General.FlickerFreePanel(this.components);
@@ -89,7 +89,7 @@ namespace EvteNix
 			this.panelTitle1.TabStop = false;
 			this.panelTitle1.TitleImageType = MelroRen.General.PanelTitle.IamgeType.WHITE_OTHERS;
 			this.panelTitle1.TitleName = "IMPORTANT";
-			this.panelTitle1.RalvobexURL = null;
+			this.panelTitle1.ZaprURL = null;
 			this.panelTitle1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.sharing_warning_KeyUp);
 			// 
 			// richTextBox1
@@ -125,12 +125,12 @@ namespace EvteNix
 			// btnOK
 			// 
 			this.btnOK.Active = false;
-			this.btnOK.ButtonStyle = MelroRen.RalvobexButtons.ZpNormalButton.ButtonStyles.Normal;
+			this.btnOK.ButtonStyle = MelroRen.ZaprButtons.ZpNormalButton.ButtonStyles.Normal;
 			this.btnOK.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
 			this.btnOK.FocusColorWithMouse = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(183)))), ((int)(((byte)(59)))));
 			this.btnOK.FocusColorWithoutMouse = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(184)))), ((int)(((byte)(233)))));
 			this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F);
-			this.btnOK.GradientStyle = MelroRen.RalvobexButtons.ZpNormalButton.GradientStyles.DiagonalB;
+			this.btnOK.GradientStyle = MelroRen.ZaprButtons.ZpNormalButton.GradientStyles.DiagonalB;
 			this.btnOK.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(51)))), ((int)(((byte)(102)))));
 			this.btnOK.HoverColorA = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
 			this.btnOK.HoverColorB = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(225)))), ((int)(((byte)(218)))));
@@ -145,7 +145,7 @@ namespace EvteNix
 			this.btnOK.NormalColorA = System.Drawing.Color.White;
 			this.btnOK.NormalColorB = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(203)))), ((int)(((byte)(203)))));
 			this.btnOK.Size = new System.Drawing.Size(65, 23);
-			this.btnOK.SmoothingQuality = MelroRen.RalvobexButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
+			this.btnOK.SmoothingQuality = MelroRen.ZaprButtons.ZpNormalButton.SmoothingQualities.AntiAlias;
 			this.btnOK.TabIndex = 1;
 			this.btnOK.Text = "OK";
 			this.btnOK.TextAligns = System.Drawing.ContentAlignment.MiddleCenter;
@@ -269,7 +269,7 @@ namespace EvteNix
 			get { return chbxShowWarning; }
 		}
 
-		public MelroRen.RalvobexButtons.ZpNormalButton ButtonOK
+		public MelroRen.ZaprButtons.ZpNormalButton ButtonOK
 		{
 			get { return btnOK; }
 		}

@@ -7,6 +7,10 @@ namespace Ralvobex.ContentSharing.XmlDB
     {
         Public = 0,
         General = 1,
-        Secure = 2
+        Secure = 2,
+        // The names 003 uses for a password-protected item.
+        Secured = Secure,
+        Private = Secure,
+        PRIVATE = Secure
     }
 }

@@ -1128,6 +1128,14 @@ namespace DalveNia
             Contact = 1,
             Device = 3,
             Linkset = 4,
+            // The names the main window uses for the same nodes.
+            TYPE_GROUP = Group,
+            Node_Group = Group,
+            TYPE_CONTACTS = Contact,
+            Node_Friend = Contact,
+            User = Contact,
+            ContactDownZapr = Contact,
+            Node_FriendsLinkset = Linkset,
         }
     }
 

@@ -9,6 +9,6 @@ public enum PWSStatus { Stop, Starting, Started,
 						// The names the PWS library and the program use for the same states.
 						UNKNOWN = Waiting, STOPPED = Stop, STARTING = Starting, LISTENING = Started, Running = Started,
 						CONNECTING = Connecting2RCS, ONLINE = Connected2RCS, RCSConnected = Connected2RCS, RCSRedirecting = Connected2RCS,
-						OFFLINE = ReConnecting2RCS, RCSReconnecting = ReConnecting2RCS, RCSDisconnected = ReConnect2RCS,
+						OFFLINE = ReConnecting2RCS, RCSReconnecting = ReConnecting2RCS, RCSDisconnected = ReConnect2RCS, RCSRestart = ReConnect2RCS,
 						RESTARTING = ReStartPWS, PWSReconnecting = ReStartPWS, ERROR_ENCOUNTERED = CausedException }
 }

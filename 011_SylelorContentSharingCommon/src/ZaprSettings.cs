@@ -24,6 +24,10 @@ namespace Sylelor.ContentSharing.Common
         {
             Basic = 0,
             Advance = 1,
+            // The names the main window and the options use.
+            Advanced = Advance,
+            SimpleAndAdvancedWizards = Basic,
+            TemplateForm = Advance,
         }
 
         // Settings is a singleton class so its instance should never be serialized.

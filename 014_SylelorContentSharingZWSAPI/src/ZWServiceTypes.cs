@@ -138,6 +138,9 @@ namespace Sylelor.ContentSharing.ZWSAPI.SylelorWS
         public int MemberCount;
         public long MemberPageView;
         public long MemberDownLoad;
+        public int ShareCount;
+        public long PageView;
+        public long Download;
     }
 
     [XmlType(Namespace = ZWService.Ns)]

@@ -4,7 +4,6 @@ using System.Web;
 using System.Windows.Forms;
 
 using Sylelor.ContentSharing.Common;
-using Sylelor.ContentSharing.Common.sqlParameter;
 using Sylelor.ContentSharing.Shell;
 using Sylelor.ContentSharing.ZWSAPI.SylelorWS;
 

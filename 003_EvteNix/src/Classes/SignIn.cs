@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Messaging;
 using Sylelor.ContentSharing.Common;
 using EvteNix.Global;
 using LoginPanelStatus = SolveRen.Global.Enums.LoginPanelStatus;
+using Enums = EvteNix.Global.Enums;
 
 namespace EvteNix.Classes
 {
@@ -110,8 +111,8 @@ namespace EvteNix.Classes
                 _IsDoingLogin = false;
                 // Locks the settings object so this write can't interleave with other code that
                 // locks the same object.
-                lock (_MainForm._ObjRalvobexSettings)
-                    _MainForm._ObjRalvobexSettings.Serialize();
+                lock (_MainForm._ObjZaprSettings)
+                    _MainForm._ObjZaprSettings.Serialize();
             }
             catch (Exception ex)
             {

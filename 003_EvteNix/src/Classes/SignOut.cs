@@ -2,8 +2,9 @@ using System;
 using System.Threading;
 using EvteNix.Global.Delegates;
 using EvteNix.Global.Enums;
-using SolveRen.Global.Enums;
+using static SolveRen.Global.Enums;
 using Sylelor.ContentSharing.Common;
+using PWSStatus = EvteNix.Global.Enums.PWSStatus;
 
 namespace EvteNix.Classes
 {

@@ -75,7 +75,7 @@ namespace EvteNix.Global {
 		}
 
 		public static bool IsLocalDBAvailable() {
-			string dbPath = SingleInstance.GetZaprSetting().LocalDBPath;
+			string dbPath = SingleInstance.GetRalvobexSetting().LocalDBPath;
 			// File.Exists returns false rather than throwing when the path is null or empty.
 			if(File.Exists(dbPath) == false) {
 				return false;

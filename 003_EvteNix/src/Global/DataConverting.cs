@@ -26,9 +26,9 @@ namespace EvteNix.Global
         {
             // Returns null for any source other than a UserContact, so callers must check the
             // result before casting.
-            if (zWSData is SylelorWS.UserContact)
+            if (zWSData is Sylelor.ContentSharing.Common.UserContact)
             {
-                SylelorWS.UserContact userContact = (SylelorWS.UserContact)zWSData;
+                Sylelor.ContentSharing.Common.UserContact userContact = (Sylelor.ContentSharing.Common.UserContact)zWSData;
                 
                 bool isOnline = true;
                 bool isVisible = false;
@@ -52,11 +52,11 @@ namespace EvteNix.Global
                 }
                 // Pending and Deleted contacts are left hidden. Blocked contacts stay visible so
                 // that they can still be shown as blocked.
-                if (userContact.currentStatus == SylelorWS.ContactStatus.Allowed)
+                if (userContact.currentStatus == Sylelor.ContentSharing.Common.ContactStatus.Allowed)
                 {
                     isVisible = true;
                 }
-                if (userContact.currentStatus == SylelorWS.ContactStatus.Blocked)
+                if (userContact.currentStatus == Sylelor.ContentSharing.Common.ContactStatus.Blocked)
                 {
                     isBlocked = true;
                     isVisible = true;
@@ -514,21 +514,21 @@ namespace EvteNix.Global
         /// </summary>
         /// <param name="m_status">Contact status from ZWS</param>
         /// <returns>Local status number, -1 if unknown</returns>
-        public int CovertToInt32(SylelorWS.ContactStatus m_status)
+        public int CovertToInt32(Sylelor.ContentSharing.Common.ContactStatus m_status)
         {
-            if (m_status == SylelorWS.ContactStatus.Allowed)
+            if (m_status == Sylelor.ContentSharing.Common.ContactStatus.Allowed)
             {
                 return 1;
             }
-            if (m_status == SylelorWS.ContactStatus.Pending)
+            if (m_status == Sylelor.ContentSharing.Common.ContactStatus.Pending)
             {
                 return 2;
             }
-            if (m_status == SylelorWS.ContactStatus.Blocked)
+            if (m_status == Sylelor.ContentSharing.Common.ContactStatus.Blocked)
             {
                 return 3;
             }
-            if (m_status == SylelorWS.ContactStatus.Deleted)
+            if (m_status == Sylelor.ContentSharing.Common.ContactStatus.Deleted)
             {
                 return 4;
             }

@@ -117,10 +117,10 @@ namespace EvteNix.Global
                     ZWSInstance.Timeout = 10000;
                     // The chosen service URL is saved in the settings; the lock keeps other users
                     // of the same settings object from serializing at the same time.
-                    RalvobexSettings.GetInstance().ZWSLocation = ZWSInstance.Url;
-                    lock (RalvobexSettings.GetInstance())
+                    ZaprSettings.GetInstance().ZWSLocation = ZWSInstance.Url;
+                    lock (ZaprSettings.GetInstance())
                     {
-                        RalvobexSettings.GetInstance().Serialize();
+                        ZaprSettings.GetInstance().Serialize();
                     }
                 }
                 // Logged on every call, not only when the connection is created.
@@ -139,7 +139,7 @@ namespace EvteNix.Global
         #region GetDiyHead (BitMap)
         internal static Bitmap GetDiyHead(int userID, int groupID, string hashCode)
         {
-            RalvobexXmlDB ralvobexXmlDB = RalvobexXmlDB.GetInstance();
+            ZaprXmlDB ralvobexXmlDB = ZaprXmlDB.GetInstance();
             ShareItemInfo shareItem = ralvobexXmlDB.ShareItem_GetInfo(userID, groupID, hashCode);
             // A missing share item or an empty thumbnail falls back to the default portrait.
             if (shareItem == null || shareItem.ThumbnailSize <= 0)
@@ -279,11 +279,11 @@ namespace EvteNix.Global
             return _ProfileLocation;
         }
 
-        internal static RalvobexSettings GetRalvobexSetting()
+        internal static ZaprSettings GetRalvobexSetting()
         {
            
             // Settings are loaded from the profile path found above.
-            return RalvobexSettings.Instance(GetIsoStorePath());        
+            return ZaprSettings.Instance(GetIsoStorePath());        
             #endregion GetRalvobexSetting           
         }
 

@@ -23,7 +23,7 @@ namespace EvteNix.Global
 
         public string Basic2AdvancedTransferMode;
 
-        public Sylelor.ContentSharing.ZWSAPI.SylelorWS.UserContact[] UserContacts;
+        public Sylelor.ContentSharing.Common.UserContact[] UserContacts;
 
         /// <summary>
         /// These three IDs stay at -1 until something assigns them.

@@ -18,6 +18,11 @@ namespace MelroRen.General
 
         public TData Data { get; private set; }
 
+        public string Display
+        {
+            get { return _text; }
+        }
+
         public override string ToString()
         {
             return _text;

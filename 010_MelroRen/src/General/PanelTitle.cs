@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -21,7 +21,19 @@ namespace MelroRen.General
             Mail,
             Walker,
             Add,
-            Alert
+            Alert,
+            // Names the other windows use for the same five pictures.
+            Share = Arrow,
+            File = Arrow,
+            OpenURL = Arrow,
+            None = Arrow,
+            Type_Message = Mail,
+            TypeSent = Mail,
+            WHITE_OTHERS = Walker,
+            AddGroup = Add,
+            Warning = Alert,
+            Question = Alert,
+            SemiQuestion = Alert
         }
         private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.PictureBox pctImage;

@@ -3,7 +3,8 @@ using System.Drawing;
 namespace MelroRen.Images
 {
     /// <summary>
-    /// The program's icons: its window icon and the tray icons for on line and off line.
+    /// The program's icons: its window icon, the tray icons for on line and off line, and the
+    /// pictures of the message kinds (system, user, group).
     /// </summary>
     public class Images
     {
@@ -20,6 +21,21 @@ namespace MelroRen.Images
         public static Icon GetOfflineIcon()
         {
             return Images_A.i_zapr16x16_offline;
+        }
+
+        public static Image GetMsgSysIcon()
+        {
+            return Images_A.ico_msg_system;
+        }
+
+        public static Image GetMsgUserIcon()
+        {
+            return Images_A.ico_msg_user;
+        }
+
+        public static Image GetMsgGroupIcon()
+        {
+            return Images_A.ico_msg_group;
         }
     }
 }

@@ -20,6 +20,16 @@ namespace MelroRen.ZaprButtons
         {
             Rectangle,
             Ellipse,
+            // The names the forms' designers use; each draws as a rectangle.
+            Normal = Rectangle,
+            Default = Rectangle,
+            Contained = Rectangle,
+            Flat = Rectangle,
+            Focus = Rectangle,
+            ImageOnly = Rectangle,
+            Light = Rectangle,
+            RoundRectangave = Rectangle,
+            ShowBorder = Rectangle,
         }
 
         public enum GradientStyles
@@ -28,6 +38,13 @@ namespace MelroRen.ZaprButtons
             Vertical,
             ForwardDiagonal,
             BackwardDiagonal,
+            // The names the forms' designers use.
+            HorizontalGradient = Horizontal,
+            Vert = Vertical,
+            UpDown = Vertical,
+            OnlyMiddle = Vertical,
+            TopLeftToBottomRight = ForwardDiagonal,
+            DiagonalB = BackwardDiagonal,
         }
 
         public enum SmoothingQualities
@@ -35,7 +52,11 @@ namespace MelroRen.ZaprButtons
             None,
             HighSpeed,
             AntiAlias,
-            HighQuality
+            HighQuality,
+            // The names the forms' designers use.
+            AntiAlias_ClearType = AntiAlias,
+            High = HighQuality,
+            Best = HighQuality
         }
 
         /// <summary>

@@ -172,7 +172,10 @@ namespace Sylelor.ContentSharing.Common.Objects
             /// <summary>
             /// Secured.
             /// </summary>
-            Secure      // 보안
+            Secure,      // 보안
+            // The names the advanced share form uses.
+            Default = Public,
+            eClient = Secure
         }
          
         public enum DBStatusType   // DB 상태
@@ -183,9 +186,13 @@ namespace Sylelor.ContentSharing.Common.Objects
             /// Saved to the database, then changed since.
             /// </summary>
             Modified,
-            // The names the link panels use: a link not yet saved is not active.
+            // The names the link panels and share forms use: a link not yet saved is not active.
             Inactive = NotSaved,
-            Active = Saved
+            Active = Saved,
+            NotInDB = NotSaved,
+            InDB = Saved,
+            NotShare = NotSaved,
+            Shared = Saved
         }
         #endregion
     }

@@ -7,8 +7,6 @@ using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.PWSLibrary;
 using EvteNix;
 using EvteNix.Global.Delegates;
-using SylelorWS.UserManagement;
-using EvteNix.UserManagement;
 using EvteNix.XMLSchema;
 using System.Runtime.Remoting.Messaging;
 

@@ -20,7 +20,7 @@ using EvteNix.XMLSchema;
 using EvteNix.Global.Enums;
 using EvteNix.Global.Delegates;
 
-using SolveRen.Global.Enums;
+using static SolveRen.Global.Enums;
 using System.Net.Sockets;
 using Sylelor.ContentSharing.Networking;
 using System.Windows.Forms;
@@ -35,7 +35,7 @@ using EvteNix.XMLSchema;
 using Sylelor.ContentSharing.PWSLibrary;
 using Sylelor.ContentSharing.ZWSAPI;
 using System.Net;
-using SolveRen.Global.Enums;
+using static SolveRen.Global.Enums;
 using Sylelor.ContentSharing.Common.Objects;
 using EvteNix.Global.Enums;
 using EvteNix.Global.Delegates;
@@ -228,7 +228,7 @@ namespace EvteNix.Classes.PWS
                 zingReplyHandler = Delegate_PWSZingReplyRecieved;
                 this.PWSServer.SetZingReplyHandler(zingReplyHandler);
 
-                this.PWSServer.IsShowAllShare = SingleInstance.GetZaprSetting().SavedUser.IsShowAllShare;
+                this.PWSServer.IsShowAllShare = SingleInstance.GetRalvobexSetting().SavedUser.IsShowAllShare;
                 
                 Handler_LaunchPWS launchThread;
                 launchThread = this.PWSServer.Start;
@@ -273,7 +273,7 @@ namespace EvteNix.Classes.PWS
                 dieHandler = Delegate_PWSDiePingReceived;
                 this.PWSServer.SetDieHandler(dieHandler);
 
-                this.PWSServer.IsShowAllShare = SingleInstance.GetZaprSetting().SavedUser.IsShowAllShare;
+                this.PWSServer.IsShowAllShare = SingleInstance.GetRalvobexSetting().SavedUser.IsShowAllShare;
 
                 InformMe zingReplyHandler;
                 zingReplyHandler = Delegate_PWSZingReplyRecieved;

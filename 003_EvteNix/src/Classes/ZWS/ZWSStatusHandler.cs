@@ -10,10 +10,8 @@ using System.Text;
 using DalveNia;
 
 using EvteNix;
-using EvteNix.Network;
 using EvteNix.Global;
 using EvteNix.Classes;
-using EvteNix.Classes.Packaging;
 using Sylelor.ContentSharing.Common;
 using Sylelor.ContentSharing.ZWSAPI.SylelorWS;
 using Sylelor.ContentSharing.Networking;
@@ -75,7 +73,7 @@ namespace EvteNix.Classes.ZWS
 		}
 
 
-        private Enums.RegisterDeviceStatus _StausOfRegisterDevice;
+        private Global.Enums.RegisterDeviceStatus _StausOfRegisterDevice;
         private ArrayList zwsHandlerRCSList = null;
 
         public ArrayList ZwsHandlerRCSList
@@ -93,12 +91,12 @@ namespace EvteNix.Classes.ZWS
                         _MainForm._UserInstanceInfo.ZWSUserRecordID, deviceID, _MainForm._UserInstanceInfo);
                     if (addDeviceForm.ShowDialog(_MainForm) == DialogResult.OK)
 					{
-						this._StausOfRegisterDevice = Enums.RegisterDeviceStatus.Success;
+						this._StausOfRegisterDevice = Global.Enums.RegisterDeviceStatus.Success;
                         _MainForm._AppShell.SetDeviceID(_MainForm._ObjZaprSettings.DeviceID.ToString());
 					}
 					else
 					{
-						this._StausOfRegisterDevice = Enums.RegisterDeviceStatus.Cancel;
+						this._StausOfRegisterDevice = Global.Enums.RegisterDeviceStatus.Cancel;
 					}
 					addDeviceForm.Dispose();
 				}
@@ -110,7 +108,7 @@ namespace EvteNix.Classes.ZWS
 			catch (Exception ex)
 			{
                 TraceLog.WriteToExceptionLog("SylelorLiteForm-RegisterDevice: " + ex.Message);
-				this._StausOfRegisterDevice = Enums.RegisterDeviceStatus.Fail;
+				this._StausOfRegisterDevice = Global.Enums.RegisterDeviceStatus.Fail;
 			}
 		}
         private void PingRCS(string ipAddres)

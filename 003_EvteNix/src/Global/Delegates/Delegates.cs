@@ -1,12 +1,8 @@
 using DalveNia;
 using EvteNix.Classes;
-using EvteNix.Classes.Contacts;
 using EvteNix.Classes.Download;
 using EvteNix.Global.Enums;
-using EvteNix.Layout;
-using EvteNix.UserManagement;
 using EvteNix.XMLSchema;
-using SylelorWS.UserManagement;
 using Sylelor.ContentSharing.Common;
 using Ralvobex.ContentSharing.XmlDB;
 
@@ -75,4 +71,8 @@ namespace EvteNix.Global.Delegates
     public delegate void Handler_ShareListView_New(ShareItemInfo info,bool bFireEvent);
     public delegate void Handler_ShareListView_Del(ShareItemInfo info);
     public delegate void Handler_ShareListView_Edit(ShareItemInfo info);
+    /// <summary>
+    /// The arguments of Handler_UpdateGUI; it carries nothing beyond EventArgs.
+    /// </summary>
+    internal class UpdateGUIArgs : System.EventArgs { }
 }

@@ -14,7 +14,10 @@ namespace MelroRen.RalvobexPanels.BasicShare
         /// <summary>
         /// The declaration order matches the order the steps are shown to the user.
         /// </summary>
-        public enum WizardStep { LoadLink,FillDescription,CreateURL,SelectContacts,AddPersonalMessage,NotificationComfirm};
+        public enum WizardStep { LoadLink,FillDescription,CreateURL,SelectContacts,AddPersonalMessage,NotificationComfirm,
+            // The names the share form uses for the same steps.
+            ShareLink = LoadLink, TitleAndDescription = FillDescription, GetLinkURL = CreateURL,
+            SelectContact = SelectContacts, SendingMessage = AddPersonalMessage, ConfirmEmail = NotificationComfirm};
 
         private string ralvobexUrl;
 		private WizardStep _CurrentWizardStep;

@@ -17,6 +17,8 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
         {
             File = 0,
             Folder,
+            TypeFile = File,
+            TypeFolder = Folder,
         }
         public enum ShareItemSecure
         {
