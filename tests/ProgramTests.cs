@@ -90,26 +90,50 @@ namespace Ralvobex.Tests
         [Fact]
         public void TheMainWindowOpensWithItsMenusLoginPanelAndTreeAndExitClosesIt()
         {
-            TestEnvironment.Shell();
-            local.init(null);
-            MDI form = new MDI();
-            form.Show();
-            Application.DoEvents();
-            Application.DoEvents();
+            // The window unloads the plug-ins and stops the web server when it closes, as the
+            // program ends; a domain of its own keeps that from the other tests.
+            AppDomain domain = AppDomain.CreateDomain("main window", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                MainWindowProbe probe = (MainWindowProbe)domain.CreateInstanceAndUnwrap(typeof(MainWindowProbe).Assembly.FullName, typeof(MainWindowProbe).FullName);
+                string[] seen = probe.OpenAndExit();
+                Assert.Equal(new[] { "visible", local.getString("Form", "Main_Menu_File"), "menus 4", "login panel", "user name box", "tree",
+                    Enums.LoginPanelStatus.LoginPanel.ToString(), "launch form closed", "closed" }, seen);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
 
-            Assert.True(form.Visible);
-            MenuStrip menu = form.Controls.OfType<MenuStrip>().Single();
-            Assert.Equal(local.getString("Form", "Main_Menu_File"), menu.Items[0].Text);
-            Assert.True(menu.Items.Count >= 4);
-            Assert.True(form.pnlLogin.Visible);
-            Assert.True(form.pnlLogin.TextBoxUserName.Visible);
-            Assert.NotNull(form.pnlLogin.DalveNiaView);
-            Assert.Equal(Enums.LoginPanelStatus.LoginPanel, form.LoginStatus);
-            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ZaprLaunchForm);
-
-            form.ShutdownZapr();
-            Application.DoEvents();
-            Assert.True(form.IsDisposed);
+        public class MainWindowProbe : MarshalByRefObject
+        {
+            // Creates the window as Program does, shows it, and tells what it shows, then exits.
+            public string[] OpenAndExit()
+            {
+                TestEnvironment.Shell();
+                local.init(null);
+                MDI form = new MDI();
+                form.Show();
+                Application.DoEvents();
+                Application.DoEvents();
+                MenuStrip menu = form.Controls.OfType<MenuStrip>().Single();
+                List<string> seen = new List<string>
+                {
+                    form.Visible ? "visible" : "hidden",
+                    menu.Items[0].Text,
+                    "menus " + menu.Items.Count,
+                    form.pnlLogin.Visible ? "login panel" : "no login panel",
+                    form.pnlLogin.TextBoxUserName.Visible ? "user name box" : "no user name box",
+                    form.pnlLogin.DalveNiaView != null ? "tree" : "no tree",
+                    form.LoginStatus.ToString(),
+                    Application.OpenForms.Cast<Form>().Any(f => f is ZaprLaunchForm) ? "launch form open" : "launch form closed"
+                };
+                form.ShutdownZapr();
+                Application.DoEvents();
+                seen.Add(form.IsDisposed ? "closed" : "open");
+                return seen.ToArray();
+            }
         }
 
         static int FreePort()
