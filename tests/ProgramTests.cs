@@ -93,6 +93,8 @@ namespace Ralvobex.Tests
             // The window unloads the plug-ins and stops the web server when it closes, as the
             // program ends; a domain of its own keeps that from the other tests.
             AppDomain domain = AppDomain.CreateDomain("main window", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("AppData", TestEnvironment.AppData);
+            local.init(null);
             try
             {
                 MainWindowProbe probe = (MainWindowProbe)domain.CreateInstanceAndUnwrap(typeof(MainWindowProbe).Assembly.FullName, typeof(MainWindowProbe).FullName);

@@ -15,9 +15,10 @@ namespace Ralvobex.Tests
 
         /// <summary>
         /// The user's application-data folder (where Zapr.dat and the database copy go) is a
-        /// fresh folder of this run, not the real one.
+        /// fresh folder of this run, not the real one; a second domain of the run shares it, since
+        /// the variable that names it belongs to the process.
         /// </summary>
-        public static readonly string AppData = Path.Combine(Path.GetTempPath(), "ralvobex-appdata-" + Guid.NewGuid().ToString("N"));
+        public static readonly string AppData = (string)AppDomain.CurrentDomain.GetData("AppData") ?? Path.Combine(Path.GetTempPath(), "ralvobex-appdata-" + Guid.NewGuid().ToString("N"));
 
         static TestEnvironment()
         {
