@@ -89,7 +89,7 @@ namespace MelroRen.ErrorMessage
         }
 
         // Pairs of button name (its text is Form_ErrorMsg_BtnText_<name>) and result, first pair
-        // leftmost; the last button also answers Esc.
+        // leftmost; a Cancel button also answers Esc.
         private void AddButtons(params object[] pairs)
         {
             for (int i = pairs.Length - 2; i >= 0; i -= 2)
@@ -99,7 +99,7 @@ namespace MelroRen.ErrorMessage
                 button.DialogResult = (DialogResult)pairs[i + 1];
                 pnlButtons.Controls.Add(button);
                 if (i == 0) this.AcceptButton = button;
-                if (i == pairs.Length - 2) this.CancelButton = button;
+                if (button.DialogResult == DialogResult.Cancel) this.CancelButton = button;
             }
         }
     }
