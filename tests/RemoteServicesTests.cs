@@ -16,37 +16,40 @@ namespace Ralvobex.Tests
     /// </summary>
     public class RemoteServicesTests
     {
-        static ZWService SignedIn(string user, string password)
+        static SecurityHeader Header(string user, string password)
         {
-            ZWService ws = new ZWService();
             SecurityHeader header = new SecurityHeader();
             header.UserName = user;
             header.Password = Library.GetSHA1(password);
             header.DeviceID = 1;
-            ws.SecurityHeaderValue = header;
-            return ws;
+            return header;
         }
+
 
         [Fact]
         public void UpdateServiceAnswersTheVersionAndSql()
         {
-            Sylelor.ContentSharing.ZWSAPI.UpdateService.UpdateService ws = new Sylelor.ContentSharing.ZWSAPI.UpdateService.UpdateService();
-            ZaprVersion version = ws.GetLatestVersions();
+            string sql;
+            ZaprVersion version = EvteNix.Program.GetLatestVersion(out sql);
             Assert.Equal("1.0.0.0", version.VersionNumber);
             Assert.StartsWith("http://updates.example/", version.UpdateFileUrl);
-            Assert.Equal("", ws.getUpdateDBSql("1.0.0.0"));
+            Assert.Equal("", sql);
         }
 
         [Fact]
         public void SignInChecksThePassword()
         {
-            LoginResult right = SignedIn("reader", "secret").AuthenticateUserTest();
+            TestEnvironment.Shell();
+            ZWService ws = EvteNix.Global.SingleInstance.GetZWSInstance();
+            EvteNix.Global.SingleInstance.SetSecurityHeaderValue(Header("reader", "secret"));
+            LoginResult right = ws.AuthenticateUserTest();
             Assert.True(right.sylelorUserID > 0);
             Assert.Equal("reader@mail.example", right.Email);
             Assert.Equal("127.0.0.1", right.RCSIPAddressList.Single());
 
-            Assert.True(SignedIn("reader", "wrong").AuthenticateUserTest().sylelorUserID < 0);
-            Assert.ThrowsAny<System.Web.Services.Protocols.SoapException>(() => SignedIn("reader", "wrong").GetContacts(right.sylelorUserID));
+            EvteNix.Global.SingleInstance.SetSecurityHeaderValue(Header("reader", "wrong"));
+            Assert.True(ws.AuthenticateUserTest().sylelorUserID < 0);
+            Assert.ThrowsAny<System.Web.Services.Protocols.SoapException>(() => ws.GetContacts(right.sylelorUserID));
         }
 
         [Fact]
