@@ -45,7 +45,7 @@ namespace MelroRen.ErrorMessage
             lklblHelp = new LinkLabel();
             lklblHelp.Location = new Point(56, 90);
             lklblHelp.AutoSize = true;
-            lklblHelp.Text = title;
+            lklblHelp.Text = local.getString("Form", "PanelTitle_Link_Help");
             lklblHelp.Visible = !String.IsNullOrEmpty(helpLink);
             lklblHelp.LinkClicked += delegate { System.Diagnostics.Process.Start(_HelpLink); };
 

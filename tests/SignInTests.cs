@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EvteNix;
+using MelroRen.ErrorMessage;
+using Ralvobex.ContentSharing.Localization;
+using SolveRen.Global;
+using Xunit;
+
+namespace Ralvobex.Tests
+{
+    /// <summary>
+    /// Sign-in and sign-out from the main window against the stand-in, in a domain of its own
+    /// as the main-window test.
+    /// </summary>
+    public class SignInTests
+    {
+        static string[] InWindowDomain(Func<SignInProbe, string[]> run)
+        {
+            AppDomain domain = AppDomain.CreateDomain("sign-in", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("AppData", TestEnvironment.AppData);
+            try
+            {
+                return run((SignInProbe)domain.CreateInstanceAndUnwrap(typeof(SignInProbe).Assembly.FullName, typeof(SignInProbe).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void SignInFromTheLoginPanelShowsTheSignedInViewAndSignOutReturnsToTheLogin()
+        {
+            string[] seen = InWindowDomain(p => p.SignIn("reader", "secret", true));
+            Assert.Equal(new[] { "signed in", "user panel", "device", "signed out", "login panel" }, seen);
+        }
+
+        [Fact]
+        public void AWrongPasswordEndsInItsMessageAndLeavesTheLoginReady()
+        {
+            string[] seen = InWindowDomain(p => p.SignIn("reader", "wrong", false));
+            Assert.Equal(new[] { "not signed in", "login panel" }, seen.Take(2));
+            Assert.StartsWith("message The user name or password is wrong.", seen.Skip(2).Single());
+        }
+
+        public class SignInProbe : MarshalByRefObject
+        {
+            List<string> seen = new List<string>();
+
+            static void Pump(Func<bool> until, int seconds)
+            {
+                DateTime end = DateTime.Now.AddSeconds(seconds);
+                while (!until() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+
+            ToolStripItem FileMenuItem(MDI form, string key)
+            {
+                ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0];
+                return file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", key));
+            }
+
+            // Signs in from the File menu as a user does, answering the device dialog and noting
+            // each message; then signs out the same way when asked.
+            public string[] SignIn(string user, string password, bool signOut)
+            {
+                TestEnvironment.Shell();
+                local.init(null);
+                MDI form = new MDI();
+                form.Show();
+                Application.DoEvents();
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (dialog is AddDeviceForm) { seen.Add("device"); ((IButtonControl)dialog.AcceptButton).PerformClick(); }
+                        if (dialog is ErrorMessageForm) { seen.Add("message " + string.Join(" ", dialog.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text))); dialog.Close(); }
+                    }
+                };
+                answer.Start();
+
+                form.pnlLogin.UserName = user;
+                form.pnlLogin.Password = password;
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || (form.LoginStatus == Enums.LoginPanelStatus.LoginPanel && seen.Count > 0), 40);
+                Pump(() => false, 1);
+                List<string> result = new List<string>();
+                result.Add(form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in");
+                result.Add(form.pnlLogin.PanelUser.Visible ? "user panel" : form.pnlLogin.PanelLogin.Visible ? "login panel" : "no panel");
+                result.AddRange(seen);
+                if (signOut)
+                {
+                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
+                    Pump(() => form.LoginStatus == Enums.LoginPanelStatus.LoginPanel, 30);
+                    Pump(() => false, 1);
+                    result.Add(form.LoginStatus == Enums.LoginPanelStatus.LoginPanel ? "signed out" : "still " + form.LoginStatus);
+                    result.Add(form.pnlLogin.PanelLogin.Visible ? "login panel" : "no login panel");
+                }
+                answer.Dispose();
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+        }
+    }
+}
