@@ -7,6 +7,7 @@ using EvteNix;
 using MelroRen.ErrorMessage;
 using Ralvobex.ContentSharing.Localization;
 using SolveRen.Global;
+using Sylelor.ContentSharing.Common;
 using Xunit;
 
 namespace Ralvobex.Tests
@@ -46,6 +47,14 @@ namespace Ralvobex.Tests
             Assert.StartsWith("message The user name or password is wrong.", seen.Skip(2).Single());
         }
 
+        [Fact]
+        public void InRelayModeAVisitorIsAnsweredThroughTheRelay()
+        {
+            string[] seen = InWindowDomain(p => p.SignIn("relayed", "secret", false, true));
+            Assert.Equal(new[] { "signed in", "user panel", "device" }, seen.Take(3));
+            Assert.StartsWith("relay HTTP/1.1 200", seen.Last());
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -69,6 +78,11 @@ namespace Ralvobex.Tests
             // Signs in from the File menu as a user does, answering the device dialog and noting
             // each message; then signs out the same way when asked.
             public string[] SignIn(string user, string password, bool signOut)
+            {
+                return SignIn(user, password, signOut, false);
+            }
+
+            public string[] SignIn(string user, string password, bool signOut, bool visitThroughRelay)
             {
                 TestEnvironment.Shell();
                 local.init(null);
@@ -95,6 +109,25 @@ namespace Ralvobex.Tests
                 result.Add(form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in");
                 result.Add(form.pnlLogin.PanelUser.Visible ? "user panel" : form.pnlLogin.PanelLogin.Visible ? "login panel" : "no panel");
                 result.AddRange(seen);
+                if (visitThroughRelay)
+                {
+                    // A visitor asks the relay for the user's space; the answer comes from the
+                    // program's web server over its connection to the relay.
+                    string reply = null;
+                    Thread visitor = new Thread(() =>
+                    {
+                        using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient("127.0.0.1", 80))
+                        {
+                            System.IO.Stream stream = client.GetStream();
+                            byte[] request = System.Text.Encoding.ASCII.GetBytes("GET /GETF?visitor&device&" + user + "&" + form._UserInstanceInfo.DeviceID + "&" + Library.default_PWSRoot + " HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                            stream.Write(request, 0, request.Length);
+                            reply = new System.IO.StreamReader(stream).ReadToEnd();
+                        }
+                    });
+                    visitor.Start();
+                    Pump(() => !visitor.IsAlive, 20);
+                    result.Add("relay " + reply);
+                }
                 if (signOut)
                 {
                     FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();

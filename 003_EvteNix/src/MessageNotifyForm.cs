@@ -73,6 +73,20 @@ namespace EvteNix
         /// <summary>
         /// Dispose of event handlers and clear up resources.
         /// </summary>
+        public MessageNotifyForm()
+        {
+            InitializeComponent();
+            // The window slides in and out from its designed size; it starts hidden.
+            sizeNotifyForm = this.Size;
+            _state = MessageNotifyFormStates.hidden;
+            timer = new Timer();
+            timer.Tick += new EventHandler(OnTimer);
+            webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
+            local.evtLanguageChange.OnLanguageChange += new LanguageChangeEvent.LanguageChangeDelegate(OnLanguageChange);
+            if (System.Diagnostics.Process.GetCurrentProcess().ProcessName != "devenv")
+                Load += new EventHandler(Load_InitLanguage);
+        }
+
         protected override void Dispose(bool disposing)
         {
             Dispose_Language(disposing);
