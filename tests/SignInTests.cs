@@ -55,6 +55,15 @@ namespace Ralvobex.Tests
             Assert.StartsWith("relay HTTP/1.1 200", seen.Last());
         }
 
+        [Fact]
+        public void AMessageForTheUserArrivesThroughTheKeepAliveInTheTickerAndThePopUp()
+        {
+            string[] seen = InWindowDomain(p => p.ReceiveContactMessage("reader", "writer"));
+            Assert.Equal("signed in", seen[0]);
+            Assert.Contains("writer", seen[1]);
+            Assert.Equal("pop-up", seen[2]);
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -67,6 +76,55 @@ namespace Ralvobex.Tests
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
+            }
+
+            // Signs in as user, with the keep-alive every half second; then other adds user as a
+            // contact, which the service tells user as a message.
+            public string[] ReceiveContactMessage(string user, string other)
+            {
+                typeof(MDI).GetField("REFRESH_PERIOD", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 500);
+                List<string> result = new List<string>();
+                MDI form = SignedIn(user, "secret");
+                result.Add(form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in");
+
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService service = new Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService();
+                service.SecurityHeaderValue = new Sylelor.ContentSharing.ZWSAPI.SylelorWS.SecurityHeader { UserName = other, Password = Library.GetSHA1("secret"), DeviceID = 1 };
+                service.AddContact(service.AuthenticateUserTest().sylelorUserID, 1, user);
+
+                Form popUp = null;
+                Pump(() => (popUp = popUp ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is MessageNotifyForm && f.Visible)) != null
+                    && form.pnlLogin.lklbMsgTitle.Text.Contains(other), 20);
+                result.Add(form.pnlLogin.lklbMsgTitle.Text);
+                result.Add(popUp != null ? "pop-up" : "no pop-up");
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+
+            MDI SignedIn(string user, string password)
+            {
+                TestEnvironment.Shell();
+                local.init(null);
+                MDI form = new MDI();
+                form.Show();
+                Application.DoEvents();
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (dialog is AddDeviceForm) { seen.Add("device"); ((IButtonControl)dialog.AcceptButton).PerformClick(); }
+                        if (dialog is ErrorMessageForm) { seen.Add("message " + string.Join(" ", dialog.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text))); dialog.Close(); }
+                    }
+                };
+                answer.Start();
+                form.Disposed += delegate { answer.Dispose(); };
+                form.pnlLogin.UserName = user;
+                form.pnlLogin.Password = password;
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || (form.LoginStatus == Enums.LoginPanelStatus.LoginPanel && seen.Count > 0), 40);
+                Pump(() => false, 1);
+                return form;
             }
 
             ToolStripItem FileMenuItem(MDI form, string key)
@@ -84,27 +142,7 @@ namespace Ralvobex.Tests
 
             public string[] SignIn(string user, string password, bool signOut, bool visitThroughRelay)
             {
-                TestEnvironment.Shell();
-                local.init(null);
-                MDI form = new MDI();
-                form.Show();
-                Application.DoEvents();
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += delegate
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (dialog is AddDeviceForm) { seen.Add("device"); ((IButtonControl)dialog.AcceptButton).PerformClick(); }
-                        if (dialog is ErrorMessageForm) { seen.Add("message " + string.Join(" ", dialog.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text))); dialog.Close(); }
-                    }
-                };
-                answer.Start();
-
-                form.pnlLogin.UserName = user;
-                form.pnlLogin.Password = password;
-                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
-                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || (form.LoginStatus == Enums.LoginPanelStatus.LoginPanel && seen.Count > 0), 40);
-                Pump(() => false, 1);
+                MDI form = SignedIn(user, password);
                 List<string> result = new List<string>();
                 result.Add(form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in");
                 result.Add(form.pnlLogin.PanelUser.Visible ? "user panel" : form.pnlLogin.PanelLogin.Visible ? "login panel" : "no panel");
@@ -136,7 +174,6 @@ namespace Ralvobex.Tests
                     result.Add(form.LoginStatus == Enums.LoginPanelStatus.LoginPanel ? "signed out" : "still " + form.LoginStatus);
                     result.Add(form.pnlLogin.PanelLogin.Visible ? "login panel" : "no login panel");
                 }
-                answer.Dispose();
                 form.ShutdownZapr();
                 Application.DoEvents();
                 return result.ToArray();

@@ -345,7 +345,15 @@ namespace EvteNix
                     timer.Start();
                     // Command 4 shows the window without activating it, so the pop-up does not
                     // take focus.
-                    ShowWindow(this.Handle, 4);
+                    try
+                    {
+                        ShowWindow(this.Handle, 4);
+                    }
+                    catch (EntryPointNotFoundException)
+                    {
+                        // Mono has no user32 ShowWindow; the window is shown the plain way.
+                        this.Show();
+                    }
                     break;
 
                 case MessageNotifyFormStates.appearing:
