@@ -28,7 +28,10 @@ namespace Ralvobex.Tests
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // A thread of the window's that sits in a blocking call would hold the unload.
+                Thread unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
+                unload.Start();
+                unload.Join(20000);
             }
         }
 
@@ -62,6 +65,13 @@ namespace Ralvobex.Tests
             Assert.Equal("signed in", seen[0]);
             Assert.Contains("writer", seen[1]);
             Assert.Equal("pop-up", seen[2]);
+        }
+
+        [Fact]
+        public void WithAutoSignInSavedTheProgramSignsInAtStart()
+        {
+            string[] seen = InWindowDomain(p => p.StartWithSavedSignIn("reader", "secret"));
+            Assert.Equal(new[] { "signed in", "reader" }, seen);
         }
 
         public class SignInProbe : MarshalByRefObject
@@ -101,13 +111,26 @@ namespace Ralvobex.Tests
                 return result.ToArray();
             }
 
-            MDI SignedIn(string user, string password)
+            public string[] StartWithSavedSignIn(string user, string password)
             {
                 TestEnvironment.Shell();
+                ZaprUser saved = TestEnvironment.Settings().SavedUser;
+                saved.UserName = user;
+                saved.Password = password;
+                saved.IsAutoLogin = true;
                 local.init(null);
                 MDI form = new MDI();
                 form.Show();
+                AnswerDialogs();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || seen.Count > 1, 40);
+                string[] result = { form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in", form.pnlLogin.DisplayName };
+                form.ShutdownZapr();
                 Application.DoEvents();
+                return result;
+            }
+
+            void AnswerDialogs()
+            {
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
@@ -118,7 +141,16 @@ namespace Ralvobex.Tests
                     }
                 };
                 answer.Start();
-                form.Disposed += delegate { answer.Dispose(); };
+            }
+
+            MDI SignedIn(string user, string password)
+            {
+                TestEnvironment.Shell();
+                local.init(null);
+                MDI form = new MDI();
+                form.Show();
+                Application.DoEvents();
+                AnswerDialogs();
                 form.pnlLogin.UserName = user;
                 form.pnlLogin.Password = password;
                 FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();

@@ -380,7 +380,8 @@ namespace EvteNix
         }
 
         /// <summary>
-        /// Signs out when signed in, keeps the settings and the shares, and closes the window.
+        /// Signs out when signed in, stops the web server, keeps the settings and the shares, and
+        /// closes the window.
         /// </summary>
         internal void ShutdownZapr()
         {
@@ -396,6 +397,9 @@ namespace EvteNix
                     for (int i = 0; i < 100 && _LoginStatus != LoginPanelStatus.LoginPanel; i++)
                         Thread.Sleep(100);
                 }
+                // The web server also runs after a failed sign-in; it stops with the program.
+                if (Obj_PWSStatusHandler != null && Obj_PWSStatusHandler.PWSStatus == Global.Enums.PWSStatus.On)
+                    Obj_PWSStatusHandler.TerminatePWS(Global.Enums.PWSStatus.Closing);
                 if (_ObjZaprSettings != null)
                 {
                     lock (_ObjZaprSettings)
