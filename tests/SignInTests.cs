@@ -74,6 +74,14 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "signed in", "reader" }, seen);
         }
 
+        [Fact]
+        public void AContactAddedFromTheLoginPanelComesIntoTheTreeAndAWrongOneEndsInItsMessage()
+        {
+            string[] seen = InWindowDomain(p => p.AddContacts("reader", new[] { "writer", "no/body" }));
+            Assert.Equal(new[] { "signed in", "writer: writer@mail.example", "no/body: writer@mail.example" }, seen.Take(3));
+            Assert.StartsWith("message " + "A user name holds", seen.Skip(3).Single());
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -106,6 +114,26 @@ namespace Ralvobex.Tests
                     && form.pnlLogin.lklbMsgTitle.Text.Contains(other), 20);
                 result.Add(form.pnlLogin.lklbMsgTitle.Text);
                 result.Add(popUp != null ? "pop-up" : "no pop-up");
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+
+            // Types each name into the add-contact box and presses its button.
+            public string[] AddContacts(string user, string[] contacts)
+            {
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string> { form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in" };
+                seen.Clear();
+                foreach (string contact in contacts)
+                {
+                    form.pnlLogin.NewContactName = contact;
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
+                    Pump(() => false, 1);
+                    result.Add(contact + ": " + string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
+                }
+                result.AddRange(seen);
                 form.ShutdownZapr();
                 Application.DoEvents();
                 return result.ToArray();

@@ -760,7 +760,7 @@ namespace EvteNix {
 			_info.Download = 0;
 
 			Ralvobex.ContentSharing.PluginHost.PluginHost pluginHost = Ralvobex.ContentSharing.PluginHost.PluginHost.GetInstance();
-			pluginHost.OnJoinGroup( _info );
+			pluginHost.OnQuitGroup( _info );
 		}
 
 		private void tsmniView_GroupQuit_Click( object sender, EventArgs e ) {
