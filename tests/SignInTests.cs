@@ -61,9 +61,9 @@ namespace Ralvobex.Tests
         [Fact]
         public void AMessageForTheUserArrivesThroughTheKeepAliveInTheTickerAndThePopUp()
         {
-            string[] seen = InWindowDomain(p => p.ReceiveContactMessage("reader", "writer"));
+            string[] seen = InWindowDomain(p => p.ReceiveContactMessage("reader", "friend"));
             Assert.Equal("signed in", seen[0]);
-            Assert.Contains("writer", seen[1]);
+            Assert.Contains("friend", seen[1]);
             Assert.Equal("pop-up", seen[2]);
         }
 

@@ -126,11 +126,7 @@ namespace EvteNix
             pnlLogin.DisplayName = _UserInstanceInfo.UserName;
             pnlLogin.DalveNiaView.ClearZgNodes(pnlLogin.DalveNiaView);
             ZaprDataSet.ClearDataSet();
-            if (_UserInstanceInfo.UserContacts != null)
-            {
-                foreach (UserContact contact in _UserInstanceInfo.UserContacts)
-                    BindContact(contact, pnlLogin.DalveNiaView);
-            }
+            BindGroupsAndContacts();
             BindingShareData();
             BindingRalvobexGroup();
             pnlLogin.PctPortrait.Image = SingleInstance.GetDiyHead(_UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);
@@ -255,6 +251,54 @@ namespace EvteNix
         {
             ZgNode node = parentNode as ZgNode;
             return (node != null && node.ZgType == NodeType.Group) ? node.ZgID : null;
+        }
+
+        // The user's local groups with their contacts, then the contacts in no group, into the
+        // DataSet and the tree; group 0 holds the contacts in no group, as DeleteGroup keeps it.
+        private void BindGroupsAndContacts()
+        {
+            UserContact[] contacts = _UserInstanceInfo.UserContacts ?? new UserContact[0];
+            ArrayList grouped = new ArrayList();
+            string groups = _AppShell.GetGroupsByOwner(_UserInstanceInfo.UserName) ?? "";
+            if (groups.IndexOf(Library.ColumnSplitCharacter) > -1)
+            {
+                foreach (string record in groups.Substring(groups.LastIndexOf(Library.MetaSplitCharacter) + 1).Split(Library.RecordSplitCharacter.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
+                {
+                    // Group columns: 0 group ID, 2 name.
+                    string[] group = record.Split(Library.ColumnSplitCharacter.ToCharArray());
+                    ObjGroup objGroup = new ObjGroup();
+                    objGroup.GroupID = Convert.ToInt32(group[0]);
+                    objGroup.GroupName = group[2];
+                    ZaprDataSet.AddGroup(objGroup);
+                    ZgNode groupNode = pnlLogin.DalveNiaView.CreateNode(group[0], group[2], NodeType.Group, false, false, 0, pnlLogin.DalveNiaView);
+
+                    string members = _AppShell.GetContactsInGroup(_UserInstanceInfo.UserName, objGroup.GroupID) ?? "";
+                    if (members.IndexOf(Library.ColumnSplitCharacter) < 0)
+                        continue;
+                    foreach (string member in members.Substring(members.LastIndexOf(Library.MetaSplitCharacter) + 1).Split(Library.RecordSplitCharacter.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        // Contact columns: 5 e-mail, 7 status (1 active).
+                        string[] contact = member.Split(Library.ColumnSplitCharacter.ToCharArray());
+                        int index = Array.FindIndex(contacts, c => string.Equals(c.emailAddress, contact[5], StringComparison.OrdinalIgnoreCase));
+                        if (index < 0 || contact[7] != "1")
+                            continue;
+                        UserContact userContact = contacts[index];
+                        BindContact(userContact, groupNode);
+                        objGroup.SylelorUserEmail = userContact.emailAddress;
+                        ZaprDataSet.AddGroupAndContact(objGroup);
+                        grouped.Add(userContact);
+                    }
+                }
+            }
+            foreach (UserContact contact in contacts)
+            {
+                if (grouped.Contains(contact))
+                    continue;
+                BindContact(contact, pnlLogin.DalveNiaView);
+                ObjGroup noGroup = new ObjGroup();
+                noGroup.SylelorUserEmail = contact.emailAddress;
+                ZaprDataSet.AddGroupAndContact(noGroup);
+            }
         }
 
         // A contact of the service into the local database, the DataSet and the tree.
