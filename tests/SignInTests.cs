@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EvteNix;
@@ -82,6 +83,13 @@ namespace Ralvobex.Tests
             Assert.StartsWith("message " + "A user name holds", seen.Skip(3).Single());
         }
 
+        [Fact]
+        public void ANewGroupWithAContactMovedInComesBackAtTheNextSignIn()
+        {
+            string[] seen = InWindowDomain(p => p.GroupAContact("writer", "reader", "Friends"));
+            Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example" }, seen);
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -139,6 +147,77 @@ namespace Ralvobex.Tests
                 return result.ToArray();
             }
 
+            static IEnumerable<Control> All(Control control)
+            {
+                return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            }
+
+            static string Groups(MDI form)
+            {
+                return string.Join(" ", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Where(n => n.ZgType == DalveNia.Enums.NodeType.Group)
+                    .Select(g => g.Text + ": " + string.Join(",", g.Nodes.OfType<DalveNia.ZgNode>().Select(c => c.ZgID))));
+            }
+
+            // Adds contact, makes a group with File > New Group, drags the contact onto it, then
+            // signs out and in again.
+            public string[] GroupAContact(string user, string contact, string group)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    return GroupAContact(form, contact, group);
+                }
+                catch (Exception e)
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                    return new[] { e.ToString() };
+                }
+            }
+
+            string[] GroupAContact(MDI form, string contact, string group)
+            {
+                if (form.LoginStatus != Enums.LoginPanelStatus.ScrollPanel)
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                    return seen.Concat(new[] { "not signed in " + form.LoginStatus }).ToArray();
+                }
+                form.pnlLogin.NewContactName = contact;
+                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                onClick.Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
+                Pump(() => false, 1);
+
+                System.Windows.Forms.Timer name = new System.Windows.Forms.Timer { Interval = 100 };
+                name.Tick += delegate
+                {
+                    AddGroupForm dialog = Application.OpenForms.OfType<AddGroupForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    name.Stop();
+                    All(dialog).OfType<TextBox>().Single().Text = group;
+                    onClick.Invoke(All(dialog).Single(c => c.Name == "btnAddGroup"), new object[] { EventArgs.Empty });
+                };
+                name.Start();
+                FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
+                name.Dispose();
+
+                DalveNia.ZgNode[] nodes = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().ToArray();
+                typeof(MDI).GetMethod("Delegate_DragNode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] {
+                    nodes.Single(n => n.ZgType == DalveNia.Enums.NodeType.Contact), nodes.Single(n => n.ZgType == DalveNia.Enums.NodeType.Group), false });
+                List<string> result = new List<string> { Groups(form) };
+
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.LoginPanel, 30);
+                Pump(() => false, 1);
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
+                Pump(() => false, 1);
+                result.Add(Groups(form));
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+
             public string[] StartWithSavedSignIn(string user, string password)
             {
                 TestEnvironment.Shell();
@@ -190,7 +269,9 @@ namespace Ralvobex.Tests
             ToolStripItem FileMenuItem(MDI form, string key)
             {
                 ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0];
-                return file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", key));
+                ToolStripItem item = file.DropDownItems.Cast<ToolStripItem>().SingleOrDefault(i => i.Text == local.getString("Form", key));
+                if (item == null) throw new InvalidOperationException(key + " not in " + string.Join("|", file.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)) + " " + form.LoginStatus);
+                return item;
             }
 
             // Signs in from the File menu as a user does, answering the device dialog and noting

@@ -124,7 +124,7 @@ namespace EvteNix
                 return;
             }
             pnlLogin.DisplayName = _UserInstanceInfo.UserName;
-            pnlLogin.DalveNiaView.ClearZgNodes(pnlLogin.DalveNiaView);
+            pnlLogin.DalveNiaView.Nodes.Clear();
             ZaprDataSet.ClearDataSet();
             BindGroupsAndContacts();
             BindingShareData();
@@ -254,7 +254,7 @@ namespace EvteNix
         }
 
         // The user's local groups with their contacts, then the contacts in no group, into the
-        // DataSet and the tree; group 0 holds the contacts in no group, as DeleteGroup keeps it.
+        // DataSet and the tree.
         private void BindGroupsAndContacts()
         {
             UserContact[] contacts = _UserInstanceInfo.UserContacts ?? new UserContact[0];
@@ -284,8 +284,6 @@ namespace EvteNix
                             continue;
                         UserContact userContact = contacts[index];
                         BindContact(userContact, groupNode);
-                        objGroup.SylelorUserEmail = userContact.emailAddress;
-                        ZaprDataSet.AddGroupAndContact(objGroup);
                         grouped.Add(userContact);
                     }
                 }
@@ -295,13 +293,12 @@ namespace EvteNix
                 if (grouped.Contains(contact))
                     continue;
                 BindContact(contact, pnlLogin.DalveNiaView);
-                ObjGroup noGroup = new ObjGroup();
-                noGroup.SylelorUserEmail = contact.emailAddress;
-                ZaprDataSet.AddGroupAndContact(noGroup);
             }
         }
 
-        // A contact of the service into the local database, the DataSet and the tree.
+        // A contact of the service into the local database, the DataSet (with its membership of
+        // the group under which it is shown; group 0 holds the contacts in no group, as
+        // DeleteGroup keeps it) and the tree.
         private void BindContact(UserContact userContact, object parentNode)
         {
             try
@@ -309,11 +306,18 @@ namespace EvteNix
                 ObjectContactDevice contact = DataConverting.LoadZWSDataToObject(_UserInstanceInfo.UserName, userContact) as ObjectContactDevice;
                 if (contact == null)
                     return;
-                string status = _AppShell.GetContactStatusEmail(_UserInstanceInfo.UserName, contact.EmailAddress);
-                if (string.IsNullOrEmpty(status))
-                    _AppShell.AddContacts(contact);
+                // The local record's ID is the contact's RecordIndex in the DataSet, which the
+                // group moves use.
+                string stored = _AppShell.GetSingleContactUser(_UserInstanceInfo.UserName, contact.SylelorContactUserID, "(null)");
+                if (stored == null)
+                {
+                    contact.SylelorUserRecordID = _AppShell.AddContacts(contact);
+                }
                 else
+                {
+                    contact.SylelorUserRecordID = Convert.ToInt32(stored.Split(Library.ColumnSplitCharacter.ToCharArray())[0]);
                     _AppShell.ModifyContact(contact);
+                }
 
                 DsSylelor dataSet = ZaprDataSet.DsSylelor1;
                 if (dataSet.ZgClientTable.FindByUserEmail(contact.EmailAddress) == null)
@@ -322,6 +326,13 @@ namespace EvteNix
                     ZaprDataSet.AddDevice(contact);
                 if (dataSet.ZgClientAndDevice.FindByUserEmailDeviceCode(contact.EmailAddress, contact.ContactDevGUID) == null)
                     ZaprDataSet.AddContactAndDevice(contact);
+
+                ZgNode groupNode = parentNode as ZgNode;
+                ObjGroup membership = new ObjGroup();
+                membership.GroupID = groupNode != null ? Convert.ToInt32(groupNode.ZgID) : 0;
+                membership.SylelorUserEmail = contact.EmailAddress;
+                if (dataSet.GroupAndContact.FindByGroupIDUserEmail(membership.GroupID, contact.EmailAddress) == null)
+                    ZaprDataSet.AddGroupAndContact(membership);
 
                 ArrayList found = new ArrayList();
                 pnlLogin.DalveNiaView.SearchNodes(found, contact.EmailAddress, NodeType.Contact, parentNode);
