@@ -90,6 +90,13 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example" }, seen);
         }
 
+        [Fact]
+        public void JoiningAServerGroupFromTheViewMenuAddsItsPanelAndRecord()
+        {
+            string[] seen = InWindowDomain(p => p.JoinGroup("writer", "Travel"));
+            Assert.Equal(new[] { "Music,Travel", "joined Travel", "panel Travel", "server Travel" }, seen);
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -213,6 +220,37 @@ namespace Ralvobex.Tests
                 Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
                 Pump(() => false, 1);
                 result.Add(Groups(form));
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+
+            // Opens View > Group Join, ticks the group and joins it.
+            public string[] JoinGroup(string user, string group)
+            {
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string>();
+                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                System.Windows.Forms.Timer join = new System.Windows.Forms.Timer { Interval = 100 };
+                join.Tick += delegate
+                {
+                    RalvobexGroupJoin dialog = Application.OpenForms.OfType<RalvobexGroupJoin>().FirstOrDefault();
+                    if (dialog == null || dialog.lvGroups.Items.Count == 0) return;
+                    join.Stop();
+                    result.Add(string.Join(",", dialog.lvGroups.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)));
+                    dialog.lvGroups.Items.Cast<ListViewItem>().Single(i => i.Text == group).Checked = true;
+                    onClick.Invoke(All(dialog).Single(c => c.Name == "btnJoinGroup"), new object[] { EventArgs.Empty });
+                };
+                join.Start();
+                ToolStripMenuItem view = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[1];
+                view.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_View_GroupJoin")).PerformClick();
+                join.Dispose();
+                Pump(() => false, 1);
+
+                Ralvobex.ContentSharing.XmlDB.GroupInfo joined = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(g => g.Name == group);
+                result.Add(joined != null ? "joined " + joined.Name : "not joined");
+                result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
+                result.Add(EvteNix.Global.SingleInstance.GetZWSInstance().GetJoinedGroup(form._UserInstanceInfo.ZWSUserRecordID).Any(m => m.GroupName == group) ? "server " + group : "not on the server");
                 form.ShutdownZapr();
                 Application.DoEvents();
                 return result.ToArray();
