@@ -97,6 +97,15 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "Music,Travel", "joined Travel", "panel Travel", "server Travel" }, seen);
         }
 
+        [Fact]
+        public void ImportingAnAddressBookAddsItsContactsAndInvitesTheOthers()
+        {
+            string book = System.IO.Path.Combine(TestEnvironment.AppData, "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllLines(book, new[] { "Name,E-mail 1 - Value", "Reader,reader@mail.example", "Nobody,nobody@mail.example", "no address here" });
+            string[] seen = InWindowDomain(p => p.ImportContacts("friend", book));
+            Assert.Equal(new[] { "reader@mail.example,nobody@mail.example", "nobody@mail.example,reader@mail.example" }, seen);
+        }
+
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
@@ -251,6 +260,48 @@ namespace Ralvobex.Tests
                 result.Add(joined != null ? "joined " + joined.Name : "not joined");
                 result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
                 result.Add(EvteNix.Global.SingleInstance.GetZWSInstance().GetJoinedGroup(form._UserInstanceInfo.ZWSUserRecordID).Any(m => m.GroupName == group) ? "server " + group : "not on the server");
+                form.ShutdownZapr();
+                Application.DoEvents();
+                return result.ToArray();
+            }
+
+            // File > Import Contact with a Gmail address book: ticks Gmail, gives the file, imports
+            // every address found and ends with the invitation chosen.
+            public string[] ImportContacts(string user, string book)
+            {
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string>();
+                System.Windows.Forms.Timer wizard = new System.Windows.Forms.Timer { Interval = 200 };
+                wizard.Tick += delegate
+                {
+                    ImportContactForm dialog = Application.OpenForms.OfType<ImportContactForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    MelroRen.ZaprPanels.ImportContact.ImportContactPanel panel = All(dialog).OfType<MelroRen.ZaprPanels.ImportContact.ImportContactPanel>().Single();
+                    switch (panel._CurrentWizardStep)
+                    {
+                        case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_SelectTyp:
+                            panel._icWizardPanel._SltTypChk3.Checked = true;
+                            panel._icWizardNextBtn.PerformClick();
+                            break;
+                        case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Gmail:
+                            panel._icWizardPanel3._gmailFileTxt.Text = book;
+                            panel._icWizardNextBtn.PerformClick();
+                            break;
+                        case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Finish:
+                            result.Add(string.Join(",", panel._icWizardPanel7._dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value)));
+                            panel._icWizardNextBtn.PerformClick();
+                            break;
+                        case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Invite:
+                            wizard.Stop();
+                            panel._icWizardCancelBtn.PerformClick();
+                            break;
+                    }
+                };
+                wizard.Start();
+                ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0];
+                file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_File_ImpContact")).PerformClick();
+                wizard.Dispose();
+                result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID).OrderBy(id => id)));
                 form.ShutdownZapr();
                 Application.DoEvents();
                 return result.ToArray();

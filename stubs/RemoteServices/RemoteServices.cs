@@ -290,8 +290,12 @@ namespace RemoteServices
                         || string.Equals(x.Name, (string)a[2], StringComparison.OrdinalIgnoreCase));
                     if (other == null)
                     {
-                        Mails.Add("invitation to " + a[2] + " from " + me.Name);
-                        return new UserContact[0];
+                        // An address of nobody here is a contact to invite; an unknown user name
+                        // is answered with an empty contact, which the client reports.
+                        bool isAddress = ((string)a[2]).Contains("@");
+                        if (isAddress) Mails.Add("invitation to " + a[2] + " from " + me.Name);
+                        return new[] { new UserContact { emailAddress = isAddress ? (string)a[2] : "", userName = "", nickName = (string)a[2],
+                            PublicIPAddress = "", PvtIPAddress = "", deviceFriendlyName = "", currentStatus = ContactStatus.Pending } };
                     }
                     if (!me.Contacts.Contains(other.ID)) me.Contacts.Add(other.ID);
                     me.ContactStatuses[other.ID] = ContactStatus.Allowed;
