@@ -102,13 +102,21 @@ namespace Ralvobex.Tests
         {
             string book = System.IO.Path.Combine(TestEnvironment.AppData, "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
             System.IO.File.WriteAllLines(book, new[] { "Name,E-mail 1 - Value", "Reader,reader@mail.example", "Nobody,nobody@mail.example", "no address here" });
-            string[] seen = InWindowDomain(p => p.ImportContacts("friend", book));
+            string[] seen = InWindowDomain(p => p.ImportContacts("writer", book));
             Assert.Equal(new[] { "reader@mail.example,nobody@mail.example", "nobody@mail.example,reader@mail.example" }, seen);
+        }
+
+        [Fact]
+        public void DeletingAContactFromTheTreesMenuRemovesItHereAndAtTheService()
+        {
+            string[] seen = InWindowDomain(p => p.DeleteContact("member", "reader"));
+            Assert.Equal(new[] { "reader@mail.example", "", "service: " }, seen);
         }
 
         public class SignInProbe : MarshalByRefObject
         {
             List<string> seen = new List<string>();
+            bool sayYes;
 
             static void Pump(Func<bool> until, int seconds)
             {
@@ -333,10 +341,49 @@ namespace Ralvobex.Tests
                     foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
                     {
                         if (dialog is AddDeviceForm) { seen.Add("device"); ((IButtonControl)dialog.AcceptButton).PerformClick(); }
-                        if (dialog is ErrorMessageForm) { seen.Add("message " + string.Join(" ", dialog.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text))); dialog.Close(); }
+                        if (dialog is ErrorMessageForm)
+                        {
+                            seen.Add("message " + string.Join(" ", dialog.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text)));
+                            Button yes = All(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                            if (sayYes && yes != null) yes.PerformClick(); else dialog.Close();
+                        }
                     }
                 };
                 answer.Start();
+            }
+
+            // Adds contact, then deletes it with the tree's context menu, answering Yes.
+            public string[] DeleteContact(string user, string contact)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    return DeleteContact(form, contact);
+                }
+                finally
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                }
+            }
+
+            string[] DeleteContact(MDI form, string contact)
+            {
+                form.pnlLogin.NewContactName = contact;
+                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                onClick.Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
+                Pump(() => false, 1);
+                List<string> result = new List<string> { string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)) };
+
+                form.pnlLogin.DalveNiaView.SelectedNode = form.pnlLogin.DalveNiaView.Nodes[0];
+                ContextMenuStrip menu = form.pnlLogin.DalveNiaView.ContextMenuStrip;
+                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                sayYes = true;
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Available && i.Text == local.getString("Form", "Main_Context_Menu_DeleteContact")).PerformClick();
+                Pump(() => false, 1);
+                result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
+                result.Add("service: " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Select(c => c.emailAddress)));
+                return result.ToArray();
             }
 
             MDI SignedIn(string user, string password)
