@@ -79,7 +79,10 @@ namespace Ralvobex.Tests
         public void AContactAddedFromTheLoginPanelComesIntoTheTreeAndAWrongOneEndsInItsMessage()
         {
             string[] seen = InWindowDomain(p => p.AddContacts("reader", new[] { "writer", "no/body" }));
-            Assert.Equal(new[] { "signed in", "writer: writer@mail.example", "no/body: writer@mail.example" }, seen.Take(3));
+            // Other tests may have given the user contacts at the service before.
+            Assert.Equal("signed in", seen[0]);
+            Assert.Contains("writer@mail.example", seen[1].Substring("writer: ".Length).Split(','));
+            Assert.Equal(seen[1].Substring("writer: ".Length), seen[2].Substring("no/body: ".Length));
             Assert.StartsWith("message " + "A user name holds", seen.Skip(3).Single());
         }
 
