@@ -116,6 +116,8 @@ namespace EvteNix
                 Invoke(new MethodInvoker(LoginFinalising));
                 return;
             }
+            // Setting the status relabels the window through OnLanguageChange, which also binds
+            // the share data in the signed-in view.
             LoginStatus = LoginPanelStatus.ScrollPanel;
             if (pnlLogin.btnCancelClicked)
             {
@@ -127,7 +129,6 @@ namespace EvteNix
             pnlLogin.DalveNiaView.Nodes.Clear();
             ZaprDataSet.ClearDataSet();
             BindGroupsAndContacts();
-            BindingShareData();
             BindingRalvobexGroup();
             pnlLogin.PctPortrait.Image = SingleInstance.GetDiyHead(_UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);
             ChangeSystemTray(true);
@@ -220,15 +221,8 @@ namespace EvteNix
         /// </summary>
         private bool AddContact(object parentNode, string contactName, bool bSilence)
         {
-            BusinessClass.Contact contact = new BusinessClass.Contact(_UserInstanceInfo, _AppShell.GetDeviceID, contactName, _MessageController, GroupIDOf(parentNode));
-            if (!contact.AddContact(bSilence))
-                return false;
-            if (contact.ZgContacts != null)
-            {
-                foreach (UserContact userContact in contact.ZgContacts)
-                    BindContact(userContact, parentNode);
-            }
-            return true;
+            BusinessClass.Contact contact = NewContact(parentNode, contactName);
+            return contact.AddContact(bSilence) && BindAddedContacts(contact, parentNode);
         }
 
         /// <summary>
@@ -236,9 +230,18 @@ namespace EvteNix
         /// </summary>
         private bool AddContactBatch(object parentNode, string contactName)
         {
-            BusinessClass.Contact contact = new BusinessClass.Contact(_UserInstanceInfo, _AppShell.GetDeviceID, contactName, _MessageController, GroupIDOf(parentNode));
-            if (!contact.AddContactBatch())
-                return false;
+            BusinessClass.Contact contact = NewContact(parentNode, contactName);
+            return contact.AddContactBatch() && BindAddedContacts(contact, parentNode);
+        }
+
+        private BusinessClass.Contact NewContact(object parentNode, string contactName)
+        {
+            return new BusinessClass.Contact(_UserInstanceInfo, _AppShell.GetDeviceID, contactName, _MessageController, GroupIDOf(parentNode));
+        }
+
+        // The contacts the service answered, under parentNode; always true.
+        private bool BindAddedContacts(BusinessClass.Contact contact, object parentNode)
+        {
             if (contact.ZgContacts != null)
             {
                 foreach (UserContact userContact in contact.ZgContacts)
@@ -354,17 +357,17 @@ namespace EvteNix
                 return;
             DsSylelor.ZgClientTableRow row = ZaprDataSet.DsSylelor1.ZgClientTable.FindByUserEmail(_CurrentNode.ZgID);
             string userName = (row != null && !string.IsNullOrEmpty(row.UserName)) ? row.UserName : _CurrentNode.ZgID;
-            GoToPage("http://" + userName + SingleInstance.DomainURL.Replace("http://www", ""));
+            GoToPage(Library.GetUserSpaceUrl(userName));
         }
 
         private void mniGlobalViewSharesAll_Click(object sender, EventArgs e)
         {
-            GoToPage("http://" + _UserInstanceInfo.UserName + SingleInstance.DomainURL.Replace("http://www", ""));
+            GoToPage(Library.GetUserSpaceUrl(_UserInstanceInfo.UserName));
         }
 
         private void mniGlobalViewPublic_Click(object sender, EventArgs e)
         {
-            GoToPage("http://" + _UserInstanceInfo.UserName + SingleInstance.DomainURL.Replace("http://www", ""));
+            GoToPage(Library.GetUserSpaceUrl(_UserInstanceInfo.UserName));
         }
 
         private void cintxTree_Closing(object sender, ToolStripDropDownClosingEventArgs e)
