@@ -90,22 +90,10 @@ namespace Ralvobex.Tests
         [Fact]
         public void TheMainWindowOpensWithItsMenusLoginPanelAndTreeAndExitClosesIt()
         {
-            // The window unloads the plug-ins and stops the web server when it closes, as the
-            // program ends; a domain of its own keeps that from the other tests.
-            AppDomain domain = AppDomain.CreateDomain("main window", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("AppData", TestEnvironment.AppData);
             local.init(null);
-            try
-            {
-                MainWindowProbe probe = (MainWindowProbe)domain.CreateInstanceAndUnwrap(typeof(MainWindowProbe).Assembly.FullName, typeof(MainWindowProbe).FullName);
-                string[] seen = probe.OpenAndExit();
-                Assert.Equal(new[] { "visible", local.getString("Form", "Main_Menu_File"), "menus 4", "login panel", "user name box", "tree",
-                    Enums.LoginPanelStatus.LoginPanel.ToString(), "launch form closed", "closed" }, seen);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            string[] seen = TestEnvironment.InOwnDomain<MainWindowProbe>("main window", probe => probe.OpenAndExit());
+            Assert.Equal(new[] { "visible", local.getString("Form", "Main_Menu_File"), "menus 4", "login panel", "user name box", "tree",
+                Enums.LoginPanelStatus.LoginPanel.ToString(), "launch form closed", "closed" }, seen);
         }
 
         public class MainWindowProbe : MarshalByRefObject

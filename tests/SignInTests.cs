@@ -21,19 +21,7 @@ namespace Ralvobex.Tests
     {
         static string[] InWindowDomain(Func<SignInProbe, string[]> run)
         {
-            AppDomain domain = AppDomain.CreateDomain("sign-in", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("AppData", TestEnvironment.AppData);
-            try
-            {
-                return run((SignInProbe)domain.CreateInstanceAndUnwrap(typeof(SignInProbe).Assembly.FullName, typeof(SignInProbe).FullName));
-            }
-            finally
-            {
-                // A thread of the window's that sits in a blocking call would hold the unload.
-                Thread unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
-                unload.Start();
-                unload.Join(20000);
-            }
+            return TestEnvironment.InOwnDomain("sign-in", run);
         }
 
         [Fact]
@@ -121,6 +109,19 @@ namespace Ralvobex.Tests
             List<string> seen = new List<string>();
             bool sayYes;
 
+            static void Click(Control control)
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            }
+
+            // Types a name into the login panel's add-contact box and presses its button.
+            static void AddContactFromPanel(MDI form, string contact)
+            {
+                form.pnlLogin.NewContactName = contact;
+                Click(form.pnlLogin.ButtonAddContact);
+                Pump(() => false, 1);
+            }
+
             static void Pump(Func<bool> until, int seconds)
             {
                 DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -162,10 +163,7 @@ namespace Ralvobex.Tests
                 seen.Clear();
                 foreach (string contact in contacts)
                 {
-                    form.pnlLogin.NewContactName = contact;
-                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
-                    Pump(() => false, 1);
+                    AddContactFromPanel(form, contact);
                     result.Add(contact + ": " + string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
                 }
                 result.AddRange(seen);
@@ -210,10 +208,7 @@ namespace Ralvobex.Tests
                     Application.DoEvents();
                     return seen.Concat(new[] { "not signed in " + form.LoginStatus }).ToArray();
                 }
-                form.pnlLogin.NewContactName = contact;
-                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                onClick.Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
-                Pump(() => false, 1);
+                AddContactFromPanel(form, contact);
 
                 System.Windows.Forms.Timer name = new System.Windows.Forms.Timer { Interval = 100 };
                 name.Tick += delegate
@@ -222,7 +217,7 @@ namespace Ralvobex.Tests
                     if (dialog == null) return;
                     name.Stop();
                     All(dialog).OfType<TextBox>().Single().Text = group;
-                    onClick.Invoke(All(dialog).Single(c => c.Name == "btnAddGroup"), new object[] { EventArgs.Empty });
+                    Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
                 };
                 name.Start();
                 FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
@@ -250,7 +245,6 @@ namespace Ralvobex.Tests
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
-                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
                 System.Windows.Forms.Timer join = new System.Windows.Forms.Timer { Interval = 100 };
                 join.Tick += delegate
                 {
@@ -259,7 +253,7 @@ namespace Ralvobex.Tests
                     join.Stop();
                     result.Add(string.Join(",", dialog.lvGroups.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)));
                     dialog.lvGroups.Items.Cast<ListViewItem>().Single(i => i.Text == group).Checked = true;
-                    onClick.Invoke(All(dialog).Single(c => c.Name == "btnJoinGroup"), new object[] { EventArgs.Empty });
+                    Click(All(dialog).Single(c => c.Name == "btnJoinGroup"));
                 };
                 join.Start();
                 ToolStripMenuItem view = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[1];
@@ -372,10 +366,7 @@ namespace Ralvobex.Tests
 
             string[] DeleteContact(MDI form, string contact)
             {
-                form.pnlLogin.NewContactName = contact;
-                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                onClick.Invoke(form.pnlLogin.ButtonAddContact, new object[] { EventArgs.Empty });
-                Pump(() => false, 1);
+                AddContactFromPanel(form, contact);
                 List<string> result = new List<string> { string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)) };
 
                 form.pnlLogin.DalveNiaView.SelectedNode = form.pnlLogin.DalveNiaView.Nodes[0];

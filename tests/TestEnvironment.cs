@@ -38,6 +38,28 @@ namespace Ralvobex.Tests
             return ZaprSettings.Instance(SettingsPath);
         }
 
+        /// <summary>
+        /// Runs a probe in an AppDomain of its own that shares this run's application-data
+        /// folder: the main window unloads the plug-ins and stops the web server when it closes,
+        /// as the program ends, and that must not reach the other tests.
+        /// </summary>
+        public static string[] InOwnDomain<TProbe>(string name, Func<TProbe, string[]> run) where TProbe : MarshalByRefObject
+        {
+            AppDomain domain = AppDomain.CreateDomain(name, null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("AppData", AppData);
+            try
+            {
+                return run((TProbe)domain.CreateInstanceAndUnwrap(typeof(TProbe).Assembly.FullName, typeof(TProbe).FullName));
+            }
+            finally
+            {
+                // A thread of the window's that sits in a blocking call would hold the unload.
+                System.Threading.Thread unload = new System.Threading.Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
+                unload.Start();
+                unload.Join(20000);
+            }
+        }
+
         static Sylelor.ContentSharing.Shell.AppShell shell;
 
         /// <summary>
