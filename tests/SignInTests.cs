@@ -82,10 +82,24 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void JoiningAServerGroupFromTheViewMenuAddsItsPanelAndRecord()
+        public void JoiningAServerGroupFromTheViewMenuAddsItsPanelAndRecordAndQuittingRemovesThem()
         {
             string[] seen = InWindowDomain(p => p.JoinGroup("writer", "Travel"));
-            Assert.Equal(new[] { "Music,Travel", "joined Travel", "panel Travel", "server Travel" }, seen);
+            Assert.Equal(new[] { "Music,Travel", "joined Travel", "panel Travel", "server Travel", "not joined", "no panel", "not on the server" }, seen);
+        }
+
+        [Fact]
+        public void AGroupRenamedAndDeletedFromTheTreesMenuChangesInTheTreeAndTheDatabase()
+        {
+            string[] seen = InWindowDomain(p => p.RenameAndDeleteGroup("reader", "Family", "Relatives"));
+            Assert.Equal(new[] { "Relatives: ", "stored Relatives", "", "not stored" }, seen);
+        }
+
+        [Fact]
+        public void ANickNameSetFromTheTreesMenuLabelsTheContactHereAndAtTheService()
+        {
+            string[] seen = InWindowDomain(p => p.SetNickName("reader", "writer", "Pen"));
+            Assert.Equal(new[] { "Pen", "service: Pen" }, seen);
         }
 
         [Fact]
@@ -120,6 +134,36 @@ namespace Ralvobex.Tests
                 form.pnlLogin.NewContactName = contact;
                 Click(form.pnlLogin.ButtonAddContact);
                 Pump(() => false, 1);
+            }
+
+            // Selects node, opens the tree's context menu as a right click does and clicks the item.
+            static void TreeMenu(MDI form, TreeNode node, string key)
+            {
+                form.pnlLogin.DalveNiaView.SelectedNode = node;
+                ContextMenuStrip menu = form.pnlLogin.DalveNiaView.ContextMenuStrip;
+                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Available && i.Text == local.getString("Form", key)).PerformClick();
+            }
+
+            // Acts once on the first dialog of type T that opens; the caller disposes the timer.
+            static System.Windows.Forms.Timer WhenOpen<T>(Action<T> act) where T : Form
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    act(dialog);
+                };
+                timer.Start();
+                return timer;
+            }
+
+            static void NameGroup(AddGroupForm dialog, string name)
+            {
+                All(dialog).OfType<TextBox>().Single().Text = name;
+                Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
             }
 
             static void Pump(Func<bool> until, int seconds)
@@ -210,18 +254,8 @@ namespace Ralvobex.Tests
                 }
                 AddContactFromPanel(form, contact);
 
-                System.Windows.Forms.Timer name = new System.Windows.Forms.Timer { Interval = 100 };
-                name.Tick += delegate
-                {
-                    AddGroupForm dialog = Application.OpenForms.OfType<AddGroupForm>().FirstOrDefault();
-                    if (dialog == null) return;
-                    name.Stop();
-                    All(dialog).OfType<TextBox>().Single().Text = group;
-                    Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
-                };
-                name.Start();
-                FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
-                name.Dispose();
+                using (WhenOpen<AddGroupForm>(dialog => NameGroup(dialog, group)))
+                    FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
 
                 DalveNia.ZgNode[] nodes = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().ToArray();
                 typeof(MDI).GetMethod("Delegate_DragNode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] {
@@ -263,6 +297,16 @@ namespace Ralvobex.Tests
 
                 Ralvobex.ContentSharing.XmlDB.GroupInfo joined = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(g => g.Name == group);
                 result.Add(joined != null ? "joined " + joined.Name : "not joined");
+                result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
+                result.Add(EvteNix.Global.SingleInstance.GetZWSInstance().GetJoinedGroup(form._UserInstanceInfo.ZWSUserRecordID).Any(m => m.GroupName == group) ? "server " + group : "not on the server");
+
+                // Then opens its panel and quits it with View > Group Quit, answering Yes.
+                MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx panel = All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Single(p => p.Text == group);
+                form.pnlLogin.pnlShareInfo.xPanelList.Expand(panel);
+                sayYes = true;
+                view.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_View_GroupQuit")).PerformClick();
+                Pump(() => false, 1);
+                result.Add(Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).Any(g => g.Name == group) ? "still joined" : "not joined");
                 result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
                 result.Add(EvteNix.Global.SingleInstance.GetZWSInstance().GetJoinedGroup(form._UserInstanceInfo.ZWSUserRecordID).Any(m => m.GroupName == group) ? "server " + group : "not on the server");
                 form.ShutdownZapr();
@@ -310,6 +354,55 @@ namespace Ralvobex.Tests
                 form.ShutdownZapr();
                 Application.DoEvents();
                 return result.ToArray();
+            }
+
+            // Makes a group with File > New Group, renames it and deletes it with the tree's menu.
+            public string[] RenameAndDeleteGroup(string user, string group, string newName)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    using (WhenOpen<AddGroupForm>(dialog => NameGroup(dialog, group)))
+                        FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
+                    Func<TreeNode> groupNode = () => form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgType == DalveNia.Enums.NodeType.Group);
+                    Func<string> stored = () => TestEnvironment.Shell().GetGroupsByOwner(user) ?? "";
+                    using (WhenOpen<AddGroupForm>(dialog => NameGroup(dialog, newName)))
+                        TreeMenu(form, groupNode(), "Main_Context_Menu_GroupRename");
+                    List<string> result = new List<string> { Groups(form), stored().Contains(newName) && !stored().Contains(group) ? "stored " + newName : "not stored " + stored() };
+                    sayYes = true;
+                    TreeMenu(form, groupNode(), "Main_Context_Menu_GroupDelete");
+                    result.Add(Groups(form));
+                    result.Add(stored().Contains(newName) ? "still stored" : "not stored");
+                    return result.ToArray();
+                }
+                finally
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                }
+            }
+
+            // Adds contact, then gives it a nickname with the tree's menu.
+            public string[] SetNickName(string user, string contact, string nickName)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    AddContactFromPanel(form, contact);
+                    DalveNia.ZgNode node = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example");
+                    using (WhenOpen<SetNickNameForm>(dialog =>
+                    {
+                        All(dialog).OfType<TextBox>().Single().Text = nickName;
+                        Click(All(dialog).Single(c => c.Name == "btnOK"));
+                    }))
+                        TreeMenu(form, node, "Main_Context_Menu_ContactSetNickName");
+                    return new[] { node.Text, "service: " + EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Single(c => c.userName == contact).nickName };
+                }
+                finally
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                }
             }
 
             public string[] StartWithSavedSignIn(string user, string password)
@@ -369,11 +462,8 @@ namespace Ralvobex.Tests
                 AddContactFromPanel(form, contact);
                 List<string> result = new List<string> { string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)) };
 
-                form.pnlLogin.DalveNiaView.SelectedNode = form.pnlLogin.DalveNiaView.Nodes[0];
-                ContextMenuStrip menu = form.pnlLogin.DalveNiaView.ContextMenuStrip;
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
                 sayYes = true;
-                menu.Items.Cast<ToolStripItem>().Single(i => i.Available && i.Text == local.getString("Form", "Main_Context_Menu_DeleteContact")).PerformClick();
+                TreeMenu(form, form.pnlLogin.DalveNiaView.Nodes[0], "Main_Context_Menu_DeleteContact");
                 Pump(() => false, 1);
                 result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
                 result.Add("service: " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Select(c => c.emailAddress)));
