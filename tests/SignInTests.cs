@@ -120,10 +120,10 @@ namespace Ralvobex.Tests
 
         public class SignInProbe : MarshalByRefObject
         {
-            List<string> seen = new List<string>();
-            bool sayYes;
+            protected List<string> seen = new List<string>();
+            protected bool sayYes;
 
-            static void Click(Control control)
+            protected static void Click(Control control)
             {
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
             }
@@ -166,7 +166,7 @@ namespace Ralvobex.Tests
                 Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
             }
 
-            static void Pump(Func<bool> until, int seconds)
+            protected static void Pump(Func<bool> until, int seconds)
             {
                 DateTime end = DateTime.Now.AddSeconds(seconds);
                 while (!until() && DateTime.Now < end)
@@ -216,7 +216,7 @@ namespace Ralvobex.Tests
                 return result.ToArray();
             }
 
-            static IEnumerable<Control> All(Control control)
+            protected static IEnumerable<Control> All(Control control)
             {
                 return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
             }
@@ -470,7 +470,7 @@ namespace Ralvobex.Tests
                 return result.ToArray();
             }
 
-            MDI SignedIn(string user, string password)
+            protected MDI SignedIn(string user, string password)
             {
                 TestEnvironment.Shell();
                 local.init(null);
@@ -486,9 +486,15 @@ namespace Ralvobex.Tests
                 return form;
             }
 
-            ToolStripItem FileMenuItem(MDI form, string key)
+            protected static ToolStripItem FileMenuItem(MDI form, string key)
             {
-                ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0];
+                return MenuItem(form, 0, key);
+            }
+
+            // The item of the main menu's menu-th menu whose text is the localization's key.
+            protected static ToolStripItem MenuItem(MDI form, int menu, string key)
+            {
+                ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[menu];
                 ToolStripItem item = file.DropDownItems.Cast<ToolStripItem>().SingleOrDefault(i => i.Text == local.getString("Form", key));
                 if (item == null) throw new InvalidOperationException(key + " not in " + string.Join("|", file.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)) + " " + form.LoginStatus);
                 return item;

@@ -344,6 +344,9 @@ namespace EvteNix.Classes.ZWS
 
             TraceLog.WriteToTrace(loginInfoString.ToString());
             _MainForm._UserInstanceInfo.ZWSUserRecordID = loginInfo.sylelorUserID;
+            // The web server started before the sign-in knew the user; it serves this user's shares.
+            if (_MainForm.Obj_PWSStatusHandler.PWSServer != null)
+                _MainForm.Obj_PWSStatusHandler.PWSServer.UserID = loginInfo.sylelorUserID;
 
             _MainForm._UserInstanceInfo.ZWSUserExtendID = loginInfo.sylelorExtendID;
             _MainForm._UserInstanceInfo.UserEmail = loginInfo.Email;

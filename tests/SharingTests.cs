@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using EvteNix;
+using MelroRen.RalvobexBrowser;
+using MelroRen.RalvobexPanels.BasicShare;
+using Ralvobex.ContentSharing.Localization;
+using Ralvobex.ContentSharing.XmlDB;
+using XPTable.Models;
+using Xunit;
+
+namespace Ralvobex.Tests
+{
+    /// <summary>
+    /// Sharing from the main window, signed in to the stand-in, in a domain of its own as the
+    /// sign-in tests.
+    /// </summary>
+    public class SharingTests
+    {
+        static string[] InWindowDomain(Func<SharingProbe, string[]> run)
+        {
+            return TestEnvironment.InOwnDomain("sharing", run);
+        }
+
+        static string MadeFolder()
+        {
+            string folder = Path.Combine(TestEnvironment.AppData, "shared-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "some notes");
+            File.WriteAllText(Path.Combine(folder, "list.txt"), "a list");
+            return folder;
+        }
+
+        [Fact]
+        public void AFolderSharedWithTheBasicWizardIsStoredListedAndServed()
+        {
+            string folder = MadeFolder();
+            string[] seen = InWindowDomain(p => p.ShareWithBasicWizard("writer", folder, "Holiday notes", null));
+            Assert.Equal(new[] { "warning", "url writer", "panel " + Path.GetFileName(folder), "stored Holiday notes Public" }, seen.Take(4));
+            Assert.Contains("filename=\"notes.txt\"", seen[4]);
+        }
+
+        [Fact]
+        public void ASecureFileSharedWithTheBasicWizardAsksForItsPassword()
+        {
+            string file = Path.Combine(MadeFolder(), "notes.txt");
+            string[] seen = InWindowDomain(p => p.ShareWithBasicWizard("writer", file, "Private notes", "letmein"));
+            Assert.Equal(new[] { "warning", "url writer", "panel notes.txt", "stored Private notes Secure" }, seen.Take(4));
+            Assert.Contains("type=\"Password\"", seen[4]);
+        }
+
+        public class SharingProbe : SignInTests.SignInProbe
+        {
+            // Each tick hands the dialogs open now, the newest first, to answer, which gives the
+            // action for the first one it knows. The action runs after the tick, so a dialog
+            // that it opens is answered by the ticks of its own message loop.
+            static System.Windows.Forms.Timer Drive(MDI form, Func<Form, Action> answer)
+            {
+                bool pending = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    if (pending) return;
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                    {
+                        Action act = answer(dialog);
+                        if (act == null) continue;
+                        pending = true;
+                        form.BeginInvoke((MethodInvoker)delegate { pending = false; act(); });
+                        return;
+                    }
+                };
+                timer.Start();
+                return timer;
+            }
+
+            // Chooses path in the program's folder dialog: a folder by showing it, a file by
+            // selecting it.
+            static Action Choose(RalvobexFolderDialogForm chooser, string path)
+            {
+                return () =>
+                {
+                    bool folder = Directory.Exists(path);
+                    chooser.ShowDirectory(folder ? path : Path.GetDirectoryName(path));
+                    foreach (ListViewItem item in All(chooser).OfType<ListView>().Single().Items)
+                        item.Selected = !folder && (string)item.Tag == path;
+                    All(chooser).OfType<Button>().Single(b => b.Text == local.getString("Form", "Browser_Button_Add")).PerformClick();
+                };
+            }
+
+            // The basic wizard's answer at each step: the file, its security, the title, the
+            // URL noted, a contact's address and the message.
+            static Action BasicStep(BasicShareWizard wizard, string title, string password, Action<string> url)
+            {
+                switch (wizard.CurrentWizardStep)
+                {
+                    case BasicShareWizard.WizardStep.ShareLink:
+                        if (wizard.PanelWizard1.FilePath.Length == 0) return () => Click(wizard.PanelWizard1.ButtonBrowse);
+                        return () =>
+                        {
+                            if (password != null)
+                            {
+                                All(wizard.PanelWizard1).OfType<RadioButton>().ElementAt(1).Checked = true;
+                                All(wizard.PanelWizard1).OfType<TextBox>().Single(t => t.Enabled && !t.ReadOnly).Text = password;
+                            }
+                            Click(wizard.ButtonNext);
+                        };
+                    case BasicShareWizard.WizardStep.TitleAndDescription:
+                        return () => { wizard.PanelWizard2.LinkTitle = title; Click(wizard.ButtonNext); };
+                    case BasicShareWizard.WizardStep.GetLinkURL:
+                        return () => { url(wizard.PanelWizard3.LinkURL); Click(wizard.ButtonNext); };
+                    case BasicShareWizard.WizardStep.SelectContact:
+                        return () => { wizard.PanelWizard4.TextBoxEmails.Text = "friend@mail.example"; Click(wizard.ButtonNext); };
+                    default:
+                        return () => Click(wizard.ButtonNext);
+                }
+            }
+
+            // Asks the program's web server for the share behind url as the central site does
+            // for a visitor (GETF with the hash the URL carries).
+            // The window goes on with its messages meanwhile, as the server's work may need them.
+            static string Visit(MDI form, string url)
+            {
+                string answer = null;
+                System.Threading.Thread visitor = new System.Threading.Thread(() => answer = Fetch(form, url));
+                visitor.Start();
+                Pump(() => !visitor.IsAlive, 30);
+                return answer;
+            }
+
+            static string Fetch(MDI form, string url)
+            {
+                string user = new Uri(url).Host.Split('.')[0];
+                string hash = new Uri(url).AbsolutePath.TrimEnd('/').Split('/').Last();
+                hash = hash.Substring(0, hash.Length - 1);
+                string[] address = form._UserInstanceInfo.PrivateIPAddress.Split(':');
+                using (TcpClient client = new TcpClient(address[0], int.Parse(address[1])))
+                {
+                    Stream stream = client.GetStream();
+                    byte[] request = System.Text.Encoding.ASCII.GetBytes("GET /GETF?visitor&device&" + user + "&" + form._UserInstanceInfo.DeviceName + "&" + hash + " HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                    stream.Write(request, 0, request.Length);
+                    // The server may keep the connection; what came before the pause is the answer.
+                    client.ReceiveTimeout = 5000;
+                    MemoryStream answer = new MemoryStream();
+                    byte[] buffer = new byte[8192];
+                    try
+                    {
+                        for (int n; (n = stream.Read(buffer, 0, buffer.Length)) > 0; ) answer.Write(buffer, 0, n);
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    return System.Text.Encoding.UTF8.GetString(answer.ToArray());
+                }
+            }
+
+            static IEnumerable<Row> Rows(MDI form, int groupID)
+            {
+                return All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>()
+                    .Single(p => p.GroupID == groupID).Table.TableModel.Rows.Cast<Row>();
+            }
+
+            // File > New Share with the basic wizard: shares path under title, secure when a
+            // password is given, and mails a contact.
+            public string[] ShareWithBasicWizard(string user, string path, string title, string password)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    List<string> result = new List<string>();
+                    string url = null;
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
+                        if (dialog is RalvobexFolderDialogForm) return Choose((RalvobexFolderDialogForm)dialog, path);
+                        if (dialog is AddShareBasicForm) return BasicStep(All(dialog).OfType<BasicShareWizard>().Single(), title, password, u => url = u);
+                        return null;
+                    }))
+                    {
+                        FileMenuItem(form, "Main_Menu_File_NewShare").PerformClick();
+                        Pump(() => url != null && !Application.OpenForms.OfType<AddShareBasicForm>().Any(), 30);
+                    }
+                    result.Add(url == null ? "no url" : "url " + new Uri(url).Host.Split('.')[0]);
+                    Row row = Rows(form, -1).FirstOrDefault(r => ((ShareItemInfo)r.Tag).Title == title);
+                    result.Add(row == null ? "not in the panel" : "panel " + row.Cells[0].Text);
+                    ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.Title == title);
+                    result.Add(stored == null ? "not stored" : "stored " + stored.Title + " " + stored.Security);
+                    result.Add(url == null ? "" : Visit(form, url));
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                }
+            }
+        }
+    }
+}
