@@ -52,8 +52,63 @@ namespace Ralvobex.Tests
             Assert.Contains("type=\"Password\"", seen[4]);
         }
 
+        [Fact]
+        public void MySharedStuffListsTheSharesDropsTheGoneOneCopiesAUrlAndDeletes()
+        {
+            string folder = MadeFolder();
+            string[] seen = InWindowDomain(p => p.ManageSharedStuff("member", Path.Combine(folder, "notes.txt"), Path.Combine(folder, "list.txt")));
+            Assert.Equal(new[] { "notes.txt", "gone list.txt", "deleted notes.txt" }, seen.Take(3));
+            Assert.Contains("http://member.", seen.Single(m => m.StartsWith("message ") && m.Contains("http://")));
+        }
+
         public class SharingProbe : SignInTests.SignInProbe
         {
+            // Two shares in the program's local store, the second of whose file is then gone;
+            // View > My Shared Stuff lists the first, copies its URL and deletes it.
+            public string[] ManageSharedStuff(string user, string kept, string gone)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    foreach (string path in new[] { kept, gone })
+                    {
+                        Sylelor.ContentSharing.Common.Objects.ObjectLink link = new Sylelor.ContentSharing.Common.Objects.ObjectLink();
+                        EvteNix.Global.ObjectCreator.CreateLink(path, form._UserInstanceInfo, link);
+                        TestEnvironment.Shell().AddLinks(link);
+                    }
+                    File.Delete(gone);
+                    List<string> result = new List<string>();
+                    sayYes = true;
+                    using (Drive(form, dialog =>
+                    {
+                        LinkManageForm manager = dialog as LinkManageForm;
+                        if (manager == null || !manager.Visible) return null;
+                        MelroRen.ZaprPanels.LinkManageForm.LinkManagePanel panel = All(manager).OfType<MelroRen.ZaprPanels.LinkManageForm.LinkManagePanel>().Single();
+                        if (result.Count == 0) return () =>
+                        {
+                            // The list cuts a name at the last backslash, so here it shows the whole path.
+                            result.Add(string.Join(",", panel.ListViewShares.Items.Cast<ListViewItem>().Select(i => Path.GetFileName(i.Text))));
+                            result.Add(TestEnvironment.Shell().ItemFromHash(Sylelor.ContentSharing.Common.SylelorHashCode.GetPathHashCode(gone), user).Contains(Sylelor.ContentSharing.Common.Library.ColumnSplitCharacter) ? "kept " + Path.GetFileName(gone) : "gone " + Path.GetFileName(gone));
+                            panel.ListViewShares.Items[0].Selected = true;
+                            Click(panel.ToolBarLinks.ButtonCopyUrl);
+                            Click(panel.ToolBarLinks.ButtonDelete);
+                            result.Add(panel.ListViewShares.Items.Count == 0 && !TestEnvironment.Shell().ItemFromHash(Sylelor.ContentSharing.Common.SylelorHashCode.GetPathHashCode(kept), user).Contains(Sylelor.ContentSharing.Common.Library.ColumnSplitCharacter) ? "deleted " + Path.GetFileName(kept) : "not deleted");
+                            manager.Close();
+                        };
+                        return null;
+                    }))
+                    {
+                        MenuItem(form, 1, "Main_Menu_View_MySharedStuff").PerformClick();
+                    }
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    form.ShutdownZapr();
+                    Application.DoEvents();
+                }
+            }
+
             // Each tick hands the dialogs open now, the newest first, to answer, which gives the
             // action for the first one it knows. The action runs after the tick, so a dialog
             // that it opens is answered by the ticks of its own message loop.

@@ -84,6 +84,9 @@ namespace EvteNix {
 		}
 
 		private void tsmniView_MySharedStuff_Click( object sender, EventArgs e ) {
+			LinkManageForm _LinkManageForm = new LinkManageForm( _UserInstanceInfo, ViewItemType.All );
+			_LinkManageForm.ShowDialog( this );
+			_LinkManageForm.Dispose();
 		}
 
 		private void tsmniView_WindowsExplorer_Click( object sender, EventArgs e ) {
