@@ -61,8 +61,96 @@ namespace Ralvobex.Tests
             Assert.Contains("http://member.", seen.Single(m => m.StartsWith("message ") && m.Contains("http://")));
         }
 
+        [Fact]
+        public void FilesDroppedOnTheSharePanelAreSharedWithoutADialog()
+        {
+            string folder = MadeFolder();
+            string[] seen = InWindowDomain(p => p.DropShares("reader", new[] { Path.Combine(folder, "notes.txt"), Path.Combine(folder, "list.txt") }, null));
+            Assert.Equal(new[] { "warning", "panel notes.txt,list.txt", "stored 2" }, seen.Take(3));
+        }
+
+        [Fact]
+        public void TheSharePanelCopiesAUrlAndDeletesAShareAfterAsking()
+        {
+            string file = Path.Combine(MadeFolder(), "notes.txt");
+            string[] seen = InWindowDomain(p => p.DropShares("reader", new[] { file }, "copy and delete"));
+            Assert.Equal(new[] { "warning", "panel notes.txt", "stored 1", "panel ", "stored 0" }, seen.Take(5));
+            Assert.Contains("http://reader.", seen.Single(m => m.StartsWith("message ") && m.Contains("http://")));
+            Assert.Equal(2, seen.Count(m => m.StartsWith("message ")));
+        }
+
+        [Fact]
+        public void EditingAShareFromThePanelKeepsItsNewTitle()
+        {
+            string file = Path.Combine(MadeFolder(), "notes.txt");
+            string[] seen = InWindowDomain(p => p.DropShares("reader", new[] { file }, "edit"));
+            Assert.Equal(new[] { "warning", "panel notes.txt", "stored 1", "title Edited notes" }, seen.Take(4));
+        }
+
         public class SharingProbe : SignInTests.SignInProbe
         {
+            static MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx Panel(MDI form, int groupID)
+            {
+                return All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Single(p => p.GroupID == groupID);
+            }
+
+            // Drops files on My Sharing Space, with sharing without a dialog turned on as the
+            // options do; then, as then says, copies the first share's URL and deletes it from
+            // the panel's tool bar, or edits its title.
+            public string[] DropShares(string user, string[] files, string then)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    form._ObjZaprSettings.SavedUser.IsNoDialog = true;
+                    List<string> result = new List<string>();
+                    Func<ShareItemInfo[]> stored = () => ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).Where(i => files.Contains(i.LocalPath)).ToArray();
+                    Action note = () =>
+                    {
+                        result.Add("panel " + string.Join(",", Rows(form, -1).Where(r => files.Contains(((ShareItemInfo)r.Tag).LocalPath)).Select(r => r.Cells[0].Text)));
+                        result.Add("stored " + stored().Length);
+                    };
+                    sayYes = true;
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
+                        if (dialog is AddShareAdvanceForm && dialog.Visible) return () =>
+                        {
+                            All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().Single().Title = "Edited notes";
+                            Click(All(dialog).Single(c => c.Name == "btnOK"));
+                        };
+                        return null;
+                    }))
+                    {
+                        typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Panel(form, -1),
+                            new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                        Pump(() => stored().Length == files.Length && Rows(form, -1).Count(r => files.Contains(((ShareItemInfo)r.Tag).LocalPath)) == files.Length, 20);
+                        note();
+                        if (then == null) return result.ToArray();
+
+                        All(Panel(form, -1)).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(i => files.Contains(((ShareItemInfo)((Row)i.Tag).Tag).LocalPath)).Selected = true;
+                        MelroRen.ZaprPanels.LoginForm.SharePanel.ToolPanel tools = form.pnlLogin.pnlShareInfo.pnlToolFrm;
+                        if (then == "edit")
+                        {
+                            Click(tools.btnShareEdit);
+                            result.Add("title " + stored().Single().Title);
+                        }
+                        else
+                        {
+                            Click(tools.btnShareCopyUrl);
+                            Click(tools.btnShareDel);
+                            Pump(() => false, 1);
+                            note();
+                        }
+                    }
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
             // Two shares in the program's local store, the second of whose file is then gone;
             // View > My Shared Stuff lists the first, copies its URL and deletes it.
             public string[] ManageSharedStuff(string user, string kept, string gone)
@@ -104,8 +192,7 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                 }
             }
 
@@ -248,8 +335,7 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                 }
             }
         }

@@ -166,6 +166,15 @@ namespace Ralvobex.Tests
                 Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
             }
 
+            // Ends the program as Exit does; a window that the close left undisposed is
+            // disposed, as its finalizers would otherwise run when the domain unloads.
+            protected static void Shut(MDI form)
+            {
+                form.ShutdownZapr();
+                Application.DoEvents();
+                if (!form.IsDisposed) form.Dispose();
+            }
+
             protected static void Pump(Func<bool> until, int seconds)
             {
                 DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -194,8 +203,7 @@ namespace Ralvobex.Tests
                     && form.pnlLogin.lklbMsgTitle.Text.Contains(other), 20);
                 result.Add(form.pnlLogin.lklbMsgTitle.Text);
                 result.Add(popUp != null ? "pop-up" : "no pop-up");
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
 
@@ -211,8 +219,7 @@ namespace Ralvobex.Tests
                     result.Add(contact + ": " + string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
                 }
                 result.AddRange(seen);
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
 
@@ -238,8 +245,7 @@ namespace Ralvobex.Tests
                 }
                 catch (Exception e)
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                     return new[] { e.ToString() };
                 }
             }
@@ -248,8 +254,7 @@ namespace Ralvobex.Tests
             {
                 if (form.LoginStatus != Enums.LoginPanelStatus.ScrollPanel)
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                     return seen.Concat(new[] { "not signed in " + form.LoginStatus }).ToArray();
                 }
                 AddContactFromPanel(form, contact);
@@ -269,8 +274,7 @@ namespace Ralvobex.Tests
                 Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
                 Pump(() => false, 1);
                 result.Add(Groups(form));
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
 
@@ -309,8 +313,7 @@ namespace Ralvobex.Tests
                 result.Add(Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).Any(g => g.Name == group) ? "still joined" : "not joined");
                 result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
                 result.Add(EvteNix.Global.SingleInstance.GetZWSInstance().GetJoinedGroup(form._UserInstanceInfo.ZWSUserRecordID).Any(m => m.GroupName == group) ? "server " + group : "not on the server");
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
 
@@ -351,8 +354,7 @@ namespace Ralvobex.Tests
                 file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_File_ImpContact")).PerformClick();
                 wizard.Dispose();
                 result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID).OrderBy(id => id)));
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
 
@@ -377,8 +379,7 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                 }
             }
 
@@ -400,8 +401,7 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                 }
             }
 
@@ -418,8 +418,7 @@ namespace Ralvobex.Tests
                 AnswerDialogs();
                 Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || seen.Count > 1, 40);
                 string[] result = { form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in", form.pnlLogin.DisplayName };
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result;
             }
 
@@ -452,8 +451,7 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    form.ShutdownZapr();
-                    Application.DoEvents();
+                    Shut(form);
                 }
             }
 
@@ -541,8 +539,7 @@ namespace Ralvobex.Tests
                     result.Add(form.LoginStatus == Enums.LoginPanelStatus.LoginPanel ? "signed out" : "still " + form.LoginStatus);
                     result.Add(form.pnlLogin.PanelLogin.Visible ? "login panel" : "no login panel");
                 }
-                form.ShutdownZapr();
-                Application.DoEvents();
+                Shut(form);
                 return result.ToArray();
             }
         }
