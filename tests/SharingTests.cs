@@ -87,8 +87,66 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "warning", "panel notes.txt", "stored 1", "title Edited notes" }, seen.Take(4));
         }
 
+        [Fact]
+        public void TwoFilesSharedAtOnceWithTheAdvancedWizardKeepTheirTitlesAndSecurity()
+        {
+            string folder = MadeFolder();
+            string[] seen = InWindowDomain(p => p.ShareWithAdvancedWizard("friend", new[] { Path.Combine(folder, "list.txt"), Path.Combine(folder, "notes.txt") }));
+            Assert.Equal(new[] { "warning", "list.txt Title list.txt Public", "notes.txt Title notes.txt Secure pw" }, seen.Take(3));
+        }
+
         public class SharingProbe : SignInTests.SignInProbe
         {
+            // File > New Share with the advanced wizard chosen: browses for both files at once,
+            // titles each, makes the last secure with a password and presses OK.
+            public string[] ShareWithAdvancedWizard(string user, string[] files)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    form._ObjZaprSettings.SharingWizard = Sylelor.ContentSharing.Common.ZaprSettings.SharingWizardType.Advanced;
+                    List<string> result = new List<string>();
+                    bool done = false;
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
+                        RalvobexFolderDialogForm chooser = dialog as RalvobexFolderDialogForm;
+                        if (chooser != null) return () =>
+                        {
+                            chooser.ShowDirectory(Path.GetDirectoryName(files[0]));
+                            foreach (ListViewItem item in All(chooser).OfType<ListView>().Single().Items)
+                                item.Selected = files.Contains((string)item.Tag);
+                            All(chooser).OfType<Button>().Single(b => b.Text == local.getString("Form", "Browser_Button_Add")).PerformClick();
+                        };
+                        if (!(dialog is AddShareAdvanceForm) || !dialog.Visible || done) return null;
+                        MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel[] links = All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().ToArray();
+                        if (links.Length == 0) return () => Click(All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header.HeaderPanel>().Single().ButtonBrowse);
+                        return () =>
+                        {
+                            done = true;
+                            foreach (var link in links) link.Title = "Title " + Path.GetFileName(link.LocalPath);
+                            links.Last().IsPublic = false;
+                            All(links.Last()).OfType<TextBox>().Single(t => t.Name == "tbxPassword").Text = "pw";
+                            Click(All(dialog).Single(c => c.Name == "btnOK"));
+                        };
+                    }))
+                    {
+                        FileMenuItem(form, "Main_Menu_File_NewShare").PerformClick();
+                        Pump(() => done && !Application.OpenForms.OfType<AddShareAdvanceForm>().Any(), 40);
+                    }
+                    foreach (string file in files)
+                    {
+                        ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.LocalPath == file);
+                        result.Add(stored == null ? "not stored" : Path.GetFileName(file) + " " + stored.Title + " " + (stored.Security == ShareItemSecurity.Public ? "Public" : "Secure") + (stored.Password != null && stored.Password.Length > 0 ? " " + stored.Password : ""));
+                    }
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
             static MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx Panel(MDI form, int groupID)
             {
                 return All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Single(p => p.GroupID == groupID);
