@@ -451,9 +451,13 @@ namespace EvteNix
                 if (_LoginStatus == LoginPanelStatus.ScrollPanel && Obj_SignOut != null)
                 {
                     Obj_SignOut.AttempSignout();
-                    // Sign-out ends on a thread of its own; it is given ten seconds.
+                    // Sign-out ends on a thread of its own, which updates this window through
+                    // Invoke; it is given ten seconds, with the window's messages handled meanwhile.
                     for (int i = 0; i < 100 && _LoginStatus != LoginPanelStatus.LoginPanel; i++)
+                    {
+                        Application.DoEvents();
                         Thread.Sleep(100);
+                    }
                 }
                 // The web server also runs after a failed sign-in; it stops with the program.
                 if (Obj_PWSStatusHandler != null && Obj_PWSStatusHandler.PWSStatus == Global.Enums.PWSStatus.On)

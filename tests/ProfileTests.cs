@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using EvteNix;
+using Xunit;
+
+namespace Ralvobex.Tests
+{
+    /// <summary>
+    /// The user's profile from the main window's View menu, signed in to the stand-in, in a domain
+    /// of its own as the sign-in tests.
+    /// </summary>
+    public class ProfileTests
+    {
+        static string[] InWindowDomain(Func<ProfileProbe, string[]> run)
+        {
+            return TestEnvironment.InOwnDomain("profile", run);
+        }
+
+        [Fact]
+        public void ADisplayNameSetFromTheViewMenuReachesThePanelAndTheServiceAndAnEmptyOneFallsBackToTheUserName()
+        {
+            string[] seen = InWindowDomain(p => p.SetDisplayNames("member", new[] { "Reading Member", "" }));
+            Assert.Equal(new[] { "Reading Member Reading Member", "member member" }, seen);
+        }
+
+        [Fact]
+        public void AnAwayMessageSetFromTheViewMenuReachesTheService()
+        {
+            string[] seen = InWindowDomain(p => p.SetAwayMessage("member", "Back on Monday"));
+            Assert.Equal(new[] { "Back on Monday" }, seen);
+        }
+
+        public class ProfileProbe : SignInTests.SignInProbe
+        {
+            // Types text into the first text box of the dialog of type T when it opens and
+            // presses its button named ok, or else its OK button.
+            static System.Windows.Forms.Timer Answer<T>(string text, string ok) where T : Form
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    All(dialog).OfType<TextBox>().First().Text = text;
+                    Control button = ok == null ? All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK) : All(dialog).Single(c => c.Name == ok);
+                    if (button is IButtonControl) ((IButtonControl)button).PerformClick(); else Click(button);
+                };
+                timer.Start();
+                return timer;
+            }
+
+            // View > Display Name with each name in turn; notes the panel's and the service's name.
+            public string[] SetDisplayNames(string user, string[] names)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    List<string> result = new List<string>();
+                    foreach (string name in names)
+                    {
+                        using (Answer<SetDisplayNameForm>(name, "btnSetDisplayName"))
+                            MenuItem(form, 1, "Main_Menu_View_DisplayName").PerformClick();
+                        result.Add(form.pnlLogin.DisplayName + " " + EvteNix.Global.SingleInstance.GetZWSInstance().GetUserDisplayName());
+                    }
+                    return result.ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
+            public string[] SetAwayMessage(string user, string message)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    using (Answer<SetAwayMessageForm>(message, null))
+                        MenuItem(form, 1, "Main_Menu_View_AwayMessage").PerformClick();
+                    return new[] { EvteNix.Global.SingleInstance.GetZWSInstance().GetUserOfflineMessage() };
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+        }
+    }
+}
