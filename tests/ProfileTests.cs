@@ -32,8 +32,65 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "Back on Monday" }, seen);
         }
 
+        [Fact]
+        public void AutoSignInTickedInTheOptionsIsSavedAndSignsInAtTheNextStart()
+        {
+            string[] seen = InWindowDomain(p => p.TickAutoSignIn("writer"));
+            Assert.Equal("saved writer auto sign-in, no dialog", seen[0]);
+            Assert.Equal(new[] { "signed in at the next start" }, InWindowDomain(p => p.StartWith(seen[1])));
+        }
+
         public class ProfileProbe : SignInTests.SignInProbe
         {
+            // The program started again with the settings saved at settingsPath.
+            public string[] StartWith(string settingsPath)
+            {
+                Sylelor.ContentSharing.Common.ZaprSettings.Instance(settingsPath);
+                TestEnvironment.Shell();
+                MDI form = new MDI();
+                try
+                {
+                    form.Show();
+                    AnswerDialogs();
+                    Pump(() => form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.ScrollPanel, 40);
+                    return new[] { form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.ScrollPanel ? "signed in at the next start" : "not signed in" };
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
+            // Ticks auto sign-in and sharing without a dialog in View > Options; gives what the
+            // settings file holds then, and its path.
+            public string[] TickAutoSignIn(string user)
+            {
+                MDI form = SignedIn(user, "secret");
+                System.Windows.Forms.Timer options = new System.Windows.Forms.Timer { Interval = 100 };
+                options.Tick += delegate
+                {
+                    OptionsForm dialog = Application.OpenForms.OfType<OptionsForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    options.Stop();
+                    All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxLogin").Checked = true;
+                    All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxDialog").Checked = true;
+                    Click(All(dialog).Single(c => c.Name == "btnOK"));
+                };
+                try
+                {
+                    options.Start();
+                    MenuItem(form, 1, "Main_Menu_View_Options").PerformClick();
+                }
+                finally
+                {
+                    options.Dispose();
+                    Shut(form);
+                }
+                Sylelor.ContentSharing.Common.ZaprUser saved = Sylelor.ContentSharing.Common.ZaprSettings.Deserialize(TestEnvironment.SettingsPath).SavedUser;
+                List<string> result = new List<string> { "saved " + saved.UserName + (saved.IsAutoLogin && saved.Password.Length > 0 ? " auto sign-in" : "") + (saved.IsNoDialog ? ", no dialog" : ""), TestEnvironment.SettingsPath };
+                return result.ToArray();
+            }
+
             // Types text into the first text box of the dialog of type T when it opens and
             // presses its button named ok, or else its OK button.
             static System.Windows.Forms.Timer Answer<T>(string text, string ok) where T : Form

@@ -422,7 +422,7 @@ namespace Ralvobex.Tests
                 return result;
             }
 
-            void AnswerDialogs()
+            protected void AnswerDialogs()
             {
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += delegate

@@ -149,6 +149,9 @@ namespace EvteNix
             _ObjZaprSettings.SavedUser.UserName = pnlLogin.UserName;
             _ObjZaprSettings.SavedUser.Password = pnlLogin.IsSavePassword ? pnlLogin.Password : "";
             _ObjZaprSettings.SavedUser.IsAutoLogin = pnlLogin.IsAutoLogin;
+            // The options' auto sign-in saves the last user's name and password.
+            _ObjZaprSettings.LastUser.UserName = pnlLogin.UserName;
+            _ObjZaprSettings.LastUser.Password = pnlLogin.Password;
             lock (_ObjZaprSettings)
                 _ObjZaprSettings.Serialize();
         }
