@@ -8,8 +8,8 @@ using Xunit;
 namespace Ralvobex.Tests
 {
     /// <summary>
-    /// The user's profile from the main window's View menu, signed in to the stand-in, in a domain
-    /// of its own as the sign-in tests.
+    /// The user's profile, options and plug-ins from the main window's View menu, signed in to the
+    /// stand-in, in a domain of its own as the sign-in tests.
     /// </summary>
     public class ProfileTests
     {
@@ -40,8 +40,46 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "signed in at the next start" }, InWindowDomain(p => p.StartWith(seen[1])));
         }
 
+        [Fact]
+        public void ThePluginManagerListsTheLoadedPlugInAndKeepsItTurnedOff()
+        {
+            string[] seen = InWindowDomain(p => p.TurnOffPlugIn("reader"));
+            Assert.Equal(new[] { "fanfou on", "fanfou off" }, seen);
+        }
+
         public class ProfileProbe : SignInTests.SignInProbe
         {
+            // View > Plugin: notes the plug-ins listed, unticks the first and presses OK; then
+            // notes what the store keeps for the user.
+            public string[] TurnOffPlugIn(string user)
+            {
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string>();
+                System.Windows.Forms.Timer manager = new System.Windows.Forms.Timer { Interval = 100 };
+                manager.Tick += delegate
+                {
+                    PluginManagerForm dialog = Application.OpenForms.OfType<PluginManagerForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    manager.Stop();
+                    ListView list = All(dialog).OfType<ListView>().Single(l => l.Name == "lvPlugin");
+                    result.Add(string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text.ToLower() + (i.Checked ? " on" : " off"))));
+                    list.Items[0].Checked = false;
+                    Click(All(dialog).Single(c => c.Name == "btnOK"));
+                };
+                try
+                {
+                    manager.Start();
+                    MenuItem(form, 1, "Main_Menu_View_Plugin").PerformClick();
+                    result.Add(string.Join(",", Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Plugin_List(form._UserInstanceInfo.ZWSUserRecordID).Select(i => i.Name.ToLower() + (i.Enable ? " on" : " off"))));
+                    return result.ToArray();
+                }
+                finally
+                {
+                    manager.Dispose();
+                    Shut(form);
+                }
+            }
+
             // The program started again with the settings saved at settingsPath.
             public string[] StartWith(string settingsPath)
             {

@@ -129,6 +129,7 @@ namespace EvteNix
             pnlLogin.DalveNiaView.Nodes.Clear();
             ZaprDataSet.ClearDataSet();
             BindGroupsAndContacts();
+            BindingRalvobexPlugin();
             BindingRalvobexGroup();
             pnlLogin.PctPortrait.Image = SingleInstance.GetDiyHead(_UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);
             ChangeSystemTray(true);
