@@ -47,14 +47,61 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "fanfou on", "fanfou off" }, seen);
         }
 
+        [Fact]
+        public void AWebTemplateChosenFromTheViewMenuBecomesTheUsersTemplate()
+        {
+            string[] seen = InWindowDomain(p => p.ChooseWebTemplate("friend"));
+            Assert.Equal(2, seen.Length);
+            Assert.Equal("chosen " + seen[0], seen[1]);
+        }
+
         public class ProfileProbe : SignInTests.SignInProbe
         {
+            // View > DIY Template: picks the template not in use, presses Select, then Finish in
+            // the options; notes the one picked and the one the service then has selected.
+            public string[] ChooseWebTemplate(string user)
+            {
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string>();
+                System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 200 };
+                dialogs.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f is WebTemplateSelectForm || f is WebTemplateOptionForm);
+                    if (dialog is WebTemplateSelectForm && result.Count == 0)
+                    {
+                        MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect select = All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect>().Single();
+                        ListViewItem other = select.listView1.Items.Cast<ListViewItem>().FirstOrDefault(i => i.ImageIndex != 0);
+                        if (other == null) return;
+                        result.Add(other.Text);
+                        select.listView1.SelectedItems.Clear();
+                        other.Selected = true;
+                        Click(select.btnSelect);
+                    }
+                    else if (dialog is WebTemplateOptionForm)
+                        Click(All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption>().Single().btnFinish);
+                };
+                try
+                {
+                    dialogs.Start();
+                    MenuItem(form, 1, "Main_Menu_View_DIYTemplate").PerformClick();
+                    result.Add("chosen " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetWebTemplates(form._UserInstanceInfo.ZWSUserRecordID, Ralvobex.ContentSharing.Localization.local.getCurrentLanguage().ToLower())
+                        .Where(t => t.IsSelect).Select(t => t.templateLanguageNodeName)));
+                    return result.ToArray();
+                }
+                finally
+                {
+                    dialogs.Dispose();
+                    Shut(form);
+                }
+            }
+
             // View > Plugin: notes the plug-ins listed, unticks the first and presses OK; then
             // notes what the store keeps for the user.
             public string[] TurnOffPlugIn(string user)
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
+                string file = null;
                 System.Windows.Forms.Timer manager = new System.Windows.Forms.Timer { Interval = 100 };
                 manager.Tick += delegate
                 {
@@ -63,6 +110,7 @@ namespace Ralvobex.Tests
                     manager.Stop();
                     ListView list = All(dialog).OfType<ListView>().Single(l => l.Name == "lvPlugin");
                     result.Add(string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text.ToLower() + (i.Checked ? " on" : " off"))));
+                    file = ((Ralvobex.ContentSharing.PluginHost.RalvobexPlugin)list.Items[0].Tag).FileName;
                     list.Items[0].Checked = false;
                     Click(All(dialog).Single(c => c.Name == "btnOK"));
                 };
@@ -70,7 +118,8 @@ namespace Ralvobex.Tests
                 {
                     manager.Start();
                     MenuItem(form, 1, "Main_Menu_View_Plugin").PerformClick();
-                    result.Add(string.Join(",", Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Plugin_List(form._UserInstanceInfo.ZWSUserRecordID).Select(i => i.Name.ToLower() + (i.Enable ? " on" : " off"))));
+                    Ralvobex.ContentSharing.XmlDB.PluginInfo kept = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Plugin_Info(file, form._UserInstanceInfo.ZWSUserRecordID);
+                    result.Add(kept == null ? "not kept" : kept.Name.ToLower() + (kept.Enable ? " on" : " off"));
                     return result.ToArray();
                 }
                 finally

@@ -89,7 +89,9 @@ namespace RemoteServices
                     Email = (string)a.Attribute("email"),
                     DisplayName = (string)a.Attribute("displayName") ?? "",
                     Area = (string)a.Attribute("area") ?? "en",
-                    RCSMode = (bool?)a.Attribute("rcs") ?? false
+                    RCSMode = (bool?)a.Attribute("rcs") ?? false,
+                    // A new account uses the first template until it picks one.
+                    Template = (string)data.Root.Elements("template").Select(t => t.Attribute("name")).FirstOrDefault() ?? ""
                 };
                 foreach (XElement d in a.Elements("device")) account.Devices[(int)d.Attribute("id")] = (string)d.Attribute("name");
                 accounts.Add(account);
