@@ -55,8 +55,49 @@ namespace Ralvobex.Tests
             Assert.Equal("chosen " + seen[0], seen[1]);
         }
 
+        [Fact]
+        public void APictureChosenFromTheViewMenuBecomesTheStoredPortrait()
+        {
+            string picture = System.IO.Path.Combine(TestEnvironment.AppData, "portrait-" + Guid.NewGuid().ToString("N") + ".png");
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(120, 80))
+                image.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            string[] seen = InWindowDomain(p => p.ChoosePortrait("member", picture));
+            Assert.Equal(new[] { "stored " + picture, "shown" }, seen);
+        }
+
         public class ProfileProbe : SignInTests.SignInProbe
         {
+            // View > My Picture: chooses picture and presses OK; notes the portrait record and
+            // whether the panel shows its thumbnail.
+            public string[] ChoosePortrait(string user, string picture)
+            {
+                MDI form = SignedIn(user, "secret");
+                System.Windows.Forms.Timer chooser = new System.Windows.Forms.Timer { Interval = 100 };
+                chooser.Tick += delegate
+                {
+                    MelroRen.RalvobexBrowser.RalvobexDiyHeadForm dialog = Application.OpenForms.OfType<MelroRen.RalvobexBrowser.RalvobexDiyHeadForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    chooser.Stop();
+                    dialog.ChooseFile(picture);
+                    All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                };
+                try
+                {
+                    chooser.Start();
+                    MenuItem(form, 1, "Main_Menu_View_PctPortrait").PerformClick();
+                    Ralvobex.ContentSharing.XmlDB.ShareItemInfo head = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().ShareItem_GetInfo(form._UserInstanceInfo.ZWSUserRecordID, (int)EvteNix.Global.EnumZinteeFolderID.USERDIY, Sylelor.ContentSharing.Common.Library.DiyHeadHashcode);
+                    System.Drawing.Image shown = form.pnlLogin.PctPortrait.Image;
+                    System.Drawing.Image thumbnail = head == null || head.ThumbnailSize <= 0 ? null : Sylelor.ContentSharing.Common.ThumbNail.GetThumbNailInstance().GetThumbnailFromBytes(head.Thumbnail);
+                    return new[] { head == null || head.ThumbnailSize <= 0 ? "not stored" : "stored " + head.LocalPath,
+                        thumbnail != null && shown != null && shown.Size == thumbnail.Size ? "shown" : "not shown" };
+                }
+                finally
+                {
+                    chooser.Dispose();
+                    Shut(form);
+                }
+            }
+
             // View > DIY Template: picks the template not in use, presses Select, then Finish in
             // the options; notes the one picked and the one the service then has selected.
             public string[] ChooseWebTemplate(string user)
