@@ -8,8 +8,8 @@ using Xunit;
 namespace Ralvobex.Tests
 {
     /// <summary>
-    /// The user's profile, options and plug-ins from the main window's View menu, signed in to the
-    /// stand-in, in a domain of its own as the sign-in tests.
+    /// The user's profile, options and plug-ins from the main window's View menu, and its tray
+    /// icon, signed in to the stand-in, in a domain of its own as the sign-in tests.
     /// </summary>
     public class ProfileTests
     {
@@ -65,8 +65,37 @@ namespace Ralvobex.Tests
             Assert.Equal(new[] { "stored " + picture, "shown" }, seen);
         }
 
+        [Fact]
+        public void TheTrayOpensTheHiddenWindowAndItsExitSignsOutAndEndsTheProgram()
+        {
+            string[] seen = InWindowDomain(p => p.UseTray("reader"));
+            Assert.Equal(new[] { "shown", "signed out", "ended" }, seen);
+        }
+
         public class ProfileProbe : SignInTests.SignInProbe
         {
+            // Hides the window, then uses the tray menu's Open and Exit.
+            public string[] UseTray(string user)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    NotifyIcon tray = (NotifyIcon)typeof(MDI).GetField("SystemTray", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                    form.Visible = false;
+                    tray.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == "tspmniOPenZapr").PerformClick();
+                    List<string> result = new List<string> { form.Visible ? "shown" : "hidden" };
+                    tray.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == "tspmniOExitZapr").PerformClick();
+                    Pump(() => form.IsDisposed, 15);
+                    result.Add(form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.LoginPanel ? "signed out" : "still " + form.LoginStatus);
+                    result.Add(form.IsDisposed ? "ended" : "still open");
+                    return result.ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
             // View > My Picture: chooses picture and presses OK; notes the portrait record and
             // whether the panel shows its thumbnail.
             public string[] ChoosePortrait(string user, string picture)
