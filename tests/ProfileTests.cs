@@ -101,19 +101,14 @@ namespace Ralvobex.Tests
             public string[] ChoosePortrait(string user, string picture)
             {
                 MDI form = SignedIn(user, "secret");
-                System.Windows.Forms.Timer chooser = new System.Windows.Forms.Timer { Interval = 100 };
-                chooser.Tick += delegate
-                {
-                    MelroRen.RalvobexBrowser.RalvobexDiyHeadForm dialog = Application.OpenForms.OfType<MelroRen.RalvobexBrowser.RalvobexDiyHeadForm>().FirstOrDefault();
-                    if (dialog == null) return;
-                    chooser.Stop();
-                    dialog.ChooseFile(picture);
-                    All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-                };
                 try
                 {
-                    chooser.Start();
-                    MenuItem(form, 1, "Main_Menu_View_PctPortrait").PerformClick();
+                    using (WhenOpen<MelroRen.RalvobexBrowser.RalvobexDiyHeadForm>(dialog =>
+                    {
+                        dialog.ChooseFile(picture);
+                        All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                    }))
+                        MenuItem(form, 1, "Main_Menu_View_PctPortrait").PerformClick();
                     Ralvobex.ContentSharing.XmlDB.ShareItemInfo head = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().ShareItem_GetInfo(form._UserInstanceInfo.ZWSUserRecordID, (int)EvteNix.Global.EnumZinteeFolderID.USERDIY, Sylelor.ContentSharing.Common.Library.DiyHeadHashcode);
                     System.Drawing.Image shown = form.pnlLogin.PctPortrait.Image;
                     System.Drawing.Image thumbnail = head == null || head.ThumbnailSize <= 0 ? null : Sylelor.ContentSharing.Common.ThumbNail.GetThumbNailInstance().GetThumbnailFromBytes(head.Thumbnail);
@@ -122,7 +117,6 @@ namespace Ralvobex.Tests
                 }
                 finally
                 {
-                    chooser.Dispose();
                     Shut(form);
                 }
             }
@@ -133,34 +127,31 @@ namespace Ralvobex.Tests
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
-                System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 200 };
-                dialogs.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f is WebTemplateSelectForm || f is WebTemplateOptionForm);
-                    if (dialog is WebTemplateSelectForm && result.Count == 0)
-                    {
-                        MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect select = All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect>().Single();
-                        ListViewItem other = select.listView1.Items.Cast<ListViewItem>().FirstOrDefault(i => i.ImageIndex != 0);
-                        if (other == null) return;
-                        result.Add(other.Text);
-                        select.listView1.SelectedItems.Clear();
-                        other.Selected = true;
-                        Click(select.btnSelect);
-                    }
-                    else if (dialog is WebTemplateOptionForm)
-                        Click(All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption>().Single().btnFinish);
-                };
                 try
                 {
-                    dialogs.Start();
-                    MenuItem(form, 1, "Main_Menu_View_DIYTemplate").PerformClick();
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is WebTemplateOptionForm)
+                            return () => Click(All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption>().Single().btnFinish);
+                        if (!(dialog is WebTemplateSelectForm) || result.Count > 0) return null;
+                        MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect select = All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect>().Single();
+                        ListViewItem other = select.listView1.Items.Cast<ListViewItem>().FirstOrDefault(i => i.ImageIndex != 0);
+                        if (other == null) return null;
+                        return () =>
+                        {
+                            result.Add(other.Text);
+                            select.listView1.SelectedItems.Clear();
+                            other.Selected = true;
+                            Click(select.btnSelect);
+                        };
+                    }))
+                        MenuItem(form, 1, "Main_Menu_View_DIYTemplate").PerformClick();
                     result.Add("chosen " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetWebTemplates(form._UserInstanceInfo.ZWSUserRecordID, Ralvobex.ContentSharing.Localization.local.getCurrentLanguage().ToLower())
                         .Where(t => t.IsSelect).Select(t => t.templateLanguageNodeName)));
                     return result.ToArray();
                 }
                 finally
                 {
-                    dialogs.Dispose();
                     Shut(form);
                 }
             }
@@ -172,29 +163,23 @@ namespace Ralvobex.Tests
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
                 string file = null;
-                System.Windows.Forms.Timer manager = new System.Windows.Forms.Timer { Interval = 100 };
-                manager.Tick += delegate
-                {
-                    PluginManagerForm dialog = Application.OpenForms.OfType<PluginManagerForm>().FirstOrDefault();
-                    if (dialog == null) return;
-                    manager.Stop();
-                    ListView list = All(dialog).OfType<ListView>().Single(l => l.Name == "lvPlugin");
-                    result.Add(string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text.ToLower() + (i.Checked ? " on" : " off"))));
-                    file = ((Ralvobex.ContentSharing.PluginHost.RalvobexPlugin)list.Items[0].Tag).FileName;
-                    list.Items[0].Checked = false;
-                    Click(All(dialog).Single(c => c.Name == "btnOK"));
-                };
                 try
                 {
-                    manager.Start();
-                    MenuItem(form, 1, "Main_Menu_View_Plugin").PerformClick();
+                    using (WhenOpen<PluginManagerForm>(dialog =>
+                    {
+                        ListView list = All(dialog).OfType<ListView>().Single(l => l.Name == "lvPlugin");
+                        result.Add(string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text.ToLower() + (i.Checked ? " on" : " off"))));
+                        file = ((Ralvobex.ContentSharing.PluginHost.RalvobexPlugin)list.Items[0].Tag).FileName;
+                        list.Items[0].Checked = false;
+                        Click(All(dialog).Single(c => c.Name == "btnOK"));
+                    }))
+                        MenuItem(form, 1, "Main_Menu_View_Plugin").PerformClick();
                     Ralvobex.ContentSharing.XmlDB.PluginInfo kept = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Plugin_Info(file, form._UserInstanceInfo.ZWSUserRecordID);
                     result.Add(kept == null ? "not kept" : kept.Name.ToLower() + (kept.Enable ? " on" : " off"));
                     return result.ToArray();
                 }
                 finally
                 {
-                    manager.Dispose();
                     Shut(form);
                 }
             }
@@ -223,24 +208,18 @@ namespace Ralvobex.Tests
             public string[] TickAutoSignIn(string user)
             {
                 MDI form = SignedIn(user, "secret");
-                System.Windows.Forms.Timer options = new System.Windows.Forms.Timer { Interval = 100 };
-                options.Tick += delegate
-                {
-                    OptionsForm dialog = Application.OpenForms.OfType<OptionsForm>().FirstOrDefault();
-                    if (dialog == null) return;
-                    options.Stop();
-                    All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxLogin").Checked = true;
-                    All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxDialog").Checked = true;
-                    Click(All(dialog).Single(c => c.Name == "btnOK"));
-                };
                 try
                 {
-                    options.Start();
-                    MenuItem(form, 1, "Main_Menu_View_Options").PerformClick();
+                    using (WhenOpen<OptionsForm>(dialog =>
+                    {
+                        All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxLogin").Checked = true;
+                        All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxDialog").Checked = true;
+                        Click(All(dialog).Single(c => c.Name == "btnOK"));
+                    }))
+                        MenuItem(form, 1, "Main_Menu_View_Options").PerformClick();
                 }
                 finally
                 {
-                    options.Dispose();
                     Shut(form);
                 }
                 Sylelor.ContentSharing.Common.ZaprUser saved = Sylelor.ContentSharing.Common.ZaprSettings.Deserialize(TestEnvironment.SettingsPath).SavedUser;
@@ -252,18 +231,12 @@ namespace Ralvobex.Tests
             // presses its button named ok, or else its OK button.
             static System.Windows.Forms.Timer Answer<T>(string text, string ok) where T : Form
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += delegate
+                return WhenOpen<T>(dialog =>
                 {
-                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                    if (dialog == null) return;
-                    timer.Stop();
                     All(dialog).OfType<TextBox>().First().Text = text;
                     Control button = ok == null ? All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK) : All(dialog).Single(c => c.Name == ok);
                     if (button is IButtonControl) ((IButtonControl)button).PerformClick(); else Click(button);
-                };
-                timer.Start();
-                return timer;
+                });
             }
 
             // View > Display Name with each name in turn; notes the panel's and the service's name.

@@ -109,15 +109,8 @@ namespace Ralvobex.Tests
                     bool done = false;
                     using (Drive(form, dialog =>
                     {
-                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
-                        RalvobexFolderDialogForm chooser = dialog as RalvobexFolderDialogForm;
-                        if (chooser != null) return () =>
-                        {
-                            chooser.ShowDirectory(Path.GetDirectoryName(files[0]));
-                            foreach (ListViewItem item in All(chooser).OfType<ListView>().Single().Items)
-                                item.Selected = files.Contains((string)item.Tag);
-                            All(chooser).OfType<Button>().Single(b => b.Text == local.getString("Form", "Browser_Button_Add")).PerformClick();
-                        };
+                        if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
+                        if (dialog is RalvobexFolderDialogForm) return Choose((RalvobexFolderDialogForm)dialog, files);
                         if (!(dialog is AddShareAdvanceForm) || !dialog.Visible || done) return null;
                         MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel[] links = All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().ToArray();
                         if (links.Length == 0) return () => Click(All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.Header.HeaderPanel>().Single().ButtonBrowse);
@@ -171,7 +164,7 @@ namespace Ralvobex.Tests
                     sayYes = true;
                     using (Drive(form, dialog =>
                     {
-                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
+                        if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
                         if (dialog is AddShareAdvanceForm && dialog.Visible) return () =>
                         {
                             All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().Single().Title = "Edited notes";
@@ -254,41 +247,24 @@ namespace Ralvobex.Tests
                 }
             }
 
-            // Each tick hands the dialogs open now, the newest first, to answer, which gives the
-            // action for the first one it knows. The action runs after the tick, so a dialog
-            // that it opens is answered by the ticks of its own message loop.
-            static System.Windows.Forms.Timer Drive(MDI form, Func<Form, Action> answer)
-            {
-                bool pending = false;
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += delegate
-                {
-                    if (pending) return;
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Reverse().ToArray())
-                    {
-                        Action act = answer(dialog);
-                        if (act == null) continue;
-                        pending = true;
-                        form.BeginInvoke((MethodInvoker)delegate { pending = false; act(); });
-                        return;
-                    }
-                };
-                timer.Start();
-                return timer;
-            }
-
-            // Chooses path in the program's folder dialog: a folder by showing it, a file by
-            // selecting it.
-            static Action Choose(RalvobexFolderDialogForm chooser, string path)
+            // Chooses paths in the program's folder dialog: a single folder by showing it, files
+            // by selecting them in their folder.
+            static Action Choose(RalvobexFolderDialogForm chooser, params string[] paths)
             {
                 return () =>
                 {
-                    bool folder = Directory.Exists(path);
-                    chooser.ShowDirectory(folder ? path : Path.GetDirectoryName(path));
+                    bool folder = paths.Length == 1 && Directory.Exists(paths[0]);
+                    chooser.ShowDirectory(folder ? paths[0] : Path.GetDirectoryName(paths[0]));
                     foreach (ListViewItem item in All(chooser).OfType<ListView>().Single().Items)
-                        item.Selected = !folder && (string)item.Tag == path;
+                        item.Selected = !folder && paths.Contains((string)item.Tag);
                     All(chooser).OfType<Button>().Single(b => b.Text == local.getString("Form", "Browser_Button_Add")).PerformClick();
                 };
+            }
+
+            // Notes the sharing warning and presses its OK, which answers once its countdown ends.
+            static Action Warning(sharing_warning dialog, List<string> result)
+            {
+                return () => { result.Add("warning"); Click(dialog.ButtonOK); };
             }
 
             // The basic wizard's answer at each step: the file, its security, the title, the
@@ -374,7 +350,7 @@ namespace Ralvobex.Tests
                     string url = null;
                     using (Drive(form, dialog =>
                     {
-                        if (dialog is sharing_warning) return () => { result.Add("warning"); Click(((sharing_warning)dialog).ButtonOK); };
+                        if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
                         if (dialog is RalvobexFolderDialogForm) return Choose((RalvobexFolderDialogForm)dialog, path);
                         if (dialog is AddShareBasicForm) return BasicStep(All(dialog).OfType<BasicShareWizard>().Single(), title, password, u => url = u);
                         return null;

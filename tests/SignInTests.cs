@@ -146,7 +146,7 @@ namespace Ralvobex.Tests
             }
 
             // Acts once on the first dialog of type T that opens; the caller disposes the timer.
-            static System.Windows.Forms.Timer WhenOpen<T>(Action<T> act) where T : Form
+            protected static System.Windows.Forms.Timer WhenOpen<T>(Action<T> act) where T : Form
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += delegate
@@ -155,6 +155,29 @@ namespace Ralvobex.Tests
                     if (dialog == null) return;
                     timer.Stop();
                     act(dialog);
+                };
+                timer.Start();
+                return timer;
+            }
+
+            // Each tick hands the dialogs open now, the newest first, to answer, which gives the
+            // action for the first one it knows. The action runs after the tick, so a dialog
+            // that it opens is answered by the ticks of its own message loop.
+            protected static System.Windows.Forms.Timer Drive(MDI form, Func<Form, Action> answer)
+            {
+                bool pending = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    if (pending) return;
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                    {
+                        Action act = answer(dialog);
+                        if (act == null) continue;
+                        pending = true;
+                        form.BeginInvoke((MethodInvoker)delegate { pending = false; act(); });
+                        return;
+                    }
                 };
                 timer.Start();
                 return timer;

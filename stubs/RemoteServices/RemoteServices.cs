@@ -79,6 +79,8 @@ namespace RemoteServices
         {
             this.data = data;
             int id = 1;
+            // A new account uses the first template until it picks one.
+            string firstTemplate = (string)data.Root.Elements("template").Select(t => t.Attribute("name")).FirstOrDefault() ?? "";
             foreach (XElement a in data.Root.Elements("account"))
             {
                 Account account = new Account
@@ -90,8 +92,7 @@ namespace RemoteServices
                     DisplayName = (string)a.Attribute("displayName") ?? "",
                     Area = (string)a.Attribute("area") ?? "en",
                     RCSMode = (bool?)a.Attribute("rcs") ?? false,
-                    // A new account uses the first template until it picks one.
-                    Template = (string)data.Root.Elements("template").Select(t => t.Attribute("name")).FirstOrDefault() ?? ""
+                    Template = firstTemplate
                 };
                 foreach (XElement d in a.Elements("device")) account.Devices[(int)d.Attribute("id")] = (string)d.Attribute("name");
                 accounts.Add(account);
