@@ -66,29 +66,68 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void TheTrayOpensTheHiddenWindowAndItsExitSignsOutAndEndsTheProgram()
+        public void TheTrayShowsOnLineOpensTheHiddenWindowByMenuOrDoubleClickAndItsExitSignsOut()
         {
             string[] seen = InWindowDomain(p => p.UseTray("reader"));
-            Assert.Equal(new[] { "shown", "signed out", "ended" }, seen);
+            Assert.Equal(new[] { "Online", "shown", "shown again", "signed out", "ended" }, seen);
+        }
+
+        [Fact]
+        public void AboutFromTheHelpMenuShowsTheProgramsVersion()
+        {
+            string[] seen = InWindowDomain(p => p.ShowAbout());
+            Assert.Equal(new[] { "Zapr (" + typeof(MDI).Assembly.GetName().Version + ")", "closed" }, seen);
         }
 
         public class ProfileProbe : SignInTests.SignInProbe
         {
-            // Hides the window, then uses the tray menu's Open and Exit.
+            // Notes the tray's text once signed in; hides the window, then uses the tray menu's
+            // Open, a double click on the tray and the menu's Exit.
             public string[] UseTray(string user)
             {
                 MDI form = SignedIn(user, "secret");
                 try
                 {
                     NotifyIcon tray = (NotifyIcon)typeof(MDI).GetField("SystemTray", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                    List<string> result = new List<string> { tray.Text };
                     form.Visible = false;
                     tray.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == "tspmniOPenZapr").PerformClick();
-                    List<string> result = new List<string> { form.Visible ? "shown" : "hidden" };
+                    result.Add(form.Visible ? "shown" : "hidden");
+                    form.Visible = false;
+                    typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tray, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+                    result.Add(form.Visible ? "shown again" : "hidden");
                     tray.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == "tspmniOExitZapr").PerformClick();
                     Pump(() => form.IsDisposed, 15);
                     result.Add(form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.LoginPanel ? "signed out" : "still " + form.LoginStatus);
                     result.Add(form.IsDisposed ? "ended" : "still open");
                     return result.ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
+            // Help > About at the login, closed with its button.
+            public string[] ShowAbout()
+            {
+                TestEnvironment.Shell();
+                Ralvobex.ContentSharing.Localization.local.init(null);
+                MDI form = new MDI();
+                form.Show();
+                try
+                {
+                    string version = null;
+                    AboutForm about = null;
+                    using (WhenOpen<AboutForm>(dialog =>
+                    {
+                        about = dialog;
+                        version = All(dialog).Single(c => c.Name == "lblVersion").Text;
+                        Click(All(dialog).Single(c => c.Name == "btnClose"));
+                    }))
+                        MenuItem(form, 3, "Main_Menu_Help_About").PerformClick();
+                    return new[] { version, about != null && about.IsDisposed ? "closed" : "open" };
                 }
                 finally
                 {

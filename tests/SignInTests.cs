@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -116,6 +117,13 @@ namespace Ralvobex.Tests
         {
             string[] seen = InWindowDomain(p => p.DeleteContact("member", "reader"));
             Assert.Equal(new[] { "reader@mail.example", "", "service: " }, seen);
+        }
+
+        [Fact]
+        public void AContactsDeviceBehindTheRelayIsPingedAndItsPeerMessagesTurnItOffAndOnLine()
+        {
+            string[] seen = InWindowDomain(p => p.PeerStatus("relayed", "friend"));
+            Assert.Equal(new[] { "added on line", "pinged", "DIE off line", "unanswered pings off line", "answered ping on line", "HC on line", "ZING answered", "told at sign-out" }, seen);
         }
 
         public class SignInProbe : MarshalByRefObject
@@ -489,6 +497,99 @@ namespace Ralvobex.Tests
                 result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID)));
                 result.Add("service: " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Select(c => c.emailAddress)));
                 return result.ToArray();
+            }
+
+            // Signs in as user, behind the relay, and adds contact, whose device is played here:
+            // it announces the relay's address to the service, takes what the relay passes it
+            // and sends its peer messages through the relay. The contact's node after each step.
+            public string[] PeerStatus(string user, string contact)
+            {
+                Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService service = new Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService();
+                service.SecurityHeaderValue = new Sylelor.ContentSharing.ZWSAPI.SylelorWS.SecurityHeader { UserName = contact, Password = Library.GetSHA1("secret"), DeviceID = 1 };
+                var login = service.AuthenticateUserTest();
+                service.UpdateDeviceName_r(login.sylelorUserID, login.deviceID, "pc", "", "127.0.0.1", "1.0", "");
+                List<string> heard = new List<string>();
+                List<System.Net.Sockets.TcpClient> links = new List<System.Net.Sockets.TcpClient>();
+                Func<string, System.Net.Sockets.TcpClient> send = text =>
+                {
+                    System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient("127.0.0.1", 80);
+                    client.GetStream().Write(System.Text.Encoding.UTF8.GetBytes("ZAPRGET " + text + "\0"), 0, text.Length + 9);
+                    return client;
+                };
+                // The device's connection to the relay, which hears what the relay passes down.
+                Action connect = () =>
+                {
+                    System.Net.Sockets.TcpClient link = send("NEWCONN?" + contact + "&pc");
+                    links.Add(link);
+                    new Thread(() =>
+                    {
+                        System.IO.StreamReader words = new System.IO.StreamReader(link.GetStream());
+                        string all = "";
+                        int c;
+                        try
+                        {
+                            while ((c = words.Read()) >= 0)
+                                if (c == 0) { lock (heard) heard.Add(all); all = ""; } else all += (char)c;
+                        }
+                        catch (System.IO.IOException) { }
+                    }) { IsBackground = true }.Start();
+                };
+                Func<string, int> heardCount = text => { lock (heard) return heard.Count(h => h.Contains(text)); };
+                connect();
+
+                FieldInfo period = typeof(MDI).GetField("REFRESH_PERIOD", BindingFlags.Static | BindingFlags.NonPublic);
+                period.SetValue(null, 500);
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    AddContactFromPanel(form, contact);
+                    ArrayList found = new ArrayList();
+                    form.pnlLogin.DalveNiaView.SearchNodes(found, contact + "@mail.example", DalveNia.Enums.NodeType.Contact, form.pnlLogin.DalveNiaView);
+                    DalveNia.ZgNode node = found.Cast<DalveNia.ZgNode>().Single();
+                    Func<string> status = () => node.ImageIndex == 6 ? "on line" : node.ImageIndex == 7 ? "off line" : "image " + node.ImageIndex;
+                    List<string> result = new List<string> { "added " + status() };
+                    string ping = "ZING?" + user + "&";
+                    Pump(() => heardCount(ping) > 0, 20);
+                    result.Add(heardCount(ping) > 0 ? "pinged" : "not pinged");
+
+                    // The device leaves the relay and, once a ping answered before has come back,
+                    // says so: the pings go unanswered.
+                    string from = contact + "&pc&" + user + "&" + form._UserInstanceInfo.DeviceName + "&";
+                    string mail = "&" + contact + "@mail.example";
+                    send("RCSDIE?" + contact + "&pc&" + contact + "&pc");
+                    Pump(() => false, 2);
+                    send("DIE?" + from + login.deviceID + mail);
+                    Pump(() => status() == "off line", 10);
+                    result.Add("DIE " + status());
+                    Pump(() => false, 3);
+                    result.Add("unanswered pings " + status());
+                    // Back on the relay, the next ping is answered.
+                    connect();
+                    int before = heardCount(ping);
+                    Pump(() => status() == "on line" && heardCount(ping) > before, 10);
+                    result.Add("answered ping " + status());
+
+                    period.SetValue(null, 600000);
+                    Pump(() => false, 3);
+                    send("DIE?" + from + login.deviceID + mail);
+                    Pump(() => status() == "off line", 10);
+                    send("/HC?" + from + "127.0.0.1&127.0.0.1&" + login.sylelorUserID + "&" + login.deviceID + mail);
+                    Pump(() => status() == "on line", 10);
+                    result.Add("HC " + status());
+                    send("/ZING?" + from + login.deviceID + mail);
+                    Pump(() => heardCount("ZINGREPLY?" + user + "&") > 0, 10);
+                    result.Add(heardCount("ZINGREPLY?" + user + "&") > 0 ? "ZING answered" : "ZING not answered");
+
+                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
+                    Pump(() => heardCount("DIE?" + user + "&") > 0, 20);
+                    result.Add(heardCount("DIE?" + user + "&") > 0 ? "told at sign-out" : "not told at sign-out");
+                    return result.ToArray();
+                }
+                finally
+                {
+                    links.ForEach(l => l.Close());
+                    Shut(form);
+                }
             }
 
             protected MDI SignedIn(string user, string password)

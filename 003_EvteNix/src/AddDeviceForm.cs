@@ -65,7 +65,8 @@ namespace EvteNix
             try
             {
                 int result = SingleInstance.GetZWSInstance().UpdateDeviceName_r(_UserID, _DeviceID, deviceName,
-                    _UserInfo.PublicIPAddress, _UserInfo.PrivateIPAddress, Application.ProductVersion, Library.getPCKey(_UserName, _DeviceID));
+                    _UserInfo.PublicIPAddress, _UserInfo.IsRCSMode ? _UserInfo.RCSAddress : _UserInfo.PrivateIPAddress,
+                    Application.ProductVersion, Library.getPCKey(_UserName, _DeviceID));
                 if (result <= 0)
                     return;
             }

@@ -129,6 +129,8 @@ namespace EvteNix
             pnlLogin.DalveNiaView.Nodes.Clear();
             ZaprDataSet.ClearDataSet();
             BindGroupsAndContacts();
+            // The peer-message handlers wait for this before they touch the tree.
+            Obj_PWSStatusHandler.IsGUIAvailable = true;
             BindingRalvobexPlugin();
             BindingRalvobexGroup();
             pnlLogin.PctPortrait.Image = SingleInstance.GetDiyHead(_UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);

@@ -3,9 +3,10 @@
 // main connection, "ZAPRGET NEWCONN?user&device" for more); a visitor's request for that user
 // ("GET /GETF?visitor&device&user&device&hash") is passed down one of those connections, and the
 // answer, which comes back behind a 15-character length field padded with 'x', is handed to the
-// visitor. Peer commands ("ZAPRGET ZING?user&...") for a user are passed down the same way,
-// without an answer. It asks the server for another connection with "RCSConnect" and keeps the
-// main one alive with "RCSCheckHead".
+// visitor. Peer commands ("ZAPRGET /ZING?sender&device&user&...") for a user are passed down the
+// same way; a ping is answered "ZINGREPLY" while the user is connected, and "RCSDIE?user" forgets
+// the user's connections. It asks the server for another connection with "RCSConnect" and keeps
+// the main one alive with "RCSCheckHead".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,14 +66,23 @@ namespace RemoteServices
                     Register(args[0], s, command == "ZAPRGET NEWHEADCONN?");
                     return;
                 }
-                if (command.StartsWith("ZAPRGET ") && args.Length > 0)
+                if (command == "ZAPRGET RCSDIE?")
                 {
-                    // A peer command for a user behind the relay.
-                    Link peer = Take(args[0]);
+                    // The user signs out: the relay forgets the user's connections.
+                    lock (links) links.Remove(args[0]);
+                    s.Close();
+                    return;
+                }
+                if (command.StartsWith("ZAPRGET ") && args.Length > 2)
+                {
+                    // A peer command (sender&device&contact&device&...) for a contact behind the
+                    // relay; a ping is answered while the contact is connected.
+                    Link peer = Take(args[2]);
                     if (peer != null)
                     {
                         Send(peer.Socket, request.TrimEnd('\0') + "\0");
                         Release(peer);
+                        if (command.EndsWith("ZING?")) Send(s, "ZINGREPLY\0");
                     }
                     s.Close();
                     return;
@@ -126,7 +136,8 @@ namespace RemoteServices
                     List<Link> list;
                     if (links.TryGetValue(user, out list))
                     {
-                        list.RemoveAll(l => !l.Socket.Connected);
+                        // A connection whose server has gone reads as ready with nothing to read.
+                        list.RemoveAll(l => !l.Socket.Connected || (!l.Busy && l.Socket.Poll(0, SelectMode.SelectRead) && l.Socket.Available == 0));
                         Link free = list.FirstOrDefault(l => !l.Busy && !l.Head) ?? list.FirstOrDefault(l => !l.Busy);
                         if (free != null)
                         {

@@ -62,6 +62,8 @@ namespace RemoteServices
         public Dictionary<int, DateTime> JoinedGroups = new Dictionary<int, DateTime>();
         public List<MessageModel> Messages = new List<MessageModel>();
         public DateTime KeepAlive = DateTime.MinValue;
+        // The web server's address that the signed-in device announced ("ip:port"), or "".
+        public string Address = "";
         public long PageView, Download;
     }
 
@@ -209,8 +211,8 @@ namespace RemoteServices
             u.emailAddress = c.Email;
             string nick;
             u.nickName = owner.NickNames.TryGetValue(c.ID, out nick) ? nick : c.DisplayName;
-            u.PublicIPAddress = "127.0.0.1";
-            u.PvtIPAddress = "127.0.0.1";
+            u.PublicIPAddress = c.Address;
+            u.PvtIPAddress = c.Address;
             u.currentStatus = owner.ContactStatuses[c.ID];
             u.isRegistered = true;
             u.keepAliveTime = c.KeepAlive;
@@ -271,10 +273,14 @@ namespace RemoteServices
                 case "CheckDeviceCanLogin_r":
                     return 1;
                 case "UpdateDeviceName_r":
+                    // Sent at each sign-in with the device's web server address.
                     me.Devices[(int)a[1]] = (string)a[2];
+                    me.Address = (string)a[4] ?? "";
+                    me.KeepAlive = DateTime.Now;
                     return 1;
                 case "LogOut":
                     me.KeepAlive = DateTime.MinValue;
+                    me.Address = "";
                     me.PageView += (long)a[2];
                     me.Download += (long)a[3];
                     return true;
