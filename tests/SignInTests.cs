@@ -76,10 +76,10 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void ANewGroupWithAContactMovedInComesBackAtTheNextSignIn()
+        public void ANewGroupWithAContactMovedInComesBackAtTheNextSignInAndRemovingItPutsItBackAtTheTop()
         {
             string[] seen = InWindowDomain(p => p.GroupAContact("writer", "reader", "Friends"));
-            Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example" }, seen);
+            Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example", "Friends:  top: reader@mail.example" }, seen);
         }
 
         [Fact]
@@ -265,8 +265,8 @@ namespace Ralvobex.Tests
                     .Select(g => g.Text + ": " + string.Join(",", g.Nodes.OfType<DalveNia.ZgNode>().Select(c => c.ZgID))));
             }
 
-            // Adds contact, makes a group with File > New Group, drags the contact onto it, then
-            // signs out and in again.
+            // Adds contact, makes a group with File > New Group, drags the contact onto it, signs
+            // out and in again, then removes it from the group with the tree's menu.
             public string[] GroupAContact(string user, string contact, string group)
             {
                 MDI form = SignedIn(user, "secret");
@@ -305,6 +305,10 @@ namespace Ralvobex.Tests
                 Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
                 Pump(() => false, 1);
                 result.Add(Groups(form));
+
+                TreeNode grouped = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgType == DalveNia.Enums.NodeType.Group).Nodes[0];
+                TreeMenu(form, grouped, "Main_Context_Menu_ContactRemoveFromGroup");
+                result.Add(Groups(form) + " top: " + string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Where(n => n.ZgType == DalveNia.Enums.NodeType.Contact).Select(n => n.ZgID)));
                 Shut(form);
                 return result.ToArray();
             }

@@ -73,7 +73,7 @@ namespace EvteNix
                                 _AppShell.DeleteContact(contactRow.RecordIndex);
                                 DsSylelor.GroupAndContactRow groupRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(((int)contactView[0]["GroupID"]), ((string)contactView[0]["UserEmail"]));
                                 ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
-                                ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                                contactNode.Remove();
                                 // The client row is hidden rather than deleted, so a later
                                 // FindByUserEmail for this email still finds it.
                                 contactRow.Isvisible = false;
@@ -104,7 +104,7 @@ namespace EvteNix
                         DsSylelor.GroupAndContactRow groupRow = ZaprDataSet.DsSylelor1.GroupAndContact.FindByGroupIDUserEmail(gID, contactRow.UserEmail);
                         ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(groupRow);
 
-                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                        contactNode.Remove();
                     }
                     // The view is disposed only on the normal path; an exception above skips this
                     // line.
@@ -429,7 +429,7 @@ namespace EvteNix
                     }
                     else
                     {
-                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(sourceNode);
+                        sourceNode.Remove();
                         treeNode.Nodes.Add(sourceNode);
                     }
                     treeNode.Expand();
@@ -648,7 +648,7 @@ namespace EvteNix
                         ZaprDataSet.DsSylelor1.GroupAndContact.RemoveGroupAndContactRow(dr);
 
                         _AppShell.RemoveContactToGroup(_UserInstanceInfo.UserName, contactRow.RecordIndex, gID);
-                        ((DalveNia.ZpTreeView)pnlLogin.DalveNiaView).Nodes.Remove(contactNode);
+                        contactNode.Remove();
                     }
 
                     /*Check if contact has no any group, then put it to group 0*/

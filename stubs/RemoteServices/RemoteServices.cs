@@ -62,7 +62,8 @@ namespace RemoteServices
         public Dictionary<int, DateTime> JoinedGroups = new Dictionary<int, DateTime>();
         public List<MessageModel> Messages = new List<MessageModel>();
         public DateTime KeepAlive = DateTime.MinValue;
-        // The web server's address that the signed-in device announced ("ip:port"), or "".
+        // The device that signed in last and its web server's address ("ip:port", or "").
+        public int Device;
         public string Address = "";
         public long PageView, Download;
     }
@@ -216,8 +217,8 @@ namespace RemoteServices
             u.currentStatus = owner.ContactStatuses[c.ID];
             u.isRegistered = true;
             u.keepAliveTime = c.KeepAlive;
-            u.deviceID = c.Devices.Keys.FirstOrDefault();
-            u.deviceFriendlyName = c.Devices.Values.FirstOrDefault() ?? "";
+            u.deviceID = c.Devices.ContainsKey(c.Device) ? c.Device : c.Devices.Keys.FirstOrDefault();
+            u.deviceFriendlyName = c.Devices.ContainsKey(u.deviceID) ? c.Devices[u.deviceID] : "";
             return u;
         }
 
@@ -275,6 +276,7 @@ namespace RemoteServices
                 case "UpdateDeviceName_r":
                     // Sent at each sign-in with the device's web server address.
                     me.Devices[(int)a[1]] = (string)a[2];
+                    me.Device = (int)a[1];
                     me.Address = (string)a[4] ?? "";
                     me.KeepAlive = DateTime.Now;
                     return 1;
