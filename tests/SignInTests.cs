@@ -76,10 +76,11 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void ANewGroupWithAContactMovedInComesBackAtTheNextSignInAndRemovingItPutsItBackAtTheTop()
+        public void ANewGroupWithAContactMovedInComesBackAtTheNextSignInAndTheContactLeavesItAndIsCopiedIntoAnother()
         {
             string[] seen = InWindowDomain(p => p.GroupAContact("writer", "reader", "Friends"));
-            Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example", "Friends:  top: reader@mail.example" }, seen);
+            Assert.Equal(new[] { "Friends: reader@mail.example", "Friends: reader@mail.example",
+                "Friends:  top: reader@mail.example", "Friends:  Family: reader@mail.example top: reader@mail.example" }, seen);
         }
 
         [Fact]
@@ -266,7 +267,7 @@ namespace Ralvobex.Tests
             }
 
             // Adds contact, makes a group with File > New Group, drags the contact onto it, signs
-            // out and in again, then removes it from the group with the tree's menu.
+            // out and in again, takes it out with the tree's menu and copies it into a second group.
             public string[] GroupAContact(string user, string contact, string group)
             {
                 MDI form = SignedIn(user, "secret");
@@ -306,9 +307,17 @@ namespace Ralvobex.Tests
                 Pump(() => false, 1);
                 result.Add(Groups(form));
 
-                TreeNode grouped = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgType == DalveNia.Enums.NodeType.Group).Nodes[0];
-                TreeMenu(form, grouped, "Main_Context_Menu_ContactRemoveFromGroup");
-                result.Add(Groups(form) + " top: " + string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Where(n => n.ZgType == DalveNia.Enums.NodeType.Contact).Select(n => n.ZgID)));
+                // Out of the group with the tree's menu, then copied into a second group (the
+                // drop with Ctrl).
+                Func<string, DalveNia.ZgNode> groupNode = name => form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgType == DalveNia.Enums.NodeType.Group && n.Text == name);
+                Func<DalveNia.ZgNode[]> top = () => form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Where(n => n.ZgType == DalveNia.Enums.NodeType.Contact).ToArray();
+                Func<string> tree = () => Groups(form) + " top: " + string.Join(",", top().Select(n => n.ZgID));
+                TreeMenu(form, groupNode(group).Nodes[0], "Main_Context_Menu_ContactRemoveFromGroup");
+                result.Add(tree());
+                using (WhenOpen<AddGroupForm>(dialog => NameGroup(dialog, "Family")))
+                    FileMenuItem(form, "Main_Menu_File_NewGroup").PerformClick();
+                typeof(MDI).GetMethod("Delegate_DragNode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { top()[0], groupNode("Family"), true });
+                result.Add(tree());
                 Shut(form);
                 return result.ToArray();
             }
