@@ -53,6 +53,14 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
+        public void SharingWithAContactFromTheTreesMenuAddressesTheWizardToTheContact()
+        {
+            string folder = MadeFolder();
+            string[] seen = InWindowDomain(p => p.ShareWithContact("relayed", "friend", folder, "For a friend"));
+            Assert.Equal(new[] { "warning", "to friend@mail.example,", "stored For a friend" }, seen.Take(3));
+        }
+
+        [Fact]
         public void MySharedStuffListsTheSharesDropsTheGoneOneCopiesAUrlAndDeletes()
         {
             string folder = MadeFolder();
@@ -341,6 +349,40 @@ namespace Ralvobex.Tests
 
             // File > New Share with the basic wizard: shares path under title, secure when a
             // password is given, and mails a contact.
+            // Adds contact, then shares path with it from the tree's menu; notes the addresses
+            // that the wizard holds when it comes to them.
+            public string[] ShareWithContact(string user, string contact, string path, string title)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    AddContactFromPanel(form, contact);
+                    List<string> result = new List<string>();
+                    string to = null, url = null;
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
+                        if (dialog is RalvobexFolderDialogForm) return Choose((RalvobexFolderDialogForm)dialog, path);
+                        if (!(dialog is AddShareBasicForm)) return null;
+                        BasicShareWizard wizard = All(dialog).OfType<BasicShareWizard>().Single();
+                        if (wizard.CurrentWizardStep == BasicShareWizard.WizardStep.SelectContact && to == null) to = wizard.PanelWizard4.TextBoxEmails.Text;
+                        return BasicStep(wizard, title, null, u => url = u);
+                    }))
+                    {
+                        TreeMenu(form, form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example"), "Main_Context_Menu_ContactShareLink");
+                        Pump(() => url != null && !Application.OpenForms.OfType<AddShareBasicForm>().Any(), 40);
+                    }
+                    result.Add("to " + to);
+                    ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.Title == title);
+                    result.Add(stored == null ? "not stored" : "stored " + stored.Title);
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
             public string[] ShareWithBasicWizard(string user, string path, string title, string password)
             {
                 MDI form = SignedIn(user, "secret");

@@ -138,7 +138,7 @@ namespace Ralvobex.Tests
             }
 
             // Types a name into the login panel's add-contact box and presses its button.
-            static void AddContactFromPanel(MDI form, string contact)
+            protected static void AddContactFromPanel(MDI form, string contact)
             {
                 form.pnlLogin.NewContactName = contact;
                 Click(form.pnlLogin.ButtonAddContact);
@@ -146,7 +146,7 @@ namespace Ralvobex.Tests
             }
 
             // Selects node, opens the tree's context menu as a right click does and clicks the item.
-            static void TreeMenu(MDI form, TreeNode node, string key)
+            protected static void TreeMenu(MDI form, TreeNode node, string key)
             {
                 form.pnlLogin.DalveNiaView.SelectedNode = node;
                 ContextMenuStrip menu = form.pnlLogin.DalveNiaView.ContextMenuStrip;
