@@ -327,20 +327,18 @@ namespace Ralvobex.Tests
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
-                System.Windows.Forms.Timer join = new System.Windows.Forms.Timer { Interval = 100 };
-                join.Tick += delegate
+                using (Drive(form, dialog =>
                 {
-                    RalvobexGroupJoin dialog = Application.OpenForms.OfType<RalvobexGroupJoin>().FirstOrDefault();
-                    if (dialog == null || dialog.lvGroups.Items.Count == 0) return;
-                    join.Stop();
-                    result.Add(string.Join(",", dialog.lvGroups.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)));
-                    dialog.lvGroups.Items.Cast<ListViewItem>().Single(i => i.Text == group).Checked = true;
-                    Click(All(dialog).Single(c => c.Name == "btnJoinGroup"));
-                };
-                join.Start();
-                ToolStripMenuItem view = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[1];
-                view.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_View_GroupJoin")).PerformClick();
-                join.Dispose();
+                    RalvobexGroupJoin join = dialog as RalvobexGroupJoin;
+                    if (join == null || join.lvGroups.Items.Count == 0 || result.Count > 0) return null;
+                    return () =>
+                    {
+                        result.Add(string.Join(",", join.lvGroups.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)));
+                        join.lvGroups.Items.Cast<ListViewItem>().Single(i => i.Text == group).Checked = true;
+                        Click(All(join).Single(c => c.Name == "btnJoinGroup"));
+                    };
+                }))
+                    MenuItem(form, 1, "Main_Menu_View_GroupJoin").PerformClick();
                 Pump(() => false, 1);
 
                 Ralvobex.ContentSharing.XmlDB.GroupInfo joined = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(g => g.Name == group);
@@ -352,7 +350,7 @@ namespace Ralvobex.Tests
                 MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx panel = All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Single(p => p.Text == group);
                 form.pnlLogin.pnlShareInfo.xPanelList.Expand(panel);
                 sayYes = true;
-                view.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_View_GroupQuit")).PerformClick();
+                MenuItem(form, 1, "Main_Menu_View_GroupQuit").PerformClick();
                 Pump(() => false, 1);
                 result.Add(Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().Group_List(form._UserInstanceInfo.ZWSUserRecordID).Any(g => g.Name == group) ? "still joined" : "not joined");
                 result.Add(All(form.pnlLogin.pnlShareInfo).OfType<MelroRen.ZaprPanels.LoginForm.SharePanel.XPanderPanelEx>().Any(p => p.Text == group) ? "panel " + group : "no panel");
@@ -367,36 +365,28 @@ namespace Ralvobex.Tests
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
-                System.Windows.Forms.Timer wizard = new System.Windows.Forms.Timer { Interval = 200 };
-                wizard.Tick += delegate
+                using (Drive(form, dialog =>
                 {
-                    ImportContactForm dialog = Application.OpenForms.OfType<ImportContactForm>().FirstOrDefault();
-                    if (dialog == null) return;
+                    if (!(dialog is ImportContactForm)) return null;
                     MelroRen.ZaprPanels.ImportContact.ImportContactPanel panel = All(dialog).OfType<MelroRen.ZaprPanels.ImportContact.ImportContactPanel>().Single();
                     switch (panel._CurrentWizardStep)
                     {
                         case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_SelectTyp:
-                            panel._icWizardPanel._SltTypChk3.Checked = true;
-                            panel._icWizardNextBtn.PerformClick();
-                            break;
+                            return () => { panel._icWizardPanel._SltTypChk3.Checked = true; panel._icWizardNextBtn.PerformClick(); };
                         case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Gmail:
-                            panel._icWizardPanel3._gmailFileTxt.Text = book;
-                            panel._icWizardNextBtn.PerformClick();
-                            break;
+                            return () => { panel._icWizardPanel3._gmailFileTxt.Text = book; panel._icWizardNextBtn.PerformClick(); };
                         case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Finish:
-                            result.Add(string.Join(",", panel._icWizardPanel7._dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value)));
-                            panel._icWizardNextBtn.PerformClick();
-                            break;
+                            return () =>
+                            {
+                                result.Add(string.Join(",", panel._icWizardPanel7._dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value)));
+                                panel._icWizardNextBtn.PerformClick();
+                            };
                         case MelroRen.ZaprPanels.ImportContact.icWizardStep.ICWS_Invite:
-                            wizard.Stop();
-                            panel._icWizardCancelBtn.PerformClick();
-                            break;
+                            return () => panel._icWizardCancelBtn.PerformClick();
                     }
-                };
-                wizard.Start();
-                ToolStripMenuItem file = (ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0];
-                file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == local.getString("Form", "Main_Menu_File_ImpContact")).PerformClick();
-                wizard.Dispose();
+                    return null;
+                }))
+                    MenuItem(form, 0, "Main_Menu_File_ImpContact").PerformClick();
                 result.Add(string.Join(",", form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Select(n => n.ZgID).OrderBy(id => id)));
                 Shut(form);
                 return result.ToArray();

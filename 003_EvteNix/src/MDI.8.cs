@@ -268,33 +268,26 @@ namespace EvteNix
         {
             UserContact[] contacts = _UserInstanceInfo.UserContacts ?? new UserContact[0];
             ArrayList grouped = new ArrayList();
-            string groups = _AppShell.GetGroupsByOwner(_UserInstanceInfo.UserName) ?? "";
-            if (groups.IndexOf(Library.ColumnSplitCharacter) > -1)
+            foreach (string record in Records(_AppShell.GetGroupsByOwner(_UserInstanceInfo.UserName)))
             {
-                foreach (string record in groups.Substring(groups.LastIndexOf(Library.MetaSplitCharacter) + 1).Split(Library.RecordSplitCharacter.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
-                {
-                    // Group columns: 0 group ID, 2 name.
-                    string[] group = record.Split(Library.ColumnSplitCharacter.ToCharArray());
-                    ObjGroup objGroup = new ObjGroup();
-                    objGroup.GroupID = Convert.ToInt32(group[0]);
-                    objGroup.GroupName = group[2];
-                    ZaprDataSet.AddGroup(objGroup);
-                    ZgNode groupNode = pnlLogin.DalveNiaView.CreateNode(group[0], group[2], NodeType.Group, false, false, 0, pnlLogin.DalveNiaView);
+                // Group columns: 0 group ID, 2 name.
+                string[] group = record.Split(Library.ColumnSplitCharacter.ToCharArray());
+                ObjGroup objGroup = new ObjGroup();
+                objGroup.GroupID = Convert.ToInt32(group[0]);
+                objGroup.GroupName = group[2];
+                ZaprDataSet.AddGroup(objGroup);
+                ZgNode groupNode = pnlLogin.DalveNiaView.CreateNode(group[0], group[2], NodeType.Group, false, false, 0, pnlLogin.DalveNiaView);
 
-                    string members = _AppShell.GetContactsInGroup(_UserInstanceInfo.UserName, objGroup.GroupID) ?? "";
-                    if (members.IndexOf(Library.ColumnSplitCharacter) < 0)
+                foreach (string member in Records(_AppShell.GetContactsInGroup(_UserInstanceInfo.UserName, objGroup.GroupID)))
+                {
+                    // Contact columns: 5 e-mail, 7 status (1 active).
+                    string[] contact = member.Split(Library.ColumnSplitCharacter.ToCharArray());
+                    int index = Array.FindIndex(contacts, c => string.Equals(c.emailAddress, contact[5], StringComparison.OrdinalIgnoreCase));
+                    if (index < 0 || contact[7] != "1")
                         continue;
-                    foreach (string member in members.Substring(members.LastIndexOf(Library.MetaSplitCharacter) + 1).Split(Library.RecordSplitCharacter.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        // Contact columns: 5 e-mail, 7 status (1 active).
-                        string[] contact = member.Split(Library.ColumnSplitCharacter.ToCharArray());
-                        int index = Array.FindIndex(contacts, c => string.Equals(c.emailAddress, contact[5], StringComparison.OrdinalIgnoreCase));
-                        if (index < 0 || contact[7] != "1")
-                            continue;
-                        UserContact userContact = contacts[index];
-                        BindContact(userContact, groupNode);
-                        grouped.Add(userContact);
-                    }
+                    UserContact userContact = contacts[index];
+                    BindContact(userContact, groupNode);
+                    grouped.Add(userContact);
                 }
             }
             foreach (UserContact contact in contacts)
@@ -303,6 +296,14 @@ namespace EvteNix
                     continue;
                 BindContact(contact, pnlLogin.DalveNiaView);
             }
+        }
+
+        // The records of an AppShell answer (its header, then records), none when it holds no column.
+        private static string[] Records(string answer)
+        {
+            if (answer == null || answer.IndexOf(Library.ColumnSplitCharacter) < 0)
+                return new string[0];
+            return answer.Substring(answer.LastIndexOf(Library.MetaSplitCharacter) + 1).Split(Library.RecordSplitCharacter.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
         }
 
         // A contact of the service into the local database, the DataSet (with its membership of
