@@ -73,13 +73,17 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void AboutFromTheHelpMenuShowsTheProgramsVersion()
+        public void DialogsFromTheMenusCloseTheirWayAndLeaveTheMainWindowTakingInput()
         {
-            string[] seen = InWindowDomain(p => p.ShowAbout());
-            Assert.Equal(new[] { "Zapr (" + typeof(MDI).Assembly.GetName().Version + ")", "closed" }, seen);
+            string folder = System.IO.Path.Combine(TestEnvironment.AppData, "dialogs-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "notes.txt"), "some notes");
+            string[] seen = InWindowDomain(p => p.CloseDialogs("friend", folder));
+            Assert.Equal(new[] { "options OK enabled", "no e-mail confirmation", "options Cancel enabled", "Zapr (" + typeof(MDI).Assembly.GetName().Version + ")",
+                "about enabled", "warning", "shared enabled", "warning", "cancelled enabled", "stored 1", "ended" }, seen);
         }
 
-        public class ProfileProbe : SignInTests.SignInProbe
+        public class ProfileProbe : SharingTests.SharingProbe
         {
             // Notes the tray's text once signed in; hides the window, then uses the tray menu's
             // Open, a double click on the tray and the menu's Exit.
@@ -109,25 +113,59 @@ namespace Ralvobex.Tests
                 }
             }
 
-            // Help > About at the login, closed with its button.
-            public string[] ShowAbout()
+            // View > Options with e-mail confirmation unticked, then OK, and again with Cancel;
+            // Help > About with its button; File > New Share through the warning and the basic
+            // wizard, finished and then cancelled; File > Exit. Notes after each dialog whether
+            // the main window takes input.
+            public string[] CloseDialogs(string user, string folder)
             {
-                TestEnvironment.Shell();
-                Ralvobex.ContentSharing.Localization.local.init(null);
-                MDI form = new MDI();
-                form.Show();
+                MDI form = SignedIn(user, "secret");
+                List<string> result = new List<string>();
+                Action<string> after = name => result.Add(name + (form.Enabled ? " enabled" : " disabled"));
                 try
                 {
-                    string version = null;
-                    AboutForm about = null;
+                    using (WhenOpen<OptionsForm>(dialog =>
+                    {
+                        All(dialog).OfType<CheckBox>().Single(c => c.Name == "chbxEmailConfirm").Checked = false;
+                        Click(All(dialog).Single(c => c.Name == "btnOK"));
+                    }))
+                        MenuItem(form, 1, "Main_Menu_View_Options").PerformClick();
+                    after("options OK");
+                    result.Add(form._ObjZaprSettings.SavedUser.IsEmailConfirm ? "e-mail confirmation" : "no e-mail confirmation");
+                    using (WhenOpen<OptionsForm>(dialog => Click(All(dialog).Single(c => c.Name == "btnCancel"))))
+                        MenuItem(form, 1, "Main_Menu_View_Options").PerformClick();
+                    after("options Cancel");
                     using (WhenOpen<AboutForm>(dialog =>
                     {
-                        about = dialog;
-                        version = All(dialog).Single(c => c.Name == "lblVersion").Text;
+                        result.Add(All(dialog).Single(c => c.Name == "lblVersion").Text);
                         Click(All(dialog).Single(c => c.Name == "btnClose"));
                     }))
                         MenuItem(form, 3, "Main_Menu_Help_About").PerformClick();
-                    return new[] { version, about != null && about.IsDisposed ? "closed" : "open" };
+                    after("about");
+                    foreach (bool finish in new[] { true, false })
+                    {
+                        bool shown = false;
+                        using (Drive(form, dialog =>
+                        {
+                            if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
+                            if (dialog is MelroRen.RalvobexBrowser.RalvobexFolderDialogForm) return Choose((MelroRen.RalvobexBrowser.RalvobexFolderDialogForm)dialog, folder);
+                            if (!(dialog is AddShareBasicForm)) return null;
+                            shown = true;
+                            MelroRen.RalvobexPanels.BasicShare.BasicShareWizard wizard = All(dialog).OfType<MelroRen.RalvobexPanels.BasicShare.BasicShareWizard>().Single();
+                            if (!finish) return () => Click(wizard.ButtonCancel);
+                            return BasicStep(wizard, "Dialogs " + finish, null, u => { });
+                        }))
+                        {
+                            FileMenuItem(form, "Main_Menu_File_NewShare").PerformClick();
+                            Pump(() => shown && !Application.OpenForms.OfType<AddShareBasicForm>().Any(), 30);
+                        }
+                        after(finish ? "shared" : "cancelled");
+                    }
+                    result.Add("stored " + Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).Count(i => i.LocalPath == folder));
+                    ((ToolStripMenuItem)form.Controls.OfType<MenuStrip>().Single().Items[0]).DropDownItems["tsmniFile_Exit"].PerformClick();
+                    Pump(() => form.IsDisposed, 15);
+                    result.Add(form.IsDisposed ? "ended" : "still open");
+                    return result.ToArray();
                 }
                 finally
                 {

@@ -257,7 +257,7 @@ namespace Ralvobex.Tests
 
             // Chooses paths in the program's folder dialog: a single folder by showing it, files
             // by selecting them in their folder.
-            static Action Choose(RalvobexFolderDialogForm chooser, params string[] paths)
+            protected static Action Choose(RalvobexFolderDialogForm chooser, params string[] paths)
             {
                 return () =>
                 {
@@ -270,14 +270,14 @@ namespace Ralvobex.Tests
             }
 
             // Notes the sharing warning and presses its OK, which answers once its countdown ends.
-            static Action Warning(sharing_warning dialog, List<string> result)
+            protected static Action Warning(sharing_warning dialog, List<string> result)
             {
                 return () => { result.Add("warning"); Click(dialog.ButtonOK); };
             }
 
             // The basic wizard's answer at each step: the file, its security, the title, the
             // URL noted, a contact's address and the message.
-            static Action BasicStep(BasicShareWizard wizard, string title, string password, Action<string> url)
+            protected static Action BasicStep(BasicShareWizard wizard, string title, string password, Action<string> url)
             {
                 switch (wizard.CurrentWizardStep)
                 {

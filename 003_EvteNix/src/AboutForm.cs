@@ -45,7 +45,7 @@ namespace EvteNix
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            base.Dispose();
+            base.Close();
         }
 
         private void DisplayVersionDetails()

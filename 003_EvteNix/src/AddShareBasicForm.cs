@@ -442,15 +442,15 @@ namespace EvteNix
 						SendMessage();
 
 						// The confirmation step is shown only when the saved user has e-mail
-						// confirmation turned on. Otherwise the form disposes itself without
-						// setting a DialogResult.
+						// confirmation turned on. Otherwise the form
+						// closes as cancelled.
 						if (EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsEmailConfirm)
 						{
 							pnlBody.CurrentWizardStep = MelroRen.RalvobexPanels.BasicShare.BasicShareWizard.WizardStep.ConfirmEmail;
 						}
 						else
 						{
-							Dispose();
+							Close();
 						}
 					}
 					else if (clickedButton == ClickedButton.BackButton)

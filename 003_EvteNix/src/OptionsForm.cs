@@ -491,13 +491,12 @@ namespace EvteNix {
             // registry can then disagree.
             SetApplicationStartup(System.Windows.Forms.Application.ProductName, '"' + System.Windows.Forms.Application.ExecutablePath + '"', chbxAutoStart.Checked);
 
-            // Both buttons dispose the form directly instead of setting a DialogResult, so a
-            // caller using ShowDialog sees it closed without a result to read.
-            this.Dispose();
+            // Both buttons close the form without setting a DialogResult; the caller disposes it.
+            this.Close();
         }
 
         private void btnCancel_Click(object sender, System.EventArgs e) {
-            this.Dispose();
+            this.Close();
         }
 
         /// <summary> 

@@ -283,7 +283,7 @@ namespace EvteNix
 				EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsNotShowWarning = true;
 				EvteNix.Global.SingleInstance.GetRalvobexSetting().Serialize();
 			}
-			Dispose();
+			Close();
 		}
 
 		private void sharing_warning_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
