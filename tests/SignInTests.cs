@@ -145,12 +145,14 @@ namespace Ralvobex.Tests
                 Pump(() => false, 1);
             }
 
-            // Selects node, opens the tree's context menu as a right click does and clicks the item.
+            // Selects node, shows the tree's context menu at it as a right click does and clicks
+            // the item, so that the menu opens, closes and the item's Click runs in the toolkit's order.
             protected static void TreeMenu(MDI form, TreeNode node, string key)
             {
                 form.pnlLogin.DalveNiaView.SelectedNode = node;
                 ContextMenuStrip menu = form.pnlLogin.DalveNiaView.ContextMenuStrip;
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                menu.Show(form.pnlLogin.DalveNiaView, node.Bounds.Location);
+                Application.DoEvents();
                 menu.Items.Cast<ToolStripItem>().Single(i => i.Available && i.Text == local.getString("Form", key)).PerformClick();
             }
 

@@ -377,9 +377,11 @@ namespace EvteNix
             GoToPage(Library.GetUserSpaceUrl(_UserInstanceInfo.UserName));
         }
 
+        // Under Mono the menu closes before the clicked item's Click, which still needs the node.
         private void cintxTree_Closing(object sender, ToolStripDropDownClosingEventArgs e)
         {
-            _CurrentNode = null;
+            if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked)
+                _CurrentNode = null;
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
