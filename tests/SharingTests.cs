@@ -35,12 +35,13 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void AFolderSharedWithTheBasicWizardIsStoredListedAndServed()
+        public void AFolderSharedWithTheBasicWizardIsStoredListedServedAndListedAgainAfterSigningOutAndIn()
         {
             string folder = MadeFolder();
             string[] seen = InWindowDomain(p => p.ShareWithBasicWizard("writer", folder, "Holiday notes", null));
             Assert.Equal(new[] { "warning", "url writer", "panel " + Path.GetFileName(folder), "stored Holiday notes Public" }, seen.Take(4));
             Assert.Contains("filename=\"notes.txt\"", seen[4]);
+            Assert.Equal("panel again " + Path.GetFileName(folder), seen[5]);
         }
 
         [Fact]
@@ -407,6 +408,14 @@ namespace Ralvobex.Tests
                     ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.Title == title);
                     result.Add(stored == null ? "not stored" : "stored " + stored.Title + " " + stored.Security);
                     result.Add(url == null ? "" : Visit(form, url));
+                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
+                    Pump(() => form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.LoginPanel, 30);
+                    Pump(() => false, 1);
+                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
+                    Pump(() => form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.ScrollPanel, 30);
+                    Pump(() => false, 1);
+                    row = Rows(form, -1).FirstOrDefault(r => ((ShareItemInfo)r.Tag).Title == title);
+                    result.Add(row == null ? "not in the panel again" : "panel again " + row.Cells[0].Text);
                     return result.Concat(seen).ToArray();
                 }
                 finally

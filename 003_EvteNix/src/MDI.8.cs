@@ -116,8 +116,7 @@ namespace EvteNix
                 Invoke(new MethodInvoker(LoginFinalising));
                 return;
             }
-            // Setting the status relabels the window through OnLanguageChange, which also binds
-            // the share data in the signed-in view.
+            // Setting the status relabels the window through OnLanguageChange.
             LoginStatus = LoginPanelStatus.ScrollPanel;
             if (pnlLogin.btnCancelClicked)
             {
@@ -133,6 +132,8 @@ namespace EvteNix
             Obj_PWSStatusHandler.IsGUIAvailable = true;
             BindingRalvobexPlugin();
             BindingRalvobexGroup();
+            // The groups' binding clears every share row, so the shares are bound after it.
+            BindingShareData();
             pnlLogin.PctPortrait.Image = SingleInstance.GetDiyHead(_UserInstanceInfo.ZWSUserRecordID, (int)EnumZinteeFolderID.USERDIY, Library.DiyHeadHashcode);
             ChangeSystemTray(true);
             StartTimers();
