@@ -26,7 +26,7 @@ namespace Ralvobex.Tests
         public readonly PWSServerHost Server;
         public readonly string Address;
         public readonly string Root;
-        public ShareItemInfo Folder, File, Secure;
+        public ShareItemInfo Folder, File, Secure, SecureFile;
         public readonly List<string> Zings = new List<string>(), Replies = new List<string>(), Dies = new List<string>();
 
         public PWSFixture()
@@ -46,6 +46,7 @@ namespace Ralvobex.Tests
             System.IO.File.WriteAllText(Path.Combine(Root, "report.txt"), "0123456789");
             Directory.CreateDirectory(Path.Combine(Root, "private"));
             System.IO.File.WriteAllText(Path.Combine(Root, "private", "p.txt"), "hush");
+            System.IO.File.WriteAllText(Path.Combine(Root, "private1.txt"), "whisper");
             System.IO.File.WriteAllText(Path.Combine(TestEnvironment.AppData, "outside.txt"), "outside");
 
             shell.SetPropertyValue(Library.SylelorPhysicalPath, Root);
@@ -57,6 +58,7 @@ namespace Ralvobex.Tests
             Folder = Share(db, Path.Combine(Root, "album"), ShareItemSecurity.Public, null);
             File = Share(db, Path.Combine(Root, "report.txt"), ShareItemSecurity.Public, null);
             Secure = Share(db, Path.Combine(Root, "private"), ShareItemSecurity.Secure, "letmein");
+            SecureFile = Share(db, Path.Combine(Root, "private1.txt"), ShareItemSecurity.Secure, "letmein");
             File.Thumbnail = StoredThumbnail;
             db.ShareItem_SetThumbnail(File);
 
@@ -185,7 +187,7 @@ namespace Ralvobex.Tests
         public void ListingsOfTheSharesAndOfAFolderPageByPage()
         {
             string[] shares = Names(Get("LISTLINKS", Library.default_PWSRoot));
-            Assert.Equal(new[] { "album", "private", "report.txt" }, shares.OrderBy(n => n));
+            Assert.Equal(new[] { "album", "private", "private1.txt", "report.txt" }, shares.OrderBy(n => n));
 
             Answer first = Get("GETF", pws.Folder.HashCode);
             Assert.Contains("200", first.Status);
@@ -235,7 +237,7 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void ASecureShareOpensWithItsPasswordForTheSession()
+        public void ASecureShareOpensWithItsPasswordForTheSessionAndASecureFileComesUnderItsName()
         {
             Assert.Equal("Password", Type(Get("GETF", pws.Secure.HashCode)));
 
@@ -251,6 +253,11 @@ namespace Ralvobex.Tests
 
             Assert.Equal("List", Type(Get("GETF", pws.Secure.HashCode, "Cookie: " + cookie + "\r\n")));
             Assert.Equal("Password", Type(Get("GETF", pws.Secure.HashCode, "Cookie: " + wrong.Headers["Set-Cookie"].Split(';')[0] + "\r\n")));
+
+            // A single file comes, once its password is posted, under its own name.
+            Answer file = Send("POST /GETF?visitor&device&owner5&laptop&" + pws.SecureFile.HashCode + " HTTP/1.1\r\nHost: 127.0.0.1\r\nContent-Length: 24\r\n\r\nSecurityPassword=letmein");
+            Assert.Equal("whisper", file.Text);
+            Assert.EndsWith("filename=\"private1.txt\"", file.Headers["Content-Disposition"]);
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace Ralvobex.Tests
         {
             string folder = MadeFolder();
             string[] seen = InWindowDomain(p => p.ShareWithAdvancedWizard("friend", new[] { Path.Combine(folder, "list.txt"), Path.Combine(folder, "notes.txt") }));
-            Assert.Equal(new[] { "warning", "list.txt Title list.txt Public", "notes.txt Title notes.txt Secure pw" }, seen.Take(3));
+            Assert.Equal(new[] { "warning", "password box shown", "list.txt Title list.txt Public", "notes.txt Title notes.txt Secure pw" }, seen.Take(4));
         }
 
         public class SharingProbe : SignInTests.SignInProbe
@@ -127,8 +127,12 @@ namespace Ralvobex.Tests
                         {
                             done = true;
                             foreach (var link in links) link.Title = "Title " + Path.GetFileName(link.LocalPath);
-                            links.Last().IsPublic = false;
-                            All(links.Last()).OfType<TextBox>().Single(t => t.Name == "tbxPassword").Text = "pw";
+                            All(links.Last()).OfType<RadioButton>().Single(r => r.Name == "rbSecure").PerformClick();
+                            Application.DoEvents();
+                            // The box shows where its table lays it out, not in a window of its own.
+                            TextBox password = All(links.Last()).OfType<TextBox>().Single(t => t.Name == "tbxPassword");
+                            result.Add(password.Visible && password.PointToScreen(System.Drawing.Point.Empty) == password.Parent.PointToScreen(password.Location) ? "password box shown" : "password box not shown");
+                            password.Text = "pw";
                             Click(All(dialog).Single(c => c.Name == "btnOK"));
                         };
                     }))

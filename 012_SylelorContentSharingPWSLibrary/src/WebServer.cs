@@ -876,7 +876,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                     long buffer = fileStream.Length;
                     int readingBytes = 0;
 
-                    SendHeader(sHttpVersion, mimeType, buffer, " 200 OK", filePath.Substring(filePath.LastIndexOf("\\") + 1));
+                    SendHeader(sHttpVersion, mimeType, buffer, " 200 OK", Path.GetFileName(filePath));
                     do
                     {
                         readBuffer = ReadFile(bsReader, out nRead);

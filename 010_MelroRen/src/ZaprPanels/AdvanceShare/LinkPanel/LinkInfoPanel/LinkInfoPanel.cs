@@ -57,6 +57,9 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
         public LinkInfoPanel(bool isForEdit,int groupID, object data)
         {
             InitializeComponent();
+            // Under Mono a text box that is shown makes its window at once, and a window made
+            // before its table's stays outside it, never seen: the panel's windows come first.
+            CreateControl();
 			pnlRightBound.BackgroundImage = Images_A.a_remove_cold;
 
             _isEdit = isForEdit;
