@@ -62,12 +62,11 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void MySharedStuffListsTheSharesDropsTheGoneOneCopiesAUrlAndDeletes()
+        public void MySharedStuffBringsUpMySharingSpaceWithTheSharesMade()
         {
             string folder = MadeFolder();
-            string[] seen = InWindowDomain(p => p.ManageSharedStuff("member", Path.Combine(folder, "notes.txt"), Path.Combine(folder, "list.txt")));
-            Assert.Equal(new[] { "notes.txt", "gone list.txt", "deleted notes.txt" }, seen.Take(3));
-            Assert.Contains("http://member.", seen.Single(m => m.StartsWith("message ") && m.Contains("http://")));
+            string[] seen = InWindowDomain(p => p.DropShares("member", new[] { Path.Combine(folder, "notes.txt"), Path.Combine(folder, "list.txt") }, "my shared stuff"));
+            Assert.Equal(new[] { "warning", "panel notes.txt,list.txt", "stored 2", "contacts tab", "share tab, My Sharing Space notes.txt,list.txt" }, seen.Take(5));
         }
 
         [Fact]
@@ -194,7 +193,19 @@ namespace Ralvobex.Tests
 
                         All(Panel(form, -1)).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(i => files.Contains(((ShareItemInfo)((Row)i.Tag).Tag).LocalPath)).Selected = true;
                         MelroRen.ZaprPanels.LoginForm.SharePanel.ToolPanel tools = form.pnlLogin.pnlShareInfo.pnlToolFrm;
-                        if (then == "edit")
+                        if (then == "my shared stuff")
+                        {
+                            // Away on the contacts tab, then View > My Shared Stuff.
+                            Control shares = All(form.pnlLogin).Single(c => c.Name == "pnlShareFrmEx");
+                            Click(All(form.pnlLogin).Single(c => c.Name == "btnTabContact"));
+                            result.Add(shares.Visible ? "share tab" : "contacts tab");
+                            // A window that opens instead is closed.
+                            using (Drive(form, dialog => dialog.Modal ? (Action)dialog.Close : null))
+                                MenuItem(form, 1, "Main_Menu_View_MySharedStuff").PerformClick();
+                            result.Add((shares.Visible ? "share tab, " : "no share tab, ") + (Panel(form, -1).Expand && Panel(form, -1).Visible ? Panel(form, -1).Text + " " : "")
+                                + string.Join(",", Rows(form, -1).Where(r => files.Contains(((ShareItemInfo)r.Tag).LocalPath)).Select(r => r.Cells[0].Text)));
+                        }
+                        else if (then == "edit")
                         {
                             Click(tools.btnShareEdit);
                             result.Add("title " + stored().Single().Title);
@@ -206,51 +217,6 @@ namespace Ralvobex.Tests
                             Pump(() => false, 1);
                             note();
                         }
-                    }
-                    return result.Concat(seen).ToArray();
-                }
-                finally
-                {
-                    Shut(form);
-                }
-            }
-
-            // Two shares in the program's local store, the second of whose file is then gone;
-            // View > My Shared Stuff lists the first, copies its URL and deletes it.
-            public string[] ManageSharedStuff(string user, string kept, string gone)
-            {
-                MDI form = SignedIn(user, "secret");
-                try
-                {
-                    foreach (string path in new[] { kept, gone })
-                    {
-                        Sylelor.ContentSharing.Common.Objects.ObjectLink link = new Sylelor.ContentSharing.Common.Objects.ObjectLink();
-                        EvteNix.Global.ObjectCreator.CreateLink(path, form._UserInstanceInfo, link);
-                        TestEnvironment.Shell().AddLinks(link);
-                    }
-                    File.Delete(gone);
-                    List<string> result = new List<string>();
-                    sayYes = true;
-                    using (Drive(form, dialog =>
-                    {
-                        LinkManageForm manager = dialog as LinkManageForm;
-                        if (manager == null || !manager.Visible) return null;
-                        MelroRen.ZaprPanels.LinkManageForm.LinkManagePanel panel = All(manager).OfType<MelroRen.ZaprPanels.LinkManageForm.LinkManagePanel>().Single();
-                        if (result.Count == 0) return () =>
-                        {
-                            // The list cuts a name at the last backslash, so here it shows the whole path.
-                            result.Add(string.Join(",", panel.ListViewShares.Items.Cast<ListViewItem>().Select(i => Path.GetFileName(i.Text))));
-                            result.Add(TestEnvironment.Shell().ItemFromHash(Sylelor.ContentSharing.Common.SylelorHashCode.GetPathHashCode(gone), user).Contains(Sylelor.ContentSharing.Common.Library.ColumnSplitCharacter) ? "kept " + Path.GetFileName(gone) : "gone " + Path.GetFileName(gone));
-                            panel.ListViewShares.Items[0].Selected = true;
-                            Click(panel.ToolBarLinks.ButtonCopyUrl);
-                            Click(panel.ToolBarLinks.ButtonDelete);
-                            result.Add(panel.ListViewShares.Items.Count == 0 && !TestEnvironment.Shell().ItemFromHash(Sylelor.ContentSharing.Common.SylelorHashCode.GetPathHashCode(kept), user).Contains(Sylelor.ContentSharing.Common.Library.ColumnSplitCharacter) ? "deleted " + Path.GetFileName(kept) : "not deleted");
-                            manager.Close();
-                        };
-                        return null;
-                    }))
-                    {
-                        MenuItem(form, 1, "Main_Menu_View_MySharedStuff").PerformClick();
                     }
                     return result.Concat(seen).ToArray();
                 }

@@ -330,7 +330,6 @@ namespace EvteNix
 
             foreach( MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
             {
-                stringBuild.Append( SingleInstance.CreateURL( _UserInfo.UserName, Directory.Exists( li.LocalPath ), li.HashCode ) );
                 stringBuild.Append( new System.IO.StringWriter().NewLine );
             }
 

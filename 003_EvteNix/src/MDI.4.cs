@@ -84,9 +84,11 @@ namespace EvteNix {
 		}
 
 		private void tsmniView_MySharedStuff_Click( object sender, EventArgs e ) {
-			LinkManageForm _LinkManageForm = new LinkManageForm( _UserInstanceInfo, ViewItemType.All );
-			_LinkManageForm.ShowDialog( this );
-			_LinkManageForm.Dispose();
+			// The signed-in status brings up the share tab, where My Sharing Space is expanded.
+			pnlLogin.LoginStatus = _LoginStatus;
+			foreach( SharePanel.XPanderPanelEx panel in pnlLogin.pnlShareInfo.xPanelList.XPanderPanels ) {
+				if( panel.GroupID == -1 ) pnlLogin.pnlShareInfo.xPanelList.Expand( panel );
+			}
 		}
 
 		private void tsmniView_WindowsExplorer_Click( object sender, EventArgs e ) {
