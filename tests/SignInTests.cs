@@ -54,7 +54,9 @@ namespace Ralvobex.Tests
             string[] seen = InWindowDomain(p => p.ReceiveContactMessage("reader", "friend"));
             Assert.Equal("signed in", seen[0]);
             Assert.Contains("friend", seen[1]);
-            Assert.Equal("pop-up", seen[2]);
+            Assert.Equal("pop-up in place", seen[2]);
+            Assert.Contains("friend", seen[3]);
+            Assert.Equal("hidden", seen[4]);
         }
 
         [Fact]
@@ -232,11 +234,16 @@ namespace Ralvobex.Tests
                 service.SecurityHeaderValue = new Sylelor.ContentSharing.ZWSAPI.SylelorWS.SecurityHeader { UserName = other, Password = Library.GetSHA1("secret"), DeviceID = 1 };
                 service.AddContact(service.AuthenticateUserTest().sylelorUserID, 1, user);
 
-                Form popUp = null;
-                Pump(() => (popUp = popUp ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is MessageNotifyForm && f.Visible)) != null
-                    && form.pnlLogin.lklbMsgTitle.Text.Contains(other), 20);
+                MessageNotifyForm popUp = null;
+                Pump(() => (popUp = popUp ?? Application.OpenForms.OfType<MessageNotifyForm>().FirstOrDefault(f => f.Visible)) != null
+                    && popUp.State == MessageNotifyForm.MessageNotifyFormStates.visible && form.pnlLogin.lklbMsgTitle.Text.Contains(other), 20);
                 result.Add(form.pnlLogin.lklbMsgTitle.Text);
-                result.Add(popUp != null ? "pop-up" : "no pop-up");
+                // Slid in whole at the bottom right of the work area, with the message's text.
+                result.Add(popUp == null ? "no pop-up" : popUp.Height == popUp.ClientSize.Height && popUp.Height == 70 && Screen.GetWorkingArea(popUp).Contains(popUp.Bounds)
+                    && popUp.Bottom > Screen.GetWorkingArea(popUp).Bottom - 5 && popUp.Right > Screen.GetWorkingArea(popUp).Right - 30 ? "pop-up in place" : "pop-up at " + popUp.Bounds + " " + popUp.State + " " + Screen.GetWorkingArea(popUp));
+                result.Add(popUp == null ? "" : All(popUp).Single(c => c.Name == "lklbMsgText").Text);
+                Pump(() => popUp != null && !popUp.Visible, 10);
+                result.Add(popUp != null && !popUp.Visible ? "hidden" : "still shown");
                 Shut(form);
                 return result.ToArray();
             }

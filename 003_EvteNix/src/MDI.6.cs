@@ -397,11 +397,13 @@ namespace EvteNix
         /// </summary>
         private void Message_DoNotify(ZaprClientMsg msg)
         {
-            if (this.msgNotifyForm.InvokeRequired)
+            // The main window marshals: the pop-up has no window of its own before its first
+            // showing, so it would not ask for the window's thread, and its timer needs that thread.
+            if (this.InvokeRequired)
             {
                 Delegate_Message_DoNotify method = new Delegate_Message_DoNotify(this.Message_DoNotify);
                 object[] args = new object[] { msg };
-                this.msgNotifyForm.Invoke(method, args);
+                this.Invoke(method, args);
             }
             else
             {

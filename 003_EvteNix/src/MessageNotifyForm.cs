@@ -203,6 +203,7 @@ namespace EvteNix
             this.Name = "MessageNotifyForm";
             this.Padding = new System.Windows.Forms.Padding(11, 35, 11, 5);
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "NotifyForm";
             this.TopMost = true;
             this.pnlContentFrm.ResumeLayout(false);
@@ -442,7 +443,9 @@ namespace EvteNix
                     {
                         timer.Stop();
 
-                        this.Height = sizeNotifyForm.Height;
+                        // A window manager may have started the window taller than asked, so the
+                        // last step also puts its bottom back on the work area's.
+                        this.SetBounds(Left, WorkAreaRectangle.Bottom - sizeNotifyForm.Height - 1, Width, sizeNotifyForm.Height);
 
                         timer.Interval = iVisibleEvents;
 
