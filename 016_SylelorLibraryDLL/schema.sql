@@ -109,3 +109,9 @@ INSERT INTO MimeTypes VALUES
     ('.doc', 'application/msword'), ('.xls', 'application/vnd.ms-excel'),
     ('.ppt', 'application/vnd.ms-powerpoint'), ('.rtf', 'application/rtf'),
     ('.exe', 'application/octet-stream');
+
+-- The web service's path and the portal's address, as the program writes them when it first
+-- makes its web-service client; the portal's links are read from here before the first sign-in.
+INSERT INTO Properties (Name, Value) VALUES
+    ('SylelorWebServicePath', 'http://www.service.example/webservice/ZWService.asmx'),
+    ('DomainURL', 'http://www.portal.example/');

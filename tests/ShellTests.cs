@@ -71,6 +71,22 @@ namespace Ralvobex.Tests
             Assert.Equal("laptop", shell.GetDeviceName);
         }
 
+        public class FreshShellProbe : MarshalByRefObject
+        {
+            public string[] Properties(string[] names)
+            {
+                return names.Select(TestEnvironment.Shell().GetPropertyValue).ToArray();
+            }
+        }
+
+        [Fact]
+        public void TheShippedDatabaseHoldsThePortalAndServiceAddressesBeforeAnySignIn()
+        {
+            // A domain of its own opens a fresh copy of the shipped sylelor.dat.
+            string[] values = TestEnvironment.InOwnDomain<FreshShellProbe>("fresh database", p => p.Properties(new[] { Library.DomainURL, Library.SylelorWebServicePath }));
+            Assert.Equal(new[] { "http://www.portal.example/", "http://www.service.example/webservice/ZWService.asmx" }, values);
+        }
+
         [Fact]
         public void Contacts()
         {
