@@ -48,11 +48,15 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
-        public void AWebTemplateChosenFromTheViewMenuBecomesTheUsersTemplate()
+        public void AWebTemplateChosenFromTheViewMenuIsKeptWithItsOptionsAndServed()
         {
-            string[] seen = InWindowDomain(p => p.ChooseWebTemplate("friend"));
-            Assert.Equal(2, seen.Length);
-            Assert.Equal("chosen " + seen[0], seen[1]);
+            string folder = System.IO.Path.Combine(TestEnvironment.AppData, "template-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name), name);
+            string[] seen = InWindowDomain(p => p.ChooseWebTemplate("friend", folder));
+            Assert.Equal(new[] { "Select shown, Close shown", "Finish shown", "chosen Classic", "reopened Holiday pictures", "kept Classic Holiday pictures http://www.templates.example/css/Classic.css",
+                "first page 2 of 3", "error page from the package" }, seen);
         }
 
         [Fact]
@@ -198,33 +202,71 @@ namespace Ralvobex.Tests
                 }
             }
 
-            // View > DIY Template: picks the template not in use, presses Select, then Finish in
-            // the options; notes the one picked and the one the service then has selected.
-            public string[] ChooseWebTemplate(string user)
+            // View > DIY Template twice: picks Classic, presses Select, types its title and a page
+            // size of 2 in the options and presses Finish; then notes what the options show again,
+            // what the settings file keeps and how the web server pages a shared folder.
+            public string[] ChooseWebTemplate(string user, string folder)
             {
                 MDI form = SignedIn(user, "secret");
                 List<string> result = new List<string>();
                 try
                 {
+                    Sylelor.ContentSharing.ZWSAPI.SylelorWS.ZWService service = EvteNix.Global.SingleInstance.GetZWSInstance();
+                    service.SetUserWebTemplate("Modern", "Modern-default");
+                    int options = 0;
+                    // A button shows when it lies inside its dialog.
+                    Func<Control, string> shown = button => button.FindForm().RectangleToScreen(button.FindForm().ClientRectangle).Contains(button.RectangleToScreen(button.ClientRectangle)) ? "shown" : "off the dialog";
                     using (Drive(form, dialog =>
                     {
-                        if (dialog is WebTemplateOptionForm)
-                            return () => Click(All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption>().Single().btnFinish);
-                        if (!(dialog is WebTemplateSelectForm) || result.Count > 0) return null;
+                        if (dialog is WebTemplateOptionForm && dialog.Visible)
+                        {
+                            MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption option = All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateOption>().Single();
+                            Func<string, TextBox> box = name => All(option.tableLayoutPanel1).OfType<TextBox>().Single(t => ((Ralvobex.ContentSharing.ClientTemplate.PageOptionSettings)t.Tag).sName == name);
+                            return () =>
+                            {
+                                if (options++ == 0)
+                                {
+                                    result.Add("Finish " + shown(option.btnFinish));
+                                    box("Title").Text = "Holiday pictures";
+                                    box("NavigationPageNumberKey").Text = "2";
+                                }
+                                else result.Add("reopened " + box("Title").Text);
+                                Click(option.btnFinish);
+                            };
+                        }
+                        if (!(dialog is WebTemplateSelectForm) || !dialog.Visible) return null;
                         MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect select = All(dialog).OfType<MelroRen.RalvobexPanels.WebTemplate.WebTemplateSelect>().Single();
-                        ListViewItem other = select.listView1.Items.Cast<ListViewItem>().FirstOrDefault(i => i.ImageIndex != 0);
-                        if (other == null) return null;
+                        ListViewItem classic = select.listView1.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "Classic");
+                        if (classic == null) return null;
                         return () =>
                         {
-                            result.Add(other.Text);
+                            if (options == 0) result.Add("Select " + shown(select.btnSelect) + ", Close " + shown(select.btnClose));
                             select.listView1.SelectedItems.Clear();
-                            other.Selected = true;
+                            classic.Selected = true;
                             Click(select.btnSelect);
                         };
                     }))
+                    {
                         MenuItem(form, 1, "Main_Menu_View_DIYTemplate").PerformClick();
-                    result.Add("chosen " + string.Join(",", EvteNix.Global.SingleInstance.GetZWSInstance().GetWebTemplates(form._UserInstanceInfo.ZWSUserRecordID, Ralvobex.ContentSharing.Localization.local.getCurrentLanguage().ToLower())
-                        .Where(t => t.IsSelect).Select(t => t.templateLanguageNodeName)));
+                        result.Add("chosen " + string.Join(",", service.GetWebTemplates(form._UserInstanceInfo.ZWSUserRecordID, Ralvobex.ContentSharing.Localization.local.getCurrentLanguage().ToLower())
+                            .Where(t => t.IsSelect).Select(t => t.templateLanguageNodeName)));
+                        MenuItem(form, 1, "Main_Menu_View_DIYTemplate").PerformClick();
+                    }
+
+                    Sylelor.ContentSharing.Common.ClientTemplateSettings kept = Sylelor.ContentSharing.Common.ZaprSettings.Deserialize(TestEnvironment.SettingsPath).templateSettings;
+                    System.Collections.Hashtable pages = (System.Collections.Hashtable)kept.htPageOpts[kept.template.sKeyName];
+                    result.Add("kept " + kept.template.sKeyName + " " + (pages == null ? "no options" : ((List<Ralvobex.ContentSharing.ClientTemplate.PageOptionSettings>)pages["MainTemplate"]).Single(o => o.sName == "Title").sValue) + " " + kept.template.StyleLink);
+
+                    // The web server pages the folder by the kept page size.
+                    Ralvobex.ContentSharing.XmlDB.ShareItemInfo share = new Ralvobex.ContentSharing.XmlDB.ShareItemInfo { UserID = form._UserInstanceInfo.ZWSUserRecordID, GroupID = -1, LocalPath = folder };
+                    Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().ShareItem_Prepare(share);
+                    share.Security = Ralvobex.ContentSharing.XmlDB.ShareItemSecurity.Public;
+                    Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance().ShareItem_New(share);
+                    System.Xml.XmlDocument listing = new System.Xml.XmlDocument();
+                    string answer = Visit(form, "http://" + user + ".portal.example/" + share.HashCode + "D");
+                    listing.LoadXml(answer.Substring(answer.IndexOf("<share")));
+                    result.Add("first page " + listing.SelectNodes("//item").Count + " of 3");
+                    result.Add(Sylelor.ContentSharing.Common.Templates.GetTemplate("ErrorTemplate", "en-us").Contains("<< DIY_ErrorText >>") ? "error page from the package" : "built-in error page");
                     return result.ToArray();
                 }
                 finally

@@ -277,7 +277,7 @@ namespace Ralvobex.Tests
             // Asks the program's web server for the share behind url as the central site does
             // for a visitor (GETF with the hash the URL carries).
             // The window goes on with its messages meanwhile, as the server's work may need them.
-            static string Visit(MDI form, string url)
+            protected static string Visit(MDI form, string url)
             {
                 string answer = null;
                 System.Threading.Thread visitor = new System.Threading.Thread(() => answer = Fetch(form, url));

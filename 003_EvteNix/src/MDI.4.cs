@@ -348,6 +348,26 @@ namespace EvteNix {
 				//Set template to runtimeinfo
 				_ObjZaprRuntimeInfo.user.Template = _objSelectFrm.selectedWebTempateNode.templateNodeName;
 				_ObjZaprRuntimeInfo.user.CssCode = _objSelectFrm.SelectedCssKey;
+				// The chosen template's pages, style and options are kept in the settings, where the
+				// web server reads them.
+				_Zapr.WebTemplateNode node = _objSelectFrm.selectedWebTempateNode;
+				WebTemplateDownloadForm _objDownloadFrm = new WebTemplateDownloadForm( UserID, PWD, node.templateNodeName );
+				if( _objDownloadFrm.ShowDialog( this ) == DialogResult.OK ) {
+					Sylelor.ContentSharing.Common.ClientTemplateSettings kept = _ObjZaprSettings.templateSettings;
+					kept.template.iID = node.templateNodeId;
+					kept.template.sKeyName = node.templateNodeName;
+					kept.template.pages = LoadTemplatePageFromZip( _objDownloadFrm.mem );
+					if( node.webTemplateStyleLink.Styles != null ) {
+						foreach( _Zapr.CssStyle style in node.webTemplateStyleLink.Styles ) {
+							if( style.StyleKey == _objSelectFrm.SelectedCssKey ) kept.template.StyleLink = style.HrefLink;
+						}
+					}
+					kept.htPageOpts[node.templateNodeName] = _objOptionFrm.htPageOpt;
+					_ObjZaprSettings.Serialize();
+					// Pages the web server cached from the template before are dropped.
+					Sylelor.ContentSharing.PWSLibrary.PWSServerHost.ClearCache();
+				}
+				_objDownloadFrm.Dispose();
 				_MessageController.CallMessage( EvteNix.Global.Enums.ErrorMessage.WebTemplateOptionSaveSuccessfully, null );
 				_objOptionFrm.Dispose();
 			}

@@ -119,6 +119,8 @@ namespace EvteNix
                 bool firstPresented = false;
 
                 ZWService ws = Global.SingleInstance.GetZWSInstance();
+                // The values kept from an earlier choice of this template, which the boxes show.
+                Hashtable kept = (Hashtable)ZaprSettings.GetInstance().templateSettings.htPageOpts[templateNode.templateNodeName];
 
                 foreach (WebTemplatePage page in templateNode.pages)
                 {
@@ -137,6 +139,8 @@ namespace EvteNix
                             // Add an unpopulated copy of the template property to settings.
                             optList.Add(new PageOptionSettings());
                             optList[i].LoadFrom(pages[i]);
+                            if (kept != null && kept[page.name] != null && ((List<PageOptionSettings>)kept[page.name]).Count > i)
+                                optList[i].sValue = ((List<PageOptionSettings>)kept[page.name])[i].sValue;
 
                             if (pages[i].orderNo > 0)
                             {

@@ -432,10 +432,11 @@ namespace RemoteServices
             using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
             {
                 XElement t = data.Root.Elements("template").FirstOrDefault(x => (string)x.Attribute("name") == name);
+                // One folder a language, one page a template page, as the program reads them.
                 foreach (XElement p in t == null ? new XElement[0] : t.Elements("page"))
                 {
-                    using (StreamWriter w = new StreamWriter(archive.CreateEntry((string)p.Attribute("name") + ".htm").Open()))
-                        w.Write("<html><body><< VAR_ListData >></body></html>");
+                    using (StreamWriter w = new StreamWriter(archive.CreateEntry("en-us/" + (string)p.Attribute("name") + ".html").Open()))
+                        w.Write((string)p.Element("html"));
                 }
             }
             return zip.ToArray();

@@ -55,10 +55,10 @@ namespace MelroRen.RalvobexPanels.WebTemplate
             Panel pnlButtons = new Panel();
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Height = 36;
+            pnlButtons.Padding = new Padding(0, 6, 6, 6);
             btnFinish = new ZpNormalButton();
-            btnFinish.Location = new Point(690, 6);
             btnFinish.Size = new Size(90, 24);
-            btnFinish.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnFinish.Dock = DockStyle.Right;
             pnlButtons.Controls.Add(btnFinish);
 
             this.Controls.Add(tableLayoutPanel1);

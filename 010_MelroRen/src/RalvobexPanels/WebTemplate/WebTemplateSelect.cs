@@ -48,14 +48,13 @@ namespace MelroRen.RalvobexPanels.WebTemplate
             Panel pnlButtons = new Panel();
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Height = 36;
+            pnlButtons.Padding = new Padding(0, 6, 6, 6);
             btnClose = new ZpNormalButton();
-            btnClose.Location = new Point(690, 6);
             btnClose.Size = new Size(90, 24);
-            btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnClose.Dock = DockStyle.Right;
             btnSelect = new ZpNormalButton();
-            btnSelect.Location = new Point(590, 6);
             btnSelect.Size = new Size(90, 24);
-            btnSelect.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnSelect.Dock = DockStyle.Right;
             pnlButtons.Controls.Add(btnSelect);
             pnlButtons.Controls.Add(btnClose);
 
