@@ -378,12 +378,7 @@ namespace Ralvobex.Tests
                     ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.Title == title);
                     result.Add(stored == null ? "not stored" : "stored " + stored.Title + " " + stored.Security);
                     result.Add(url == null ? "" : Visit(form, url));
-                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
-                    Pump(() => form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.LoginPanel, 30);
-                    Pump(() => false, 1);
-                    FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
-                    Pump(() => form.LoginStatus == SolveRen.Global.Enums.LoginPanelStatus.ScrollPanel, 30);
-                    Pump(() => false, 1);
+                    SignOutAndIn(form);
                     row = Rows(form, -1).FirstOrDefault(r => ((ShareItemInfo)r.Tag).Title == title);
                     result.Add(row == null ? "not in the panel again" : "panel again " + row.Cells[0].Text);
                     return result.Concat(seen).ToArray();

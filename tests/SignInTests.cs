@@ -308,12 +308,7 @@ namespace Ralvobex.Tests
                     nodes.Single(n => n.ZgType == DalveNia.Enums.NodeType.Contact), nodes.Single(n => n.ZgType == DalveNia.Enums.NodeType.Group), false });
                 List<string> result = new List<string> { Groups(form) };
 
-                FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
-                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.LoginPanel, 30);
-                Pump(() => false, 1);
-                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
-                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
-                Pump(() => false, 1);
+                SignOutAndIn(form);
                 result.Add(Groups(form));
 
                 // Out of the group with the tree's menu, then copied into a second group (the
@@ -618,6 +613,17 @@ namespace Ralvobex.Tests
                 Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || (form.LoginStatus == Enums.LoginPanelStatus.LoginPanel && seen.Count > 0), 40);
                 Pump(() => false, 1);
                 return form;
+            }
+
+            // Signs out and in again from the File menu.
+            protected static void SignOutAndIn(MDI form)
+            {
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Logout").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.LoginPanel, 30);
+                Pump(() => false, 1);
+                FileMenuItem(form, "Main_Menu_File_LoginLogout_Login").PerformClick();
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel, 30);
+                Pump(() => false, 1);
             }
 
             protected static ToolStripItem FileMenuItem(MDI form, string key)

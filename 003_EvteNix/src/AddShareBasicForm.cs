@@ -442,8 +442,7 @@ namespace EvteNix
 						SendMessage();
 
 						// The confirmation step is shown only when the saved user has e-mail
-						// confirmation turned on. Otherwise the form
-						// closes as cancelled.
+						// confirmation turned on. Otherwise the form closes as cancelled.
 						if (EvteNix.Global.SingleInstance.GetRalvobexSetting().SavedUser.IsEmailConfirm)
 						{
 							pnlBody.CurrentWizardStep = MelroRen.RalvobexPanels.BasicShare.BasicShareWizard.WizardStep.ConfirmEmail;

@@ -124,6 +124,7 @@ namespace EvteNix
 
                 foreach (WebTemplatePage page in templateNode.pages)
                 {
+                    List<PageOptionSettings> keptPage = kept == null ? null : (List<PageOptionSettings>)kept[page.name];
                     WebTemplatePageOption[] pages = ws.GetWebTemplatePageDetails(this.templateNode.templateNodeName, page.name, local.getCurrentLanguage().ToLower());
                     if (pages.Length > 0)
                     {
@@ -139,8 +140,8 @@ namespace EvteNix
                             // Add an unpopulated copy of the template property to settings.
                             optList.Add(new PageOptionSettings());
                             optList[i].LoadFrom(pages[i]);
-                            if (kept != null && kept[page.name] != null && ((List<PageOptionSettings>)kept[page.name]).Count > i)
-                                optList[i].sValue = ((List<PageOptionSettings>)kept[page.name])[i].sValue;
+                            if (keptPage != null && keptPage.Count > i)
+                                optList[i].sValue = keptPage[i].sValue;
 
                             if (pages[i].orderNo > 0)
                             {
