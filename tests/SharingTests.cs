@@ -185,8 +185,15 @@ namespace Ralvobex.Tests
                         return null;
                     }))
                     {
-                        typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Panel(form, -1),
-                            new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                        // As Mono drops a file drag: on the control under a row alone, allowing Copy only, if
+                        // that control takes drops and its DragEnter accepts with an allowed effect.
+                        ListView list = All(Panel(form, -1)).OfType<ListView>().Single();
+                        DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                        Assert.True(list.AllowDrop);
+                        Action<string> raise = step => typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { drop });
+                        raise("OnDragEnter");
+                        Assert.Equal(DragDropEffects.Copy, drop.Effect);
+                        raise("OnDragDrop");
                         Pump(() => stored().Length == files.Length && Rows(form, -1).Count(r => files.Contains(((ShareItemInfo)r.Tag).LocalPath)) == files.Length, 20);
                         note();
                         if (then == null) return result.ToArray();

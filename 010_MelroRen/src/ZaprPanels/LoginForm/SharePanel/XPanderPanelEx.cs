@@ -45,6 +45,9 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
             this.AllowDrop = true; //允许XPanderPanel拖放
             this.DragEnter += new DragEventHandler(XPanderPanelEx_DragEnter);
             this.DragDrop += new DragEventHandler(XPanderPanelEx_DragDrop);
+            // Mono hands a drop only to the control under the pointer, so the group panel's
+            // controls, which cover this panel, take drops for it.
+            AcceptDrops(gsp);
             
         }
 
@@ -104,14 +107,25 @@ namespace MelroRen.ZaprPanels.LoginForm.SharePanel
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                // Without an effect other than None here, Windows refuses the drop and DragDrop
-                // never fires.
-                e.Effect = DragDropEffects.Move;
+                // Without an effect that the source allows here, the drop is refused and DragDrop
+                // never fires. Mono allows only Copy from a file drag.
+                e.Effect = (e.AllowedEffect & DragDropEffects.Move) != 0 ? DragDropEffects.Move : DragDropEffects.Copy;
             }
             else
             {
                 e.Effect = DragDropEffects.None;
             }            
+        }
+
+        private void AcceptDrops(Control control)
+        {
+            control.AllowDrop = true;
+            control.DragEnter += new DragEventHandler(XPanderPanelEx_DragEnter);
+            control.DragDrop += new DragEventHandler(XPanderPanelEx_DragDrop);
+            foreach (Control child in control.Controls)
+            {
+                AcceptDrops(child);
+            }
         }
 
 	   #endregion
