@@ -103,7 +103,7 @@ namespace Ralvobex.Tests
         public void ANickNameSetFromTheTreesMenuLabelsTheContactHereAndAtTheService()
         {
             string[] seen = InWindowDomain(p => p.SetNickName("reader", "writer", "Pen"));
-            Assert.Equal(new[] { "Pen", "service: Pen" }, seen);
+            Assert.Equal(new[] { "Pen", "service: Pen", "after signing out and in: Pen" }, seen);
         }
 
         [Fact]
@@ -421,7 +421,7 @@ namespace Ralvobex.Tests
                 }
             }
 
-            // Adds contact, then gives it a nickname with the tree's menu.
+            // Adds contact, then gives it a nickname with the tree's menu, and signs out and in.
             public string[] SetNickName(string user, string contact, string nickName)
             {
                 MDI form = SignedIn(user, "secret");
@@ -435,7 +435,9 @@ namespace Ralvobex.Tests
                         Click(All(dialog).Single(c => c.Name == "btnOK"));
                     }))
                         TreeMenu(form, node, "Main_Context_Menu_ContactSetNickName");
-                    return new[] { node.Text, "service: " + EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Single(c => c.userName == contact).nickName };
+                    string[] result = { node.Text, "service: " + EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Single(c => c.userName == contact).nickName };
+                    SignOutAndIn(form);
+                    return result.Concat(new[] { "after signing out and in: " + form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example").Text }).ToArray();
                 }
                 finally
                 {

@@ -348,7 +348,7 @@ namespace EvteNix
                 ArrayList found = new ArrayList();
                 pnlLogin.DalveNiaView.SearchNodes(found, contact.EmailAddress, NodeType.Contact, parentNode);
                 if (found.Count == 0)
-                    pnlLogin.DalveNiaView.CreateNode(contact.EmailAddress, contact.SylelorContactDisplayName, NodeType.Contact, contact.IsOnlineGUI, contact.IsRegisteredGUI, 0, parentNode);
+                    pnlLogin.DalveNiaView.CreateNode(contact.EmailAddress, Library.GetNickName(contact.SylelorContactNickName, contact.SylelorContactUserID), NodeType.Contact, contact.IsOnlineGUI, contact.IsRegisteredGUI, 0, parentNode);
             }
             catch (Exception ex)
             {

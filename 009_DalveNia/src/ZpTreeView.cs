@@ -696,6 +696,9 @@ namespace DalveNia
                 this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                 this.Opacity = 0.3;
                 this.ShowInTaskbar = false;
+                // A disabled ghost takes no focus, so the tree keeps the keys held (Mono forgets
+                // them when its window loses the focus).
+                this.Enabled = false;
                 this.ResumeLayout(false);
             }
             #endregion
@@ -1038,10 +1041,11 @@ namespace DalveNia
 
                             //check if ctrl is held (copy), sets dragevent of
                             //copy as true
-                            if (e.KeyState == 8)
+                            if (e.KeyState == 8 || ModifierKeys == Keys.Control)
                             {
-                                // KeyState must equal 8 exactly. Ctrl together with Shift gives 12
-                                // and counts as a move.
+                                // Ctrl alone makes a copy: KeyState 8, or the keys held where the
+                                // drop reports none, as under Mono. Ctrl together with Shift gives
+                                // 12 and counts as a move.
                                 d.IsCopy = true;
                             }
                             else
