@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DalveNia;
 using MelroRen.General;
@@ -27,27 +26,6 @@ namespace Ralvobex.Tests
         class DroppableTree : ZpTreeView
         {
             public void Drop(DragEventArgs e) { OnDragDrop(e); }
-        }
-
-        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
-        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
-        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool down, UIntPtr delay);
-
-        // Presses or releases Ctrl on the display's keyboard (XTest) with the pointer at a screen point,
-        // and lets the program see it.
-        static void Ctrl(bool down, Point at)
-        {
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
-            XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)0xffe3), down, UIntPtr.Zero);
-            XCloseDisplay(display);
-            for (int i = 0; i < 100 && (Control.ModifierKeys == Keys.Control) != down; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
 
         static Bitmap Filled(Color color)
@@ -151,9 +129,9 @@ namespace Ralvobex.Tests
                 friends.Expand();
                 Point target = tree.PointToScreen(new Point(friends.Bounds.X + 2, friends.Bounds.Y + 2));
                 // Dropped as Mono reports it, KeyState 0, with Ctrl held: a copy; without: a move.
-                Ctrl(true, target);
+                TestEnvironment.Ctrl(true, target);
                 tree.Drop(new DragEventArgs(new DataObject(typeof(ZgNode).FullName, ann), 0, target.X, target.Y, DragDropEffects.Move, DragDropEffects.Move));
-                Ctrl(false, target);
+                TestEnvironment.Ctrl(false, target);
                 Assert.Same(ann, dropped.SourceNode);
                 Assert.Same(friends, dropped.TargetNode);
                 Assert.True(dropped.IsCopy);

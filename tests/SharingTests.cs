@@ -174,13 +174,22 @@ namespace Ralvobex.Tests
                         result.Add("stored " + stored().Length);
                     };
                     sayYes = true;
+                    int clicks = 0;
                     using (Drive(form, dialog =>
                     {
                         if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
+                        // With the mouse: the URL box (which opens the link where an opener takes it),
+                        // then OK; a dialog that the mouse no longer reaches is closed unedited.
                         if (dialog is AddShareAdvanceForm && dialog.Visible) return () =>
                         {
-                            All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().Single().Title = "Edited notes";
-                            Click(All(dialog).Single(c => c.Name == "btnOK"));
+                            int step = clicks++;
+                            if (step == 0)
+                            {
+                                All(dialog).OfType<MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel.LinkInfoPanel>().Single().Title = "Edited notes";
+                                TestEnvironment.ClickAt(All(dialog).Single(c => c.Name == "tbxURL"));
+                            }
+                            else if (step == 1) TestEnvironment.ClickAt(All(dialog).Single(c => c.Name == "btnOK"));
+                            else if (step == 20) dialog.Close();
                         };
                         return null;
                     }))

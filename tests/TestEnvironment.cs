@@ -1,5 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using Ralvobex.ContentSharing.Localization;
 using Sylelor.ContentSharing.Common;
 
@@ -25,6 +28,44 @@ namespace Ralvobex.Tests
             Directory.CreateDirectory(AppData);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", AppData);
             File.WriteAllText(SettingsPath, "not a settings blob");
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool down, UIntPtr delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool down, UIntPtr delay);
+
+        // The display's own mouse and keyboard (XTest): the pointer goes to a screen point, then
+        // input runs on the display; the program sees it when its messages are pumped.
+        static void Input(Point at, Action<IntPtr> input)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
+            input(display);
+            XCloseDisplay(display);
+        }
+
+        /// <summary>Presses or releases Ctrl with the pointer at a screen point, until the program sees it.</summary>
+        public static void Ctrl(bool down, Point at)
+        {
+            Input(at, display => XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)0xffe3), down, UIntPtr.Zero));
+            for (int i = 0; i < 100 && (Control.ModifierKeys == Keys.Control) != down; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Clicks the left button at the middle of a control, as the user's mouse does.</summary>
+        public static void ClickAt(Control control)
+        {
+            Input(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), display =>
+            {
+                XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
+                XTestFakeButtonEvent(display, 1, false, UIntPtr.Zero);
+            });
         }
 
         public static Ralvobex.ContentSharing.XmlDB.ZaprXmlDB XmlDB()

@@ -93,7 +93,7 @@ namespace EvteNix {
 
 		private void tsmniView_WindowsExplorer_Click( object sender, EventArgs e ) {
 			string strPath = System.Environment.GetFolderPath( Environment.SpecialFolder.Personal );
-			System.Diagnostics.Process.Start( strPath );
+			GoToPage( strPath );
 		}
 
 		private void tsmniFile_NewShare_Click( object sender, EventArgs e ) {

@@ -659,7 +659,14 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
                 if (Uri.TryCreate(tbxURL.Text, UriKind.Absolute, out uri)
                     && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
                 {
-                    Process.Start(tbxURL.Text);
+                    try
+                    {
+                        Process.Start(tbxURL.Text);
+                    }
+                    catch (Exception ex)
+                    {
+                        TraceLog.WriteToExceptionLog("LinkInfoPanel-tbxURL_MouseClick: " + tbxURL.Text + " : " + ex.Message);
+                    }
                 }
             }
         }
