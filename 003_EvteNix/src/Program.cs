@@ -194,9 +194,12 @@ namespace EvteNix
             protected override void OnStartupNextInstance(Microsoft.VisualBasic.ApplicationServices.StartupNextInstanceEventArgs eventArgs)
             {
                 base.OnStartupNextInstance(eventArgs);
-                this.MainForm.Activate();
                 this.MainForm.WindowState = FormWindowState.Normal;
                 this.MainForm.Visible = true;
+                // Activated once shown: a window hidden by "start minimised" reports Normal, and
+                // under Mono only the activation of the shown window brings it back from the
+                // window manager's iconified state.
+                this.MainForm.Activate();
 
             }
 
