@@ -428,7 +428,9 @@ namespace Ralvobex.Tests
                 try
                 {
                     AddContactFromPanel(form, contact);
-                    DalveNia.ZgNode node = form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example");
+                    // The tree builds the contact's node again at sign-in, so it is looked up each time.
+                    Func<DalveNia.ZgNode> contactNode = () => form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example");
+                    DalveNia.ZgNode node = contactNode();
                     using (WhenOpen<SetNickNameForm>(dialog =>
                     {
                         All(dialog).OfType<TextBox>().Single().Text = nickName;
@@ -437,7 +439,7 @@ namespace Ralvobex.Tests
                         TreeMenu(form, node, "Main_Context_Menu_ContactSetNickName");
                     string[] result = { node.Text, "service: " + EvteNix.Global.SingleInstance.GetZWSInstance().GetContacts(form._UserInstanceInfo.ZWSUserRecordID).Single(c => c.userName == contact).nickName };
                     SignOutAndIn(form);
-                    return result.Concat(new[] { "after signing out and in: " + form.pnlLogin.DalveNiaView.Nodes.OfType<DalveNia.ZgNode>().Single(n => n.ZgID == contact + "@mail.example").Text }).ToArray();
+                    return result.Concat(new[] { "after signing out and in: " + contactNode().Text }).ToArray();
                 }
                 finally
                 {
