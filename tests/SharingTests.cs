@@ -207,7 +207,7 @@ namespace Ralvobex.Tests
                         note();
                         if (then == null) return result.ToArray();
 
-                        All(Panel(form, -1)).OfType<ListView>().Single().Items.Cast<ListViewItem>().First(i => files.Contains(((ShareItemInfo)((Row)i.Tag).Tag).LocalPath)).Selected = true;
+                        list.Items.Cast<ListViewItem>().First(i => files.Contains(((ShareItemInfo)((Row)i.Tag).Tag).LocalPath)).Selected = true;
                         MelroRen.ZaprPanels.LoginForm.SharePanel.ToolPanel tools = form.pnlLogin.pnlShareInfo.pnlToolFrm;
                         if (then == "my shared stuff")
                         {
