@@ -92,8 +92,8 @@ namespace Ralvobex.Tests
         {
             local.init(null);
             string[] seen = TestEnvironment.InOwnDomain<MainWindowProbe>("main window", probe => probe.OpenAndExit());
-            Assert.Equal(new[] { "visible", local.getString("Form", "Main_Menu_File"), "menus 4", "login panel", "user name box", "tree",
-                Enums.LoginPanelStatus.LoginPanel.ToString(), "launch form closed", "closed" }, seen);
+            Assert.Equal(new[] { "visible", local.getString("Form", "Main_Menu_File"), "menus 4", "login panel", "user name box", "no user part",
+                "New Share disabled", "tree", Enums.LoginPanelStatus.LoginPanel.ToString(), "launch form closed", "closed" }, seen);
         }
 
         public class MainWindowProbe : MarshalByRefObject
@@ -115,6 +115,8 @@ namespace Ralvobex.Tests
                     "menus " + menu.Items.Count,
                     form.pnlLogin.Visible ? "login panel" : "no login panel",
                     form.pnlLogin.TextBoxUserName.Visible ? "user name box" : "no user name box",
+                    form.pnlLogin.PanelUser.Visible ? "user part" : "no user part",
+                    form.tsmniFile_NewShare.Enabled ? "New Share enabled" : "New Share disabled",
                     form.pnlLogin.DalveNiaView != null ? "tree" : "no tree",
                     form.LoginStatus.ToString(),
                     Application.OpenForms.Cast<Form>().Any(f => f is ZaprLaunchForm) ? "launch form open" : "launch form closed"

@@ -358,6 +358,7 @@ namespace EvteNix
         /// </summary>        
         private void MDI_Load(object sender, EventArgs e)
         {
+            LoginStatus = SolveRen.Global.Enums.LoginPanelStatus.LoginPanel;
             //Auto Login
             if (pnlLogin.IsAutoLogin)
             {
