@@ -458,7 +458,7 @@ namespace Ralvobex.Tests
                 MDI form = new MDI();
                 form.Show();
                 AnswerDialogs();
-                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || seen.Count > 1, 40);
+                Pump(() => form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel || seen.Any(s => s.StartsWith("message ")), 40);
                 string[] result = { form.LoginStatus == Enums.LoginPanelStatus.ScrollPanel ? "signed in" : "not signed in", form.pnlLogin.DisplayName };
                 Shut(form);
                 return result;

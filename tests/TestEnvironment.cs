@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Ralvobex.ContentSharing.Localization;
@@ -92,12 +93,29 @@ namespace Ralvobex.Tests
             {
                 return run((TProbe)domain.CreateInstanceAndUnwrap(typeof(TProbe).Assembly.FullName, typeof(TProbe).FullName));
             }
+            catch
+            {
+                // A probe that threw skipped its Shut: the program's windows are shut here, in
+                // the domain, as a thread of theirs may wait on them and keep the run alive.
+                domain.DoCallBack(ShutOpenWindows);
+                throw;
+            }
             finally
             {
                 // A thread of the window's that sits in a blocking call would hold the unload.
                 System.Threading.Thread unload = new System.Threading.Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
                 unload.Start();
                 unload.Join(20000);
+            }
+        }
+
+        static void ShutOpenWindows()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+            {
+                if (form is EvteNix.MDI) ((EvteNix.MDI)form).ShutdownZapr();
+                Application.DoEvents();
+                if (!form.IsDisposed) form.Dispose();
             }
         }
 

@@ -137,6 +137,9 @@ namespace RemoteServices
         static void Reply(HttpListenerContext ctx, int status, string type, byte[] bytes)
         {
             ctx.Response.KeepAlive = false;
+            // The program sends here as to its proxy, and Mono reads this header, not Connection,
+            // to know that a proxy's connection ends; else it sends again on the closing one.
+            ctx.Response.Headers["Proxy-Connection"] = "close";
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = type;
             ctx.Response.ContentLength64 = bytes.Length;
