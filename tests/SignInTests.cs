@@ -202,13 +202,9 @@ namespace Ralvobex.Tests
                 Click(All(dialog).Single(c => c.Name == "btnAddGroup"));
             }
 
-            // Ends the program as Exit does; a window that the close left undisposed is
-            // disposed, as its finalizers would otherwise run when the domain unloads.
             protected static void Shut(MDI form)
             {
-                form.ShutdownZapr();
-                Application.DoEvents();
-                if (!form.IsDisposed) form.Dispose();
+                TestEnvironment.Shut(form);
             }
 
             protected static void Pump(Func<bool> until, int seconds)

@@ -111,12 +111,18 @@ namespace Ralvobex.Tests
 
         static void ShutOpenWindows()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToArray())
-            {
-                if (form is EvteNix.MDI) ((EvteNix.MDI)form).ShutdownZapr();
-                Application.DoEvents();
-                if (!form.IsDisposed) form.Dispose();
-            }
+            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToArray()) Shut(form);
+        }
+
+        /// <summary>
+        /// Ends the program as Exit does; a window that the close left undisposed is disposed, as
+        /// its finalizers would otherwise run when the domain unloads.
+        /// </summary>
+        public static void Shut(Form form)
+        {
+            if (form is EvteNix.MDI) ((EvteNix.MDI)form).ShutdownZapr();
+            Application.DoEvents();
+            if (!form.IsDisposed) form.Dispose();
         }
 
         static Sylelor.ContentSharing.Shell.AppShell shell;
