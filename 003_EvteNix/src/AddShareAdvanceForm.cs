@@ -536,7 +536,10 @@ namespace EvteNix
                             // Looks up the contact's nickname in the local client table by email
                             // address.
                             zgClient = ds.DsSylelor1.ZgClientTable.FindByUserEmail(obj.EmailAddress);   
-                            obj.SylelorContactNickName = zgClient.NickName;
+                            if (zgClient != null)
+                            {
+                                obj.SylelorContactNickName = zgClient.NickName;
+                            }
                             
 
                             // Both hashtables are case-insensitive. A duplicate user ID or email
@@ -669,7 +672,10 @@ namespace EvteNix
             obj.IsSelected = true;
             foreach (ObjectContact objContact in obj.Contacts)
             {
-                objContact.EmailSelectedByGroups.Add(obj.GroupID);
+                if (objContact != null)
+                {
+                    objContact.EmailSelectedByGroups.Add(obj.GroupID);
+                }
             }
         }
 
@@ -1368,9 +1374,9 @@ namespace EvteNix
                         strbLinks.Append(",");
                         strbPasswords.Append(panel.Password);
                         strbPasswords.Append("\n");
-                        // Each panel overwrites isSecure, so the last panel decides whether the
-                        // password list is included for all links.
-                        isSecure = panel.IsSecure;
+                        // isSecure stays set once any panel is secured, so the password list is
+                        // included for all links when at least one link is protected.
+                        isSecure = isSecure || panel.IsSecure;
 
                     }
                 }
