@@ -30,7 +30,17 @@ namespace EvteNix.Classes.Networking
         {
             // Pushes the next tick far away so a slow check cannot overlap with itself on another
             // pool thread.
-            _ThreadTimer.Change(4000000000u, 4000000000u);
+            Timer timer = _ThreadTimer;
+            if (timer == null)
+                return;
+            try
+            {
+                timer.Change(4000000000u, 4000000000u);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
             NetworkInformationCatcher NetworkInformation = new NetworkInformationCatcher();
             bool bIsInternetConnected = NetworkInformation.GetInternetConnectionStatus();
 
@@ -50,7 +60,13 @@ namespace EvteNix.Classes.Networking
             Library.IsInternetConnected = bIsInternetConnected;
 
             // After the first check the period moves from 2 to 20 seconds.
-            _ThreadTimer.Change(20000, 20000);
+            try
+            {
+                timer.Change(20000, 20000);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
             _IsFirstTime = false;
         }
 
