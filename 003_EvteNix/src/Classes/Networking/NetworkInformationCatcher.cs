@@ -230,8 +230,8 @@ namespace EvteNix.Classes.Networking
         }
 
         /// <summary>
-        /// Like GetIPAddress but keeps every qualifying adapter with no speed ranking and no IPv4
-        /// filtering, so the last gateway and address of any family are stored. Returns null rather
+        /// Like GetIPAddress but keeps every qualifying adapter with no speed ranking; only the last
+        /// IPv4 gateway and address are stored. Returns null rather
         /// than an empty list when none qualifies.
         /// </summary>
         private ArrayList GetIPAddresses()
@@ -254,14 +254,15 @@ namespace EvteNix.Classes.Networking
                         foreach (GatewayIPAddressInformation gatewayip in adapter.GetIPProperties().GatewayAddresses)
                         {
                             if (gatewayip.Address == null || gatewayip.Address.ToString().Length == 0) useThis = false;
-                            else ipInfo.GateWay = gatewayip.Address.ToString();
+                            else if (gatewayip.Address.AddressFamily == AddressFamily.InterNetwork)
+                                ipInfo.GateWay = gatewayip.Address.ToString();
                         }
 
                         foreach (UnicastIPAddressInformation ip in adapter.GetIPProperties().UnicastAddresses)
                         {
                             if (ip.Address == null || ip.Address.ToString().Length == 0 || ip.IPv4Mask == null || ip.IPv4Mask.ToString().Length == 0)
                                 useThis = false;
-                            else
+                            else if (ip.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
                                 ipInfo.IPAddress = ip.Address.ToString();
                                 ipInfo.Mask = ip.IPv4Mask.ToString();
