@@ -95,7 +95,7 @@ namespace EvteNix.Classes.PWS
                 Handler_SylelorPing m_RemoteCaller = new Handler_SylelorPing(pingRequest.SendSms);
                 // Counted before BeginInvoke so KeepContactLife sees the ping as pending even if
                 // it finishes at once; EndInvoke_SylelorPing takes it back off.
-                _SylelorPingThreadCount += 1;
+                Interlocked.Increment(ref _SylelorPingThreadCount);
                 // SendSms runs on a thread-pool thread, and this method returns without waiting
                 // for the reply.
                 m_RemoteCaller.BeginInvoke(new AsyncCallback(EndInvoke_SylelorPing), null);
@@ -118,7 +118,7 @@ namespace EvteNix.Classes.PWS
                 if (async_result.AsyncDelegate is Handler_SylelorPing)
                 {
                     ((Handler_SylelorPing)(async_result.AsyncDelegate)).EndInvoke(result);
-                    _SylelorPingThreadCount -= 1;
+                    Interlocked.Decrement(ref _SylelorPingThreadCount);
                 }
             }
             catch (Exception ex)
@@ -138,7 +138,7 @@ namespace EvteNix.Classes.PWS
                 Handler_SylelorDie m_RemoteCaller = new Handler_SylelorDie(dieRequest.SendSms);
                 // Same counting scheme as the ping path; NotifyLogout's result is read through
                 // IsSendDiePingFinished.
-                _SylelorDieThreadCount += 1;
+                Interlocked.Increment(ref _SylelorDieThreadCount);
                 m_RemoteCaller.BeginInvoke(new AsyncCallback(EndInvoke_SylelorDie), null);
                 System.Threading.Thread.Sleep(10);
             }
@@ -156,7 +156,7 @@ namespace EvteNix.Classes.PWS
                 if (async_result.AsyncDelegate is Handler_SylelorDie)
                 {
                     ((Handler_SylelorDie)(async_result.AsyncDelegate)).EndInvoke(result);
-                    _SylelorDieThreadCount -= 1;
+                    Interlocked.Decrement(ref _SylelorDieThreadCount);
                 }
             }
             catch (Exception ex)
