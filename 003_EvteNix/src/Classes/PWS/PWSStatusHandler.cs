@@ -709,10 +709,14 @@ namespace EvteNix.Classes.PWS
                                 }
                             }
                         }
-                        else if (PWSReConnectStatus == PWSStatus.None)
+                        else
                         {
-                            _MainForm.LoginStatus = LoginPanelStatus.LogOut;
-                            PWSStatus = PWSStatus.Off;
+                            if (PWSReConnectStatus == PWSStatus.None)
+                            {
+                                _MainForm.LoginStatus = LoginPanelStatus.LogOut;
+                                PWSStatus = PWSStatus.Off;
+                            }
+                            isRecconected = true;
                         }
                     }
                     #endregion
@@ -727,6 +731,7 @@ namespace EvteNix.Classes.PWS
                     Thread.Sleep(REFRESH_PERIOD);
                 }
             }
+            isInReconnection2RCS = false;
         }
       
         private void Delegate_GUIStartupFailed(string errMessage, int socketErrorCode)
