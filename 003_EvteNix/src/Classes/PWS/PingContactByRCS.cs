@@ -48,9 +48,10 @@ namespace EvteNix.Classes.PWS
                 System.Net.IPAddress ipAdd = System.Net.IPAddress.Parse(ContactRcsIp);
                 System.Net.IPEndPoint remoteEP = new System.Net.IPEndPoint(ipAdd, 80);
                 con = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-                // Only sends are bounded at 100 ms; Connect and Receive have no timeout set here
-                // and can block the caller.
+                // Sends are bounded at 100 ms and receives at the ping timeout; Connect has no
+                // timeout set here and can block the caller.
                 con.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.SendTimeout, 100);
+                con.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReceiveTimeout, Sylelor.ContentSharing.Common.Library.PINGTimeOut);
                 con.Connect(remoteEP);
                 // The request is null-terminated, e.g. share "abc" is sent as "ZAPRGET abc\0".
                 byte[] sendData = System.Text.UTF8Encoding.UTF8.GetBytes("ZAPRGET " + ps + "\0");
