@@ -151,6 +151,11 @@ namespace EvteNix.Classes
                     {
                         LoginAfterPWSLaunch();
                     }
+                    else
+                    {
+                        _MainForm._MessageController.CallMessage(Enums.LoginMessage.None, null);
+                        _MainForm.LoginStatus = LoginPanelStatus.Idle;
+                    }
                 }
                 else
                 {
@@ -237,6 +242,11 @@ namespace EvteNix.Classes
                         if (_MainForm.Obj_PWSStatusHandler.PWSStatus == Enums.PWSStatus.On)
                         {
                             _MainForm.LoginFinalising();
+                        }
+                        else
+                        {
+                            _MainForm._MessageController.CallMessage(Enums.LoginMessage.None, null);
+                            _MainForm.LoginStatus = LoginPanelStatus.Idle;
                         }
                     }
                     else
