@@ -145,8 +145,6 @@ namespace EvteNix.Classes.ZWS
                 ZaprRuntimeInfo zri = ZaprRuntimeInfo.GetInstance();
                 long recentPageView = zri.stat.RecentPageView;
                 long recentDownload = zri.stat.RecentDownload;
-                // the page view and download counters would accumulate across sessions, so they are reset on logout
-                zri.stat.resetCount();
                
                 UploadAllShareInfo(_MainForm._ObjZaprSettings.DeviceID, _MainForm._UserInstanceInfo.ZWSUserRecordID, _MainForm._UserInstanceInfo.UserName);
                 Ralvobex.ContentSharing.XmlDB.ZaprXmlDB mydb = Ralvobex.ContentSharing.XmlDB.ZaprXmlDB.GetInstance();
@@ -160,7 +158,12 @@ namespace EvteNix.Classes.ZWS
                     _TryZWSCounter++;
 			        LogoutZWS();
 				}
-                else _TryZWSCounter = 0;
+                else
+                {
+                    _TryZWSCounter = 0;
+                    // the page view and download counters would accumulate across sessions, so they are reset on logout
+                    zri.stat.resetCount();
+                }
             }
             catch (Exception ex)
             {
