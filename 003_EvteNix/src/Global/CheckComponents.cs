@@ -17,9 +17,9 @@ namespace EvteNix.Global {
 		/// </summary>
 		public static bool IsComponentsMatched() {
 			string exePath;
-			// Paths resolve against the working directory, so the result depends on where the
-			// process was started from.
-			exePath = Environment.CurrentDirectory;
+			// Paths resolve against the application's base folder, so the result does not depend
+			// on where the process was started from.
+			exePath = AppDomain.CurrentDomain.BaseDirectory;
 
 			string libraryDLL = Path.Combine(exePath, "SylelorLibraryDLL.dll");
 			if(File.Exists(libraryDLL) == false) {
