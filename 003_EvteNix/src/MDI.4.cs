@@ -393,11 +393,11 @@ namespace EvteNix {
 						int k = theEntry.Name.LastIndexOf( "/" );
 						int i;
 						string _Page = theEntry.Name.Substring( k + 1 );
-						string _Template = theEntry.Name.Remove( k );
+						string _Template = k < 0 ? "" : theEntry.Name.Remove( k );
 
 						//Remove . HTML
 						i = _Page.LastIndexOf( "." );
-						_Page = _Page.Remove( i );
+						if( i >= 0 ) _Page = _Page.Remove( i );
 
 						//Remove Template path
 						k = _Template.LastIndexOf( "/" );
