@@ -212,8 +212,8 @@ namespace EvteNix
                 LoadLocalDBObject();
 
 
-                // The working directory of the process, which is stored as the physical path.
-                string executionPath = System.Environment.CurrentDirectory;
+                // The directory of the executable, which is stored as the physical path.
+                string executionPath = System.Windows.Forms.Application.StartupPath;
                 _AppShell.SetPropertyValue(Library.SylelorPhysicalPath, executionPath);
 
                 LoadSavedUserLoginInfo();
