@@ -508,16 +508,15 @@ namespace EvteNix {
         /// <param name="AppPath"></param>
         /// <returns></returns>
         private bool GetApplicationStartup(string AppName, string AppPath) {
-            // Reads the machine-wide Run key, not the per-user one; opening it writable can be
-            // refused for a non-elevated user, and any exception lands in the catch and reports
-            // false.
+            // Reads the machine-wide Run key, not the per-user one; it is opened read-only, and
+            // any exception lands in the catch and reports false.
             Microsoft.Win32.RegistryKey HKLM = Microsoft.Win32.Registry.LocalMachine;
             if (HKLM == null)
                 return false;
 
             try {
                 string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
-                Microsoft.Win32.RegistryKey hkSetUp = HKLM.OpenSubKey(run, true);
+                Microsoft.Win32.RegistryKey hkSetUp = HKLM.OpenSubKey(run, false);
 
                 if (hkSetUp == null) {
                     return false;
