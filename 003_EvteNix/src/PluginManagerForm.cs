@@ -117,7 +117,7 @@ namespace EvteNix
 
         /// <summary>
         /// Asks the plugin's panel to write its values into a new config, then stores the
-        /// serialized form in the user's existing record. Failures are swallowed, so Apply and OK
+        /// serialized form in the user's record, creating it first if missing. Failures are swallowed, so Apply and OK
         /// proceed silently.
         /// </summary>
         private void SavePluginConfig(RalvobexPlugin plugin)
@@ -131,6 +131,15 @@ namespace EvteNix
 
                 ZaprXmlDB doc = ZaprXmlDB.GetInstance();
                 PluginInfo pluginInfo = doc.Plugin_Info(plugin.FileName, _UserInfo.ZWSUserRecordID);
+
+                if (pluginInfo == null)
+                {
+                    pluginInfo = PluginRecord(plugin);
+                    pluginInfo.InstallDateTime = System.DateTime.Now;
+                    pluginInfo.Config = "";
+
+                    doc.Plugin_New(pluginInfo);
+                }
 
                 pluginInfo.Config = config.Serialize();
                 doc.Plugin_UpdateConfig(pluginInfo);
@@ -300,6 +309,31 @@ namespace EvteNix
             this.DialogResult = DialogResult.OK;
         }
 
+        /// <summary>
+        /// The plug-in's details and on/off state as a record of the current user.
+        /// </summary>
+        private PluginInfo PluginRecord(RalvobexPlugin plugin)
+        {
+            PluginInfo pluginInfo = new PluginInfo();
+
+            pluginInfo.FileName = plugin.FileName;
+            pluginInfo.UserID = _UserInfo.ZWSUserRecordID;
+            pluginInfo.Name = plugin.Plugin.Name;
+            pluginInfo.Description = plugin.Plugin.Description;
+            pluginInfo.Version = plugin.Plugin.Version;
+            pluginInfo.Author = plugin.Plugin.Author;
+            if (plugin.Signature != null && !String.IsNullOrEmpty(plugin.Signature.HomePage))
+            {
+                pluginInfo.Url = plugin.Signature.HomePage;
+            }
+            else
+            {
+                pluginInfo.Url = "";
+            }
+            pluginInfo.Enable = plugin.Enable;
+            return pluginInfo;
+        }
+
         private void lvPlugin_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             if (e.Item != null)
@@ -310,23 +344,7 @@ namespace EvteNix
                 ZaprXmlDB doc = ZaprXmlDB.GetInstance();
                 // A full record is built from the plugin's metadata and keyed by file name and
                 // user, so the on/off state is stored per user.
-                PluginInfo pluginInfo = new PluginInfo();
-
-                pluginInfo.FileName = plugin.FileName;
-                pluginInfo.UserID = _UserInfo.ZWSUserRecordID;
-                pluginInfo.Name = plugin.Plugin.Name;
-                pluginInfo.Description = plugin.Plugin.Description;
-                pluginInfo.Version = plugin.Plugin.Version;
-                pluginInfo.Author = plugin.Plugin.Author;
-                if (plugin.Signature != null && !String.IsNullOrEmpty(plugin.Signature.HomePage))
-                {
-                    pluginInfo.Url = plugin.Signature.HomePage;
-                }
-                else
-                {
-                    pluginInfo.Url = "";
-                }
-                pluginInfo.Enable = plugin.Enable;
+                PluginInfo pluginInfo = PluginRecord(plugin);
 
                 doc.Plugin_Modify(pluginInfo);
 
