@@ -116,7 +116,6 @@ namespace EvteNix
                                         newContactNoGroup.Checked = true;
                                     }
                                     newContactNoGroup.NodeFont = _FontZGNode;
-                                    objContact.IsEmailSelected = false;
                                 }
                                 catch (Exception exContact)
                                 {
@@ -151,7 +150,6 @@ namespace EvteNix
                                     newContact.Checked = true;
                                 }
                                 newContact.NodeFont = _FontZGNode;
-                                objectContact.IsEmailSelected = false;
                             }
                             catch (Exception ex)
                             {
@@ -205,6 +203,11 @@ namespace EvteNix
         {
             try
             {
+                foreach (ObjectContact contactToClear in _TableContacts.Values)
+                {
+                    contactToClear.IsEmailSelected = false;
+                }
+
                 foreach (ZgContactNode node in zptrvContactView.Nodes)
                 {
                     try
