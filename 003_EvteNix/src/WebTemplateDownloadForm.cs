@@ -109,6 +109,10 @@ namespace EvteNix
             }
             if (iValue >= 0L)
             {
+                if (iValue > this.progressBar1.Maximum)
+                {
+                    this.progressBar1.Maximum = (int) iValue;
+                }
                 this.progressBar1.Value = (int) iValue;
             }
         }
@@ -153,7 +157,7 @@ namespace EvteNix
         {
             try
             {
-                string requestUriString = string.Format("{0}://{1}:{2}/WebService/GetWebTemplateFile.aspx?userId={3}&password={4}&templateNameKey={5}", new object[] { "http", "www.templates.example", "80", this.userID, this.password, this.sTemplateKey });
+                string requestUriString = string.Format("{0}://{1}:{2}/WebService/GetWebTemplateFile.aspx?userId={3}&password={4}&templateNameKey={5}", new object[] { "http", "www.templates.example", "80", this.userID, Uri.EscapeDataString(this.password ?? string.Empty), Uri.EscapeDataString(this.sTemplateKey ?? string.Empty) });
                 HttpWebRequest request = (HttpWebRequest) WebRequest.Create(requestUriString);
                 request.KeepAlive = false;
                 HttpWebResponse response = (HttpWebResponse) request.GetResponse();
@@ -172,19 +176,38 @@ namespace EvteNix
                 responseStream.Close();
                 response.Close();
                 this.mem.Seek(0L, SeekOrigin.Begin);
-                base.DialogResult = DialogResult.OK;
+                this.SetDownloadResult(DialogResult.OK);
             }
             catch (Exception exception)
             {
                 MessageBox.Show(exception.Message);
-                base.DialogResult = DialogResult.Cancel;
+                this.SetDownloadResult(DialogResult.Cancel);
+            }
+        }
+
+        private void SetDownloadResult(DialogResult result)
+        {
+            if (base.InvokeRequired)
+            {
+                try
+                {
+                    base.Invoke(new MethodInvoker(delegate { this.SetDownloadResult(result); }));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                return;
+            }
+            if (base.DialogResult != DialogResult.Cancel)
+            {
+                base.DialogResult = result;
             }
         }
 
         private void WebTemplateDownloadForm_Load(object sender, EventArgs e)
         {
             BeginDownloadTemplate method = new BeginDownloadTemplate(this.WebTemplateDownloadForm_DownloadPackage);
-            this.BeginInvoke(method);
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate { method(); });
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
