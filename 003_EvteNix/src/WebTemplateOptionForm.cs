@@ -546,7 +546,7 @@ namespace EvteNix
                 {
                     if (optionSettings.sName == optList[index].sName)
                     {
-                        optionSettings.sValue = optList[index].sValue;
+                        optionSettings.sValue = "true";
                         break;
                     }
                 }
