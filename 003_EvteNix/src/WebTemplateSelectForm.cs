@@ -288,7 +288,7 @@ namespace EvteNix
                         radioButton.Click += new EventHandler(cssselect_CheckedChanged);
 
                         if (!String.IsNullOrEmpty(this.selectedCssKey) &&
-                            wtNode.templateNodeId == usedWebTemplateNode.templateNodeId)//default is we has select item
+                            usedWebTemplateNode != null && wtNode.templateNodeId == usedWebTemplateNode.templateNodeId)//default is we has select item
                         {
                             if (style.StyleKey.Equals(this.selectedCssKey))
                             {
@@ -296,7 +296,7 @@ namespace EvteNix
                                 this.ChangeCss(style.StyleName);
                             }
                         }
-                        else if (style.StyleKey.Equals(styleLink.DefaultStyle.StyleKey))
+                        else if (styleLink.DefaultStyle != null && style.StyleKey.Equals(styleLink.DefaultStyle.StyleKey))
                         {
                             radioButton.Checked = true;
                         }
