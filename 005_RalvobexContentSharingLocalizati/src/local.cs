@@ -300,7 +300,7 @@ namespace Ralvobex.ContentSharing.Localization
             if (local.currentLocal == null)
             {
                 init(null);
-                return local.currentLocal.sCode;
+                return getCurrentLanguage();
             }
             else
             {
@@ -499,7 +499,7 @@ namespace Ralvobex.ContentSharing.Localization
                 if (arrStyles.Length == 5)
                 {
                     // size = double - 精度IE更高 use float
-                    float fSize = (float)double.Parse(arrStyles[2]);
+                    float fSize = (float)double.Parse(arrStyles[2], CultureInfo.InvariantCulture);
                     // style
                     FontStyle style = FontStyle.Regular;
                     // Style letters are matched anywhere in the field, case-insensitively. For
@@ -569,7 +569,7 @@ namespace Ralvobex.ContentSharing.Localization
                     // color
                     foreColor = ColorTranslator.FromHtml(arrStyles[4]);
                     // size = double - 精度IE更高 use float
-                    float fSize = (float)double.Parse(arrStyles[2]);
+                    float fSize = (float)double.Parse(arrStyles[2], CultureInfo.InvariantCulture);
                     // style
                     FontStyle style = FontStyle.Regular;
                     if (arrStyles[1].IndexOfAny(new char[] { 'b', 'B' }) != -1)
