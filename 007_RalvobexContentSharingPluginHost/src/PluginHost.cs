@@ -240,7 +240,7 @@ namespace Ralvobex.ContentSharing.PluginHost
         {
             foreach (RalvobexPlugin plugin in pluginList)
             {
-                if (plugin.EvtGroup != null)
+                if (plugin.Enable && plugin.EvtGroup != null)
                 {
                     plugin.EvtGroup.OnQuitGroup(info);
                 }
