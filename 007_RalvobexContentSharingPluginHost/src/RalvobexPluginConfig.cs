@@ -73,7 +73,7 @@ namespace Ralvobex.ContentSharing.PluginHost
 
                 foreach (DictionaryEntry itm in htConfig)
                 {
-                    items.Add(new Entry(itm.Key.ToString(), itm.Value.ToString()));
+                    items.Add(new Entry(itm.Key.ToString(), (string)itm.Value));
                 }
 
                 XmlSerializer serializer = new XmlSerializer(typeof(List<Entry>));
