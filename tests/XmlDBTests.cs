@@ -123,6 +123,7 @@ namespace Ralvobex.Tests
             Assert.False(db.Group_Join(group));
             Assert.NotNull(db.Group_IsJoined(group));
             Assert.Contains(db.Group_List(12), g => g.GroupID == 7 && g.Name == "Music");
+            Assert.DoesNotContain(db.Group_List(13), g => g.GroupID == 7);
 
             db.Group_Stat(group, 2, 5, 1);
             GroupInfo info = db.Group_Info(12, 7);
@@ -162,6 +163,7 @@ namespace Ralvobex.Tests
             Assert.Equal("1.1", read.Version);
             Assert.Equal("c2V0dGluZ3M=", read.Config);
             Assert.Contains(db.Plugin_List(13), x => x.FileName == "fanfou.dll" && x.UserID == 13);
+            Assert.DoesNotContain(db.Plugin_List(12), x => x.UserID == 13);
 
             Assert.True(db.Plugin_Remove(p));
             Assert.Null(db.Plugin_Info("fanfou.dll", 13));

@@ -951,8 +951,8 @@ namespace Ralvobex.ContentSharing.XmlDB
             try
             {
                 DataTable tbGroups = dataset.Tables[TableName.Groups];
-                // Uses an empty filter, sorted by GroupName.
-                DataRow[] arrFound = tbGroups.Select("", "GroupName ASC");
+                // Filters by UserID, sorted by GroupName.
+                DataRow[] arrFound = tbGroups.Select(string.Format("UserID={0}", userID), "GroupName ASC");
                 List<GroupInfo> arrRet = new List<GroupInfo>(arrFound.Length);
                 foreach (DataRow dr in arrFound)
                 {
@@ -1166,7 +1166,7 @@ namespace Ralvobex.ContentSharing.XmlDB
             try
             {
                 DataTable tbPlugins = dataset.Tables[TableName.Plugins];
-                DataRow[] arrFound = tbPlugins.Select();
+                DataRow[] arrFound = tbPlugins.Select(string.Format("UserID={0}", userID));
                 List<PluginInfo> arrRet = new List<PluginInfo>(arrFound.Length);
                 foreach (DataRow dr in arrFound)
                 {
