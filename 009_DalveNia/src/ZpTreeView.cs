@@ -87,7 +87,7 @@ namespace DalveNia
                 // the form height follow the image at the current drag index.
                 if (value == _formDrag.imageList1) return;
                 _formDrag.imageList1 = value;
-                if (_formDrag.imageList1.Images.Count > 0 && _formDrag.imageList1.Images[_dragImageIndex] != null)
+                if (_formDrag.imageList1 != null && _formDrag.imageList1.Images.Count > 0 && _formDrag.imageList1.Images[_dragImageIndex] != null)
                 {
                     _formDrag.pictureBox1.Image = _formDrag.imageList1.Images[_dragImageIndex];
                     _formDrag.Height = _formDrag.pictureBox1.Image.Height;
@@ -264,8 +264,8 @@ namespace DalveNia
         private TreeNode _previousNode = null;
 
         /// <summary>
-        /// This is the node passed to OnItemDrag, reselected on drag leave or Escape. OnDragEnter
-        /// clears it, and DragCancel then reports a null Node until the next item drag.
+        /// This is the node passed to OnItemDrag, reselected on drag leave or Escape, and reported
+        /// by DragCancel.
         /// </summary>
         private TreeNode _selectedNode = null;
 
@@ -951,8 +951,6 @@ namespace DalveNia
                 _previousNode.ForeColor = Color.Black;
             }
             _previousNode = null;
-            // Clears the node stored by OnItemDrag; see _selectedNode.
-            _selectedNode = null;
 
         }
 
@@ -1199,7 +1197,7 @@ namespace DalveNia
     }
 
     /// <summary>
-    /// Node is null in DragCancel once OnDragEnter has cleared the stored node.
+    /// In DragCancel, Node is the node stored by the last item drag.
     /// </summary>
     public class DragItemEventArgs : System.EventArgs
     {
