@@ -35,6 +35,7 @@ namespace MelroRen.General
 
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			this.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
 		}
 
 		#endregion
@@ -65,7 +66,7 @@ namespace MelroRen.General
 
 			// Every item with an icon shares one image size, so the text always starts just after
 			// that width.
-			System.Drawing.Size sz  = _ImageList.ImageSize;
+			System.Drawing.Size sz  = _ImageList != null ? _ImageList.ImageSize : System.Drawing.Size.Empty;
 			System.Drawing.Rectangle r = ea.Bounds;
 			try
 			{
