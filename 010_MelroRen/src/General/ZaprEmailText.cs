@@ -411,7 +411,7 @@ namespace MelroRen.General
 
 					if (contact.IsEmailSelected || contact.EmailSelectedByGroups.Count > 0)
 					{
-						if (!(Text.Contains(contact.EmailAddress + ",")))
+						if (!(("," + Text).Contains("," + contact.EmailAddress.ToLower() + ",")))
 						{
 							emailsBuilder.Append(contact.EmailAddress);
 							emailsBuilder.Append(',');
@@ -419,8 +419,8 @@ namespace MelroRen.General
 					}
 					else
 					{
-						if (Text.Contains(contact.EmailAddress + ","))
-							Text = Text.Replace(contact.EmailAddress + ",", "");
+						if (("," + Text).Contains("," + contact.EmailAddress.ToLower() + ","))
+							Text = ("," + Text).Replace("," + contact.EmailAddress.ToLower() + ",", ",").Substring(1);
 					}
 				}
 
