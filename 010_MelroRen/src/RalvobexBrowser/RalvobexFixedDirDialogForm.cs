@@ -459,7 +459,7 @@ namespace MelroRen.RalvobexBrowser
             if (itemLocation.Contains(_RootItem.Path))
                 newItem = CreateNewComboItem(_RootItem, itemLocation);
             else
-                newItem = CreateNewComboItem(_RootItem, itemLocation);
+                return;
 
             if (newItem.ImageIndex == 7)
                 newItem.ImageIndex = 6;
@@ -627,7 +627,7 @@ namespace MelroRen.RalvobexBrowser
                 // popped.
                 _IsGoBackClick = true;
                 ComboBoxExItem item = (ComboBoxExItem)_GoBackList[_GoBackList.Count - 1];
-                _GoBackList.Remove(_GoBackList[_GoBackList.Count - 1]);
+                _GoBackList.RemoveAt(_GoBackList.Count - 1);
                 ModifyCombox(((ComboBoxExItem)this.lanroroComboBox1.SelectedItem), item);
             }
         }
