@@ -64,63 +64,63 @@ namespace MelroRen.RalvobexButtons
             {
                    
                 case ButtonType.Login:
-                    if (RalvobexImageList._LoginImageList != null)
+                    if (RalvobexImageList._LoginImageList != null && ReferenceEquals(RalvobexImageList._LoginImageList, _Images))
                     {
                         RalvobexImageList._LoginImageList.Dispose();
                         RalvobexImageList._LoginImageList = null;
                     }
                     break;
                 case ButtonType.Cancel:
-                    if (RalvobexImageList._CancelImageList != null)
+                    if (RalvobexImageList._CancelImageList != null && ReferenceEquals(RalvobexImageList._CancelImageList, _Images))
                     {
                         RalvobexImageList._CancelImageList.Dispose();
                         RalvobexImageList._CancelImageList = null;
                     }
                     break;
                 case ButtonType.AddContact:
-                    if (RalvobexImageList._AddContactImageList != null)
+                    if (RalvobexImageList._AddContactImageList != null && ReferenceEquals(RalvobexImageList._AddContactImageList, _Images))
                     {
                         RalvobexImageList._AddContactImageList.Dispose();
                         RalvobexImageList._AddContactImageList = null;
                     }
                     break;
                 case ButtonType.AddShare:
-                    if (RalvobexImageList._AddShareImageList != null)
+                    if (RalvobexImageList._AddShareImageList != null && ReferenceEquals(RalvobexImageList._AddShareImageList, _Images))
                     {
                         RalvobexImageList._AddShareImageList.Dispose();
                         RalvobexImageList._AddShareImageList = null;
                     }
                     break;
                 case ButtonType.CopyURL:
-                    if (RalvobexImageList._CopyURLImageList != null)
+                    if (RalvobexImageList._CopyURLImageList != null && ReferenceEquals(RalvobexImageList._CopyURLImageList, _Images))
                     {
                         RalvobexImageList._CopyURLImageList.Dispose();
                         RalvobexImageList._CopyURLImageList = null;
                     }
                     break;
                 case ButtonType.DeleteLink:
-                    if (RalvobexImageList._DeleteLinkImageList != null)
+                    if (RalvobexImageList._DeleteLinkImageList != null && ReferenceEquals(RalvobexImageList._DeleteLinkImageList, _Images))
                     {
                         RalvobexImageList._DeleteLinkImageList.Dispose();
                         RalvobexImageList._DeleteLinkImageList = null;
                     }
                     break;
                 case ButtonType.EditLink:
-                    if (RalvobexImageList._EditLinkImageList != null)
+                    if (RalvobexImageList._EditLinkImageList != null && ReferenceEquals(RalvobexImageList._EditLinkImageList, _Images))
                     {
                         RalvobexImageList._EditLinkImageList.Dispose();
                         RalvobexImageList._EditLinkImageList = null;
                     }
                     break;
                 case ButtonType.SendNotification:
-                    if (RalvobexImageList._SendNotificationImageList != null)
+                    if (RalvobexImageList._SendNotificationImageList != null && ReferenceEquals(RalvobexImageList._SendNotificationImageList, _Images))
                     {
                         RalvobexImageList._SendNotificationImageList.Dispose();
                         RalvobexImageList._SendNotificationImageList = null;
                     }
                     break;
                 case ButtonType.NewShare:
-                    if (RalvobexImageList._NewShareImageList != null)
+                    if (RalvobexImageList._NewShareImageList != null && ReferenceEquals(RalvobexImageList._NewShareImageList, _Images))
                     {
                         RalvobexImageList._NewShareImageList.Dispose();
                         RalvobexImageList._NewShareImageList = null;
@@ -267,6 +267,8 @@ namespace MelroRen.RalvobexButtons
                 {
                     _Images = null;
                     CreateButton();
+                    if (_Images == null)
+                        return;
                 }
 
                 // Each image is stretched to the full client area, starting at the origin.
