@@ -2178,7 +2178,7 @@ namespace MelroRen.RalvobexPanels.LoginForm
 			TabPanel_SelectTab(this.btnTabHot,this.pnlHotFrm);
 
 			string url = Ralvobex.ContentSharing.Localization.local.getString("Url", "Tab_Hot");
-			if(this.webBrowser.Url.AbsoluteUri != url)
+			if(this.webBrowser.Url == null || !this.webBrowser.Url.IsAbsoluteUri || this.webBrowser.Url.AbsoluteUri != url)
 				this.webBrowser.Navigate(url);
 			else
 				this.webBrowser.Refresh();
