@@ -60,8 +60,8 @@ namespace MelroRen.ZaprButtons
         }
 
         /// <summary>
-        /// Visual state driven by the mouse. Focus is not a state here; OnPaint and
-        /// GetImageLocation read Focused directly.
+        /// Visual state driven by the mouse. Focus is not a state here; OnPaint
+        /// reads Focused directly.
         /// </summary>
         enum States
         {
@@ -273,16 +273,15 @@ namespace MelroRen.ZaprButtons
             PointF location = new PointF(num, num);
 
             Image CurrentImage = null;
-            // This choice must match the image that OnPaint actually draws. Right now it does not
-            // for a focused button in Normal state, or in MouseOver without focus, so the image's
-            // size and position can come from a different image than the one drawn.
+            // This choice must match the image that OnPaint actually draws for each state, so the
+            // image's size and position come from the image that is drawn.
             if (!_Active)
             {
                 CurrentImage = _DisableImage;
             }
             else
             {
-                if (this.Focused)
+                if (_State == States.MouseOver)
                 {
                     CurrentImage = _FocusImage;
                 }
@@ -721,7 +720,7 @@ namespace MelroRen.ZaprButtons
         }
 
         /// <summary>
-        /// Repaints so the focus frame and the image choice in GetImageLocation follow focus. The
+        /// Repaints so the focus frame follows focus. The
         /// base GotFocus and LostFocus events are also suppressed while inactive.
         /// </summary>
         protected override void OnGotFocus(EventArgs e)
