@@ -286,7 +286,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
                     ShowLinkThumb(linkInfo);
                 };
             }
-            new Thread(th_getLinkInfo).Start();
+            th_getLinkInfo();
             if (linkInfo.IsDirection == true)
             {
                 //Show Directory Thumbnail Tip
@@ -656,7 +656,8 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
                 Uri uri;
                 // Only absolute http or https addresses are passed to the shell, so other schemes
                 // in the box are never launched.
-                if (Uri.TryCreate(tbxURL.Text, UriKind.Absolute, out uri)
+                if (e.Button != MouseButtons.Right
+                    && Uri.TryCreate(tbxURL.Text, UriKind.Absolute, out uri)
                     && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
                 {
                     try
