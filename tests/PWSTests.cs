@@ -181,6 +181,10 @@ namespace Ralvobex.Tests
 
             Answer tooLong = Get("CHECKZC", "x", "X-Pad: " + new string('x', PWSServerHost.pBytesMax) + "\r\n");
             Assert.Equal("", tooLong.Status);
+
+            // A visitor that connects and sends nothing does not hold up the next one.
+            using (new TcpClient("127.0.0.1", pws.Port))
+                Assert.Equal("HELLO", Get("CHECKZC", "x").Text);
         }
 
         [Fact]

@@ -235,6 +235,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                 else
                 {
                     RCSIPAddress = ipAddress;
+                    RCSPort = 0;
                 }
                 lastReplytime = DateTime.Now.AddMinutes(1);
             }
@@ -417,7 +418,8 @@ namespace Sylelor.ContentSharing.PWSLibrary
                                     }
                                     lock (pwsSendNewConnObj)
                                     {
-                                        while (pNumPermConns < 5 && isConnRequestInProcess != true)
+                                        int spawned = 0;
+                                        while (pNumPermConns + spawned < 5 && isConnRequestInProcess != true)
                                         {
                                             // start threads to create secondary connections in RCS and restore normalcy
                                             ThreadStart second2RCSThread = null;
@@ -425,6 +427,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                                                 second2RCSThread = new System.Threading.ThreadStart(() => Connect2RCSServer(false));
 
                                             new Thread(second2RCSThread) { IsBackground = true }.Start();
+                                            spawned++;
 
 
                                             Thread.Sleep(1000);
@@ -508,7 +511,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
             try
             {
                 IPAddress ipAdd = IPAddress.Parse(RCSIPAddress);
-                IPEndPoint ipE = new IPEndPoint(ipAdd, 80);
+                IPEndPoint ipE = new IPEndPoint(ipAdd, RCSPort > 0 ? RCSPort : 80);
 
                 s = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 s.Blocking = true;
@@ -786,7 +789,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
             {
                 string mimeTypes;
                 string[] mimeTypesArray = null;
-                if (htPWSCache == null)
+                if (htPWSCache == null || htPWSCache.Count == 0)
                 {
                     AppShell sylelorObj = AppShell.GetAppShellInstance();
                     mimeTypes = sylelorObj.GetMimeTypes();
@@ -938,6 +941,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                             if (PWSPort == -1 && PWSStartupFail != null)
                             {
                                 PWSStartupFail("UpNpError", PWSPort);
+                                connectDone.Set();
                                 return;
                             }
                             if (PWSPort < -1 && PWSStartupFail != null)
@@ -1019,6 +1023,9 @@ namespace Sylelor.ContentSharing.PWSLibrary
                         }
                         else
                         {
+                            ThreadPool.QueueUserWorkItem(delegate(object state)
+                            {
+                            bool handled = false;
                             try
                             {
 
@@ -1035,6 +1042,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                                         string command, args;
                                         if (m.Success)
                                         {
+                                            handled = true;
                                             //715: Setting Culture info and language
                                             local.parseAcceptLanguage(multiCommand[0]);
                                             string messageToProcess = m.ToString().TrimEnd();
@@ -1057,11 +1065,18 @@ namespace Sylelor.ContentSharing.PWSLibrary
                                         }
                                     }
                                 }
+                                if (!handled)
+                                    socket.Close();
                             }
                             catch (Exception ee)
                             {
                                 TraceLog.WriteForPWS("Exception occured trying to start new thread: " + ee.Message);
+                                if (!handled)
+                                {
+                                    try { socket.Close(); } catch (Exception) { }
+                                }
                             }
+                            });
                         }
 
                     } while (PWSState != PWSStatus.STOPPED);
