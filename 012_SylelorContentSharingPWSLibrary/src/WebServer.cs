@@ -256,7 +256,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
                 {
                     sBuffer.Append("Connection: closed \r\n");
 
-                    long headerLength = iTotBytes; //stream contentlength
+                    long headerLength = posResume >= 0 ? iTotBytes - posResume : iTotBytes; //stream contentlength
                     headerLength += Encoding.UTF8.GetByteCount(sBuffer.ToString()); //Headers
                     headerLength += contentLengh.Length;
 
@@ -407,7 +407,7 @@ namespace Sylelor.ContentSharing.PWSLibrary
         private void SetSecurityPassword()
         {
             string tempArgs = "";
-            if (args.IndexOf("/") > -1)
+            if (tokensUrl[4].IndexOf("/") > -1)
             {
                 tempArgs = tokensUrl[4].Substring(0, tokensUrl[4].IndexOf("/"));
             }
@@ -972,6 +972,12 @@ namespace Sylelor.ContentSharing.PWSLibrary
                 {
                     findInfo = xmlDbInstance.ShareItem_GetInfo(userID, groupID, requestedHashCode);
                     if (findInfo == null)
+                    {
+                        throw new Exception("invalid link");
+                    }
+
+                    if (findInfo.Security == Ralvobex.ContentSharing.XmlDB.ShareItemSecurity.Secure &&
+                        (!Session.ContainsKey(requestedHashCode) || !Session[requestedHashCode].Equals(findInfo.Password)))
                     {
                         throw new Exception("invalid link");
                     }
