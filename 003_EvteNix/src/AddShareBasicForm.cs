@@ -741,7 +741,8 @@ namespace EvteNix
 							objCont.IsOnline = (lstCol[11] == "0" ? false : true);
 							
 							EvteNix.XMLSchema.DsSylelor.ZgClientTableRow row = dataSet.DsSylelor1.ZgClientTable.FindByUserEmail(objCont.EmailAddress);
-							objCont.SylelorContactNickName = row.NickName;
+							if (row != null)
+								objCont.SylelorContactNickName = row.NickName;
 
 							// Contacts are keyed by external ID and by e-mail, both
 							// case-insensitively. Hashtable.Add throws on a duplicate key, and the
@@ -871,7 +872,8 @@ namespace EvteNix
 			selectedGroup.IsSelected = true;
 			foreach (ObjectContact objCont in selectedGroup.Contacts)
 			{
-				objCont.EmailSelectedByGroups.Add(selectedGroup.GroupID);
+				if (objCont != null)
+					objCont.EmailSelectedByGroups.Add(selectedGroup.GroupID);
 			}
 		}
 
