@@ -278,15 +278,7 @@ namespace MelroRen.ZaprPanels.AdvanceShare.LinkPanel.LinkInfoPanel
             }
 
             //Thumbnaill
-            ThreadStart th_getLinkInfo = null;
-            if (th_getLinkInfo == null)
-            {
-                th_getLinkInfo = delegate
-                {
-                    ShowLinkThumb(linkInfo);
-                };
-            }
-            th_getLinkInfo();
+            ShowLinkThumb(linkInfo);
             if (linkInfo.IsDirection == true)
             {
                 //Show Directory Thumbnail Tip
