@@ -1065,16 +1065,16 @@ namespace Sylelor.ContentSharing.PWSLibrary
                                         }
                                     }
                                 }
-                                if (!handled)
-                                    socket.Close();
                             }
                             catch (Exception ee)
                             {
                                 TraceLog.WriteForPWS("Exception occured trying to start new thread: " + ee.Message);
+                            }
+                            finally
+                            {
+                                // A request that no command took is answered by closing it.
                                 if (!handled)
-                                {
-                                    try { socket.Close(); } catch (Exception) { }
-                                }
+                                    socket.Close();
                             }
                             });
                         }

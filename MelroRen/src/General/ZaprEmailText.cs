@@ -408,10 +408,13 @@ namespace MelroRen.General
 				foreach (string email in _ListContactEmails)
 				{
 					ObjectContact contact = (ObjectContact)_ListContactsWithEmailKey[email];
+					// The box is lower-cased; commas around the address keep it from matching the
+					// end of a longer one.
+					string listed = "," + contact.EmailAddress.ToLower() + ",";
 
 					if (contact.IsEmailSelected || contact.EmailSelectedByGroups.Count > 0)
 					{
-						if (!(("," + Text).Contains("," + contact.EmailAddress.ToLower() + ",")))
+						if (!(("," + Text).Contains(listed)))
 						{
 							emailsBuilder.Append(contact.EmailAddress);
 							emailsBuilder.Append(',');
@@ -419,8 +422,8 @@ namespace MelroRen.General
 					}
 					else
 					{
-						if (("," + Text).Contains("," + contact.EmailAddress.ToLower() + ","))
-							Text = ("," + Text).Replace("," + contact.EmailAddress.ToLower() + ",", ",").Substring(1);
+						if (("," + Text).Contains(listed))
+							Text = ("," + Text).Replace(listed, ",").Substring(1);
 					}
 				}
 
