@@ -46,6 +46,10 @@ namespace Ralvobex.Tests
             string[] seen = InWindowDomain(p => p.SignIn("relayed", "secret", false, true));
             Assert.Equal(new[] { "signed in", "user panel", "device" }, seen.Take(3));
             Assert.StartsWith("relay HTTP/1.1 200", seen.Last());
+            // With every relay listed down, no relay is chosen and the sign-in says so.
+            seen = InWindowDomain(p => p.SignIn("relayed2", "secret", false));
+            Assert.Equal(new[] { "not signed in", "login panel" }, seen.Take(2));
+            Assert.StartsWith("message The service could not be reached.", seen.Skip(2).Single());
         }
 
         [Fact]

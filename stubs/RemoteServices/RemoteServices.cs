@@ -53,6 +53,8 @@ namespace RemoteServices
         public int ID;
         public string Name, Password, Email, DisplayName, OfflineMessage = "", Area, Template = "", CssKey = "";
         public bool RCSMode;
+        // The relays that the service lists to the account ("relays", separated by spaces).
+        public object[] Relays;
         public Dictionary<int, string> Devices = new Dictionary<int, string>();
         public Dictionary<string, string[]> Items = new Dictionary<string, string[]>();
         public List<Shareinfo> GroupShares = new List<Shareinfo>();
@@ -95,6 +97,7 @@ namespace RemoteServices
                     DisplayName = (string)a.Attribute("displayName") ?? "",
                     Area = (string)a.Attribute("area") ?? "en",
                     RCSMode = (bool?)a.Attribute("rcs") ?? false,
+                    Relays = ((string)a.Attribute("relays") ?? "127.0.0.1").Split(' '),
                     Template = firstTemplate
                 };
                 foreach (XElement d in a.Elements("device")) account.Devices[(int)d.Attribute("id")] = (string)d.Attribute("name");
@@ -267,7 +270,7 @@ namespace RemoteServices
                     sylelorUserID = me.ID, sylelorUserName = me.Name, Email = me.Email, displayName = me.DisplayName,
                     isDeviceRegistered = known, deviceID = device, deviceFriendlyName = known ? me.Devices[device] : "",
                     IsRCSMode = me.RCSMode, RCSIPAddress = "127.0.0.1", PublicIPAddress = "127.0.0.1",
-                    RCSIPAddressList = new object[] { "127.0.0.1" }, sylelorUserArea = me.Area, expireDate = DateTime.MaxValue
+                    RCSIPAddressList = me.Relays, sylelorUserArea = me.Area, expireDate = DateTime.MaxValue
                 };
             }
             if (me == null) throw new UnauthorizedAccessException("The user name or password is wrong.");

@@ -1111,7 +1111,8 @@ namespace EvteNix.Classes.PWS
             {
                 iTries++;
                 QuickestRcsServer qRcs = new QuickestRcsServer();
-                qRcs.PingHost(ipAddres);
+                // A relay that does not answer a ping is not chosen.
+                if (!qRcs.PingHost(ipAddres)) return;
             }
             if ("".Equals(RCSGoldToken) && iTries == 4)
             {

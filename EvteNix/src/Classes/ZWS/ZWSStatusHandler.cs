@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Text;
 
@@ -122,7 +123,8 @@ namespace EvteNix.Classes.ZWS
                 {
                     break;
                 }
-                rcs.PingHost(ipAddres);
+                // A relay that does not answer a ping is not chosen.
+                if (!rcs.PingHost(ipAddres)) return;
                 pingCounter++;
             }
 
@@ -307,9 +309,14 @@ namespace EvteNix.Classes.ZWS
                         {
                             ((Thread)list.ToArray()[i]).Start();
                         }
-                        while ("".Equals(RCSGoldToken))
+                        // Waits until a relay is chosen or every ping has ended without one.
+                        while ("".Equals(RCSGoldToken) && list.ToArray().Any(t => ((Thread)t).IsAlive))
                         { //while 2
                             Thread.Sleep(1000);
+                        }
+                        if ("".Equals(RCSGoldToken))
+                        {
+                            throw new Exception("No RCS is alive!");
                         }
                         loginInfo.RCSIPAddress = RCSGoldToken;
                     }
