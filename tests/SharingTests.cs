@@ -54,6 +54,15 @@ namespace Ralvobex.Tests
         }
 
         [Fact]
+        public void AFileGoneBeforeItsTitleIsSavedIsNotSharedAndTheBasicWizardSaysSoAndStays()
+        {
+            string file = Path.Combine(MadeFolder(), "notes.txt");
+            string[] seen = InWindowDomain(p => p.ShareAFileThatGoes("writer", file));
+            Assert.Equal(new[] { "warning", "title step", "not stored" }, seen.Take(3));
+            Assert.Contains(seen, m => m.StartsWith("message The link for " + file + " could not be created."));
+        }
+
+        [Fact]
         public void SharingWithAContactFromTheTreesMenuAddressesTheWizardToTheContact()
         {
             string folder = MadeFolder();
@@ -362,6 +371,38 @@ namespace Ralvobex.Tests
                     result.Add("to " + to);
                     ShareItemInfo stored = ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).FirstOrDefault(i => i.Title == title);
                     result.Add(stored == null ? "not stored" : "stored " + stored.Title);
+                    return result.Concat(seen).ToArray();
+                }
+                finally
+                {
+                    Shut(form);
+                }
+            }
+
+            // File > New Share with the basic wizard on file, which goes away before the title
+            // step's Next; notes the step that the wizard is on then and closes it.
+            public string[] ShareAFileThatGoes(string user, string file)
+            {
+                MDI form = SignedIn(user, "secret");
+                try
+                {
+                    List<string> result = new List<string>();
+                    bool gone = false, done = false;
+                    using (Drive(form, dialog =>
+                    {
+                        if (dialog is sharing_warning) return Warning((sharing_warning)dialog, result);
+                        if (dialog is RalvobexFolderDialogForm) return Choose((RalvobexFolderDialogForm)dialog, file);
+                        if (!(dialog is AddShareBasicForm) || done || Application.OpenForms.OfType<MelroRen.ErrorMessage.ErrorMessageForm>().Any()) return null;
+                        BasicShareWizard wizard = All(dialog).OfType<BasicShareWizard>().Single();
+                        if (gone) return () => { done = true; result.Add(wizard.CurrentWizardStep == BasicShareWizard.WizardStep.TitleAndDescription ? "title step" : "step " + wizard.CurrentWizardStep); dialog.Close(); };
+                        if (wizard.CurrentWizardStep != BasicShareWizard.WizardStep.TitleAndDescription) return BasicStep(wizard, "Gone", null, null);
+                        return () => { File.Delete(file); gone = true; BasicStep(wizard, "Gone", null, null)(); };
+                    }))
+                    {
+                        FileMenuItem(form, "Main_Menu_File_NewShare").PerformClick();
+                        Pump(() => done && !Application.OpenForms.OfType<AddShareBasicForm>().Any(), 30);
+                    }
+                    result.Add(ZaprXmlDB.GetInstance().ShareItem_ListAll(form._UserInstanceInfo.ZWSUserRecordID).Any(i => i.LocalPath == file) ? "stored" : "not stored");
                     return result.Concat(seen).ToArray();
                 }
                 finally

@@ -388,7 +388,11 @@ namespace EvteNix
 						// XmlDB_SaveLink, because that call stores the item.
 						XmlDB_SaveTitleDescriptionTag();
 
-						XmlDB_SaveLink();
+						// A share that could not be stored keeps the wizard on this step.
+						if (!XmlDB_SaveLink())
+						{
+							break;
+						}
 
 						// The URL comes from the saved item. XmlDB_SaveLink rebuilds it from the
 						// group finally chosen.
@@ -1082,11 +1086,12 @@ namespace EvteNix
 		
 		public event EvteNix.Global.Delegates.Handler_ShareListView_New evtShareListViewNew;
 
-		private void XmlDB_SaveLink()
+		private bool XmlDB_SaveLink()
 		{
 			// Get the XmlDB instance
 			ZaprXmlDB db = ZaprXmlDB.GetInstance();
-			// The item is prepared again before saving. Nothing is stored unless that returns OK.
+			// The item is prepared again before saving. Nothing is stored unless that returns OK;
+			// when nothing is stored, the user is told.
 			ZaprXmlDB.ShareItemPrepareResult prepResult = db.ShareItem_Prepare(_shareItemInfo);
 
 			if (prepResult == ZaprXmlDB.ShareItemPrepareResult.Successed)
@@ -1126,8 +1131,11 @@ namespace EvteNix
 
 					// Write a new thumbnail, if the item has one
 					XmlDB_SetThumbNail(_shareItemInfo);
+					return true;
 				}
 			}
+			_MessageController.CallMessage(EvteNix.Global.ErrorMessage.ErrorMessage.ErrorCode.FailToCreateNewLink, new string[]{_shareItemInfo.LocalPath});
+			return false;
 		}
 
 		public void XmlDB_Resetart()
