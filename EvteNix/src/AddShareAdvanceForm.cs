@@ -911,7 +911,7 @@ namespace EvteNix
                 cbx.Items.Add(item);
 
                 // The preselected entry is the one matching the dialog's group. A group that is
-                // not in the list leaves nothing selected.
+                // not in the list selects the personal sharing space.
                 if (_groupID == -1)
                 {
                     cbx.SelectedIndex = cbx.Items.Count - 1;
@@ -933,6 +933,10 @@ namespace EvteNix
                             linkInfoPanel.OriginGroupName = item.Display;
                         }
                     }
+                }
+                if (cbx.SelectedIndex < 0)
+                {
+                    cbx.SelectedIndex = 0;
                 }
             }
             catch (Exception) { }

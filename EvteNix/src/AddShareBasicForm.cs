@@ -125,13 +125,17 @@ namespace EvteNix
 					{
 						comboBox.Items.Add(new MelroRen.General.ComboBoxItemWithValue<int, Ralvobex.ContentSharing.XmlDB.GroupInfo>(group.Name, group.GroupID, group));
 						
-						// If groupID matches no listed group, nothing is selected here. Code that
-						// reads SelectedItem later would then find it null.
 						if(groupID == group.GroupID)
 						{
 							comboBox.SelectedIndex = comboBox.Items.Count - 1;
 						}						
 					}					
+				}
+				// A groupID that matches no listed group selects the user's own sharing space, so
+				// that SelectedItem is never null later.
+				if(comboBox.SelectedIndex < 0)
+				{
+					comboBox.SelectedIndex = 0;
 				}
 			}
 			catch (Exception )
