@@ -37,6 +37,7 @@ namespace Ralvobex.Tests
         {
             string[] seen = InWindowDomain(p => p.TickAutoSignIn("writer"));
             Assert.Equal("saved writer auto sign-in, no dialog", seen[0]);
+            Assert.Equal("no password in the settings file", seen[2]);
             Assert.Equal(new[] { "signed in at the next start" }, InWindowDomain(p => p.StartWith(seen[1])));
         }
 
@@ -327,6 +328,9 @@ namespace Ralvobex.Tests
             public string[] TickAutoSignIn(string user)
             {
                 MDI form = SignedIn(user, "secret");
+                // Signed in without Save Password: the settings file holds no password.
+                string file = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(System.IO.File.ReadAllText(TestEnvironment.SettingsPath)));
+                string kept = file.Contains("secret") ? "password in the settings file" : "no password in the settings file";
                 try
                 {
                     using (WhenOpen<OptionsForm>(dialog =>
@@ -342,7 +346,7 @@ namespace Ralvobex.Tests
                     Shut(form);
                 }
                 Sylelor.ContentSharing.Common.ZaprUser saved = Sylelor.ContentSharing.Common.ZaprSettings.Deserialize(TestEnvironment.SettingsPath).SavedUser;
-                List<string> result = new List<string> { "saved " + saved.UserName + (saved.IsAutoLogin && saved.Password.Length > 0 ? " auto sign-in" : "") + (saved.IsNoDialog ? ", no dialog" : ""), TestEnvironment.SettingsPath };
+                List<string> result = new List<string> { "saved " + saved.UserName + (saved.IsAutoLogin && saved.Password.Length > 0 ? " auto sign-in" : "") + (saved.IsNoDialog ? ", no dialog" : ""), TestEnvironment.SettingsPath, kept };
                 return result.ToArray();
             }
 

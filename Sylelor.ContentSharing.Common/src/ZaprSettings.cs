@@ -65,6 +65,9 @@ namespace Sylelor.ContentSharing.Common
 
         private bool _IsWarningSeen;
 
+        // The last user's name and password stay in memory for the options' auto sign-in; the
+        // password is written to the file only when the user asks to save it (SavedUser).
+        [NonSerialized()]
         private ZaprUser _LastUser;
         private ZaprUser _SavedUser;
         private SharingWizardType _SharingWizard;
