@@ -71,12 +71,10 @@ namespace Ralvobex.ContentSharing.PluginHost
                     param.HashCode = RalvobexSignature.GetFileHash(filepath);
                     param.IsVerified = false;
                     var resultModel = ws.PluginVerify(new PluginVerifyModel[] {param});
-                    if (resultModel != null && resultModel.Length == 1)
+                    // Only an answer that confirms this one plug-in keeps its signed level.
+                    if (resultModel == null || resultModel.Length != 1 || resultModel[0].IsVerified == false)
                     {
-                        if (resultModel[0].IsVerified == false)
-                        {
-                            keytype = SignatureKeyType.None;
-                        }
+                        keytype = SignatureKeyType.None;
                     }
                     
                 }catch (Exception){
