@@ -247,6 +247,7 @@ namespace EvteNix
 									zaprItem.ItemID = Convert.ToInt32( columnSplitArray[0]  );
 									zaprItem.LocalPath = columnSplitArray[3];
 									zaprItem.HashCode = columnSplitArray[4];
+									zaprItem.IsDir = Directory.Exists( fileLocation );
 
 									this.pnlSharingManager.ListViewShares.Items.Add(zaprItem);
 									
@@ -330,6 +331,7 @@ namespace EvteNix
 
             foreach( MelroRen.RalvobexPanels.LinkManageForm.RalvobexListViewItem li in this.pnlSharingManager.ListViewShares.SelectedItems )
             {
+                stringBuild.Append( SingleInstance.CreateURL( this._UserInfo.UserName, li.IsDir, li.HashCode ) );
                 stringBuild.Append( new System.IO.StringWriter().NewLine );
             }
 
