@@ -183,14 +183,15 @@ namespace EvteNix
                     // duplicates can build up.
                     if (aliveRcsAddress.Count < 1)
                         idxAlready = 31;
-
-                    // Example: after a good fetch the counter goes 1, 2, … 31; on the pass where
-                    // it is 31 it wraps to 0, and the following pass fetches the list again.
-                    if (idxAlready > 30)
-                        idxAlready = 0;
-                    else
-                        idxAlready++;
                 }
+
+                // Counted on every pass. Example: after a good fetch the counter goes 1, 2, … 31;
+                // on the pass where it is 31 it wraps to 0, and the following pass fetches the
+                // list again.
+                if (idxAlready > 30)
+                    idxAlready = 0;
+                else
+                    idxAlready++;
 
                 // Login status is checked again because it may have changed during the slow
                 // network probing above.
