@@ -310,7 +310,7 @@ namespace EvteNix.Classes.ZWS
                             ((Thread)list.ToArray()[i]).Start();
                         }
                         // Waits until a relay is chosen or every ping has ended without one.
-                        while ("".Equals(RCSGoldToken) && list.ToArray().Any(t => ((Thread)t).IsAlive))
+                        while ("".Equals(RCSGoldToken) && list.Cast<Thread>().Any(t => t.IsAlive))
                         { //while 2
                             Thread.Sleep(1000);
                         }
